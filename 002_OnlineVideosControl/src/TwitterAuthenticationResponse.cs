@@ -1,0 +1,15 @@
+using System.Net.Http;
+using System.Json;
+
+
+namespace OnlineVideos.Control
+{
+	/// <summary>
+	/// Holds the token type and access token from an authentication reply.
+	/// </summary>
+	public class TwitterAuthenticationResponse
+	{
+		public string TokenType { get; set; }
+		public string AccessToken { get; set; }
+	}
+}
