@@ -9,7 +9,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Java.Lang;
-using OnlineVideos.Sqlite;
 using System;
 using flurry;
 using OnlineVideos.Control;

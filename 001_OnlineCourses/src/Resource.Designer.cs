@@ -580,6 +580,8 @@ namespace OnlineCourses {
             global::OnlineVideos.Control.Resource.String.TextFontType = global::OnlineCourses.Resource.String.TextFontType;
             global::OnlineVideos.Control.Resource.String.TextSelectedColor = global::OnlineCourses.Resource.String.TextSelectedColor;
             global::OnlineVideos.Control.Resource.String.TitleFont = global::OnlineCourses.Resource.String.TitleFont;
+            global::OnlineVideos.Control.Resource.String.TwitterConsumerKey = global::OnlineCourses.Resource.String.TwitterConsumerKey;
+            global::OnlineVideos.Control.Resource.String.TwitterConsumerSecret = global::OnlineCourses.Resource.String.TwitterConsumerSecret;
             global::OnlineVideos.Control.Resource.String.UpgradePageMessage = global::OnlineCourses.Resource.String.UpgradePageMessage;
             global::OnlineVideos.Control.Resource.String.VideoTitleName = global::OnlineCourses.Resource.String.VideoTitleName;
             global::OnlineVideos.Control.Resource.String.accept = global::OnlineCourses.Resource.String.accept;
@@ -1652,6 +1654,9 @@ namespace OnlineCourses {
             // aapt resource value: 0x7f020115
             public const int zerotwoseven = 2130837781;
             
+            // aapt resource value: 0x7f020117
+            public const int icon = 2130837783;
+            
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -2352,6 +2357,12 @@ namespace OnlineCourses {
             // aapt resource value: 0x7f0a00e0
             public const int youtube_view = 2131362016;
             
+            // aapt resource value: 0x7f0a00e6
+            public const int label = 2131362022;
+            
+            // aapt resource value: 0x7f0a00e7
+            public const int mnuSearchMain = 2131362023;
+            
             static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -2687,6 +2698,12 @@ namespace OnlineCourses {
             // aapt resource value: 0x7f030067
             public const int YouTubePlayer = 2130903143;
             
+            // aapt resource value: 0x7f030068
+            public const int MovieList = 2130903144;
+            
+            // aapt resource value: 0x7f030069
+            public const int TabCell = 2130903145;
+            
             static Layout() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -2702,6 +2719,9 @@ namespace OnlineCourses {
             
             // aapt resource value: 0x7f090001
             public const int popup_menu = 2131296257;
+            
+            // aapt resource value: 0x7f090002
+            public const int MenuChannels = 2131296258;
             
             static Menu() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -3037,6 +3057,27 @@ namespace OnlineCourses {
             
             // aapt resource value: 0x7f060023
             public const int you_picked = 2131099683;
+            
+            // aapt resource value: 0x7f060068
+            public const int mainTabviewFontPath = 2131099752;
+            
+            // aapt resource value: 0x7f060069
+            public const int mainTabviewNotSelectedText = 2131099753;
+            
+            // aapt resource value: 0x7f06006a
+            public const int mainTabviewSelectedText = 2131099754;
+            
+            // aapt resource value: 0x7f06006b
+            public const int mainTabviewViewNotSelected = 2131099755;
+            
+            // aapt resource value: 0x7f06006c
+            public const int mainTabviewViewSelected = 2131099756;
+            
+            // aapt resource value: 0x7f06006d
+            public const int TwitterConsumerKey = 2131099757;
+            
+            // aapt resource value: 0x7f06006e
+            public const int TwitterConsumerSecret = 2131099758;
             
             static String() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -12,7 +12,6 @@ using Android.Views;
 using Android.Widget;
 using Java.Lang;
 using Common.Library;
-using OnlineVideos.Sqlite;
 using Android.Graphics;
 using Android.Media;
 using Android.Net;

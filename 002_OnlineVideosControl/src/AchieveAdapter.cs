@@ -45,27 +45,27 @@ namespace OnlineVideos.Control
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            string defaultTextFont = context.GetString(OnlineVideos.Resource.String.TextFontType);
+            string defaultTextFont = context.GetString(Resource.String.TextFontType);
             Android.Graphics.Typeface Font = Android.Graphics.Typeface.CreateFromAsset(Application.Context.Assets, defaultTextFont);
             GameAchievement item = items[position];
             // A recycled row already has the layout inflated, so only its text and styling are
             // reset below.
             View view = convertView; // re-use an existing view, if one is available
             if (view == null) // otherwise create a new one
-                view = context.LayoutInflater.Inflate(OnlineVideos.Resource.Layout.MsnDescription, parent, false) as RelativeLayout;
-            TextView textView1 = view.FindViewById(OnlineVideos.Resource.Id.textview) as TextView;
+                view = context.LayoutInflater.Inflate(Resource.Layout.MsnDescription, parent, false) as RelativeLayout;
+            TextView textView1 = view.FindViewById(Resource.Id.textview) as TextView;
             textView1.Text = "Points:";
             textView1.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
             textView1.SetTextColor(Android.Graphics.Color.White);
-            TextView textView = view.FindViewById(OnlineVideos.Resource.Id.displaydescription) as TextView;
+            TextView textView = view.FindViewById(Resource.Id.displaydescription) as TextView;
             // Every text field is set on each call, so a recycled row never keeps values from its
             // previous item.
             textView.SetText(item.Points, TextView.BufferType.Normal);
             textView.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
             textView.SetTextColor(Android.Graphics.Color.ParseColor("#ffffff"));
 
-            TextView header = view.FindViewById(OnlineVideos.Resource.Id.textView2) as TextView;
-            TextView textView3 = view.FindViewById(OnlineVideos.Resource.Id.textview3) as TextView;
+            TextView header = view.FindViewById(Resource.Id.textView2) as TextView;
+            TextView textView3 = view.FindViewById(Resource.Id.textview3) as TextView;
             textView3.SetText(item.AchievementDescription, TextView.BufferType.Normal);
             textView3.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
             textView3.SetTextColor(Android.Graphics.Color.ParseColor("#ffffff"));

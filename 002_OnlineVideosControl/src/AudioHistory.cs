@@ -39,7 +39,7 @@ namespace OnlineVideos.Control
     /// plays or pauses the tapped entry through the shared Constants.mediaPlayer.
     /// </summary>
     [Activity(Label = "Audio History")]
-    public class AudioHistory : Activity
+    public class AudioHistory : Android.App.Activity
     {
         /// <summary>
         /// This player is never used; playback goes through Constants.mediaPlayer so it is shared

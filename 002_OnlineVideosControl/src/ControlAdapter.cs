@@ -42,24 +42,24 @@ namespace OnlineVideos.Control
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            string defaultTextFont = context.GetString(OnlineVideos.Resource.String.TextFontType);
+            string defaultTextFont = context.GetString(Resource.String.TextFontType);
             Android.Graphics.Typeface Font = Android.Graphics.Typeface.CreateFromAsset(Application.Context.Assets, defaultTextFont);
             GameControls item = items[position];
             View view = convertView; // re-use an existing view, if one is available
             // A recycled row already has the layout inflated, so its fields are simply
             // overwritten.
             if (view == null) // otherwise create a new one
-                view = context.LayoutInflater.Inflate(OnlineVideos.Resource.Layout.MsnDescription, parent, false) as RelativeLayout;
-            TextView textView1 = view.FindViewById(OnlineVideos.Resource.Id.textview) as TextView;
+                view = context.LayoutInflater.Inflate(Resource.Layout.MsnDescription, parent, false) as RelativeLayout;
+            TextView textView1 = view.FindViewById(Resource.Id.textview) as TextView;
             textView1.Text = "Description:";
             textView1.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
             textView1.SetTextColor(Android.Graphics.Color.White);
-            TextView textView = view.FindViewById(OnlineVideos.Resource.Id.displaydescription) as TextView;
+            TextView textView = view.FindViewById(Resource.Id.displaydescription) as TextView;
             textView.SetText(item.Controldescription, TextView.BufferType.Normal);
             textView.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
             textView.SetTextColor(Android.Graphics.Color.ParseColor("#ffffff"));
 
-            TextView header = view.FindViewById(OnlineVideos.Resource.Id.textview2) as TextView;
+            TextView header = view.FindViewById(Resource.Id.textview2) as TextView;
             // Invisible rather than Gone, so the header's space stays in the layout and rows keep
             // the same height.
             header.Visibility = ViewStates.Invisible;

@@ -97,8 +97,8 @@ namespace OnlineVideos.Control
             try
             {
                 var context = this;
-                string defaultTextFont = context.GetString(OnlineVideos.Resource.String.TextFontType);
-                string MessageTextColor = context.GetString(OnlineVideos.Resource.String.MessageTextColor);
+                string defaultTextFont = context.GetString(Resource.String.TextFontType);
+                string MessageTextColor = context.GetString(Resource.String.MessageTextColor);
                 Android.Graphics.Typeface Font = Android.Graphics.Typeface.CreateFromAsset(Application.Context.Assets, defaultTextFont);
 
                 DisplayMetrics metrics = this.Resources.DisplayMetrics;
@@ -108,16 +108,16 @@ namespace OnlineVideos.Control
                 // never left blank.
                 if (objMovieList.Count == 0)
                 {
-                    SetContentView(OnlineVideos.Resource.Layout.TopratedShowLists);
-                    TextView tv1 = (TextView)FindViewById(OnlineVideos.Resource.Id.textview);
+                    SetContentView(Resource.Layout.TopratedShowLists);
+                    TextView tv1 = (TextView)FindViewById(Resource.Id.textview);
                     tv1.Text = "No controls available";
                     tv1.SetTextColor(Android.Graphics.Color.ParseColor(MessageTextColor));
                     tv1.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
                 }
                 else
                 {
-                    SetContentView(OnlineVideos.Resource.Layout.ShowListView);
-                    listView = FindViewById<ListView>(OnlineVideos.Resource.Id.menu);
+                    SetContentView(Resource.Layout.ShowListView);
+                    listView = FindViewById<ListView>(Resource.Id.menu);
                     listView.Adapter = new ShowControlAdapter(this, objMovieList);
                     listView.ItemClick += OnListItemClick;
                 }

@@ -13,9 +13,7 @@ namespace OnlineVideos.Control
 	using Android.Widget;
 	using Android.Net;
 	using Android.Util;
-		using PicasaMobileInterface;
 	using Android.Locations;
-	using Com.Google.Android.Gms.Ads;
 	using OnlineVideos.Entities;using System.ComponentModel;
 	using OnlineVideos.Data;
 	using Common.Library;

@@ -9,7 +9,6 @@ using Android.Graphics;
 using OnlineVideos.Entities;
 using OnlineVideos.Data;
 using Common.Library;
-using OnlineVideos.Services;
 using System.Diagnostics;
 
 namespace OnlineVideos.Control

@@ -29,7 +29,7 @@ namespace OnlineVideos.Control
     /// a grid on screens of 600 dp or wider and a list otherwise.
     /// </summary>
     [Activity(Label = "FavoriteAudios")]
-    public class FavoriteAudios : Activity
+    public class FavoriteAudios : Android.App.Activity
     {
         #region Local Variable Declaration
         string MovieView;

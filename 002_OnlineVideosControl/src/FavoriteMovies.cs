@@ -25,7 +25,7 @@ namespace OnlineVideos.Control
     /// open PlayMixVideos for the "Video Mix" label and MovieDetail otherwise.
     /// </summary>
     [Activity(Label = "Favorite Movies")]
-    public class FavoriteMovies : Activity
+    public class FavoriteMovies : Android.App.Activity
     {
         string MovieView;
         private ListView listView;

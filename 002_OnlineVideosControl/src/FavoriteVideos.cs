@@ -28,7 +28,7 @@ namespace OnlineVideos.Control
 /// and above. Data loads on a background worker while a progress dialog is shown.
 /// </summary>
 [Activity(Label = "Favorites", Theme = "@style/CustomTheme")]
-    public class FavoriteVideos : Activity
+    public class FavoriteVideos : Android.App.Activity
     {
         string MovieView;
 		private List<ShowLinks> objFavoriteVideos = new List<ShowLinks>();
@@ -477,9 +477,9 @@ namespace OnlineVideos.Control
     public class FavoritesSongsAdapter : BaseAdapter<ShowLinks>
     {
         List<ShowLinks> items;
-        Activity context;
+        Android.App.Activity context;
         int k;
-        public FavoritesSongsAdapter(Activity context, List<ShowLinks> items)
+        public FavoritesSongsAdapter(Android.App.Activity context, List<ShowLinks> items)
             : base()
         {
             this.context = context;

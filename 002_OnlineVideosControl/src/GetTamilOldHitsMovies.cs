@@ -14,12 +14,12 @@ using Android.Content.Res;
 using Android.Util;
 using OnlineVideos.Data;
 using Android.Gms.Ads;
-using Xamarin.Insights;
+using Xamarin;
 
 namespace OnlineVideos.Control
 {
     [Activity(Label = "GetTamilOldHits")]
-    public class GetTamilOldHitsMovies : Activity
+    public class GetTamilOldHitsMovies : Android.App.Activity
     {
         private flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();
         List<ShowList> objMovieList = new List<ShowList>();
@@ -512,9 +512,9 @@ namespace OnlineVideos.Control
         public class ProgressDialogCancel : Java.Lang.Object, Android.Content.IDialogInterfaceOnCancelListener
         {
             private Context _context;
-            private readonly Activity _activity;
+            private readonly Android.App.Activity _activity;
 
-            public ProgressDialogCancel(Context context, Activity activity)
+            public ProgressDialogCancel(Context context, Android.App.Activity activity)
             {
                 _context = context;
                 _activity = activity;

@@ -12,18 +12,16 @@ using OnlineVideos.Entities;
 using Android.Media;
 using Android.Net;
 using Android.Util;
-using OnlineVideos.Control.SubView;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using OnlineVideos.Control.MySQLite;
 using Common.Library;
 using System.Diagnostics;
 
 namespace OnlineVideos.Control
 {
     [Activity(Label = "GetTamilTopChats")]
-    public class GetTamilTopChats : Activity
+    public class GetTamilTopChats : Android.App.Activity
     {
         private FlurryAgent _flurryAgent = new FlurryAgent();
 
@@ -44,9 +42,9 @@ namespace OnlineVideos.Control
         public class ProgressDialogCancel : Java.Lang.Object, IDialogInterfaceOnCancelListener
         {
             private Context _context;             
-            private readonly Activity _activity;
+            private readonly Android.App.Activity _activity;
 
-            public ProgressDialogCancel(Context context, Activity activity)
+            public ProgressDialogCancel(Context context, Android.App.Activity activity)
             {
                 _context = context;               
                 _activity = activity;

@@ -24,7 +24,7 @@ namespace OnlineVideos.Control
     using OnlineVideos.Entities;
 
     [Activity(Label = "GetTeluguOldHitMovies")]
-    public class GetTeluguOldHitMovies : Activity
+    public class GetTeluguOldHitMovies : Android.App.Activity
     {
         String MovieView;
         private FlurryAgent _flurryAgent = new FlurryAgent();
@@ -533,8 +533,8 @@ namespace OnlineVideos.Control
         public class ProgressDialogCancel : Java.Lang.Object, IDialogInterfaceOnCancelListener
         {
             private Context _context;
-            private readonly Activity _activity;
-            public ProgressDialogCancel(Context context, Activity activity)
+            private readonly Android.App.Activity _activity;
+            public ProgressDialogCancel(Context context, Android.App.Activity activity)
             {
                 _context = context;
                 _activity = activity;

@@ -15,7 +15,7 @@ using flurry;
 using Common.Library;   
 using Android.Util;
 using System.ComponentModel;
-using Xamarin.Insights;
+using Xamarin;
 
 
 namespace OnlineVideos.Control

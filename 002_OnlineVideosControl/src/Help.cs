@@ -14,10 +14,8 @@ using OnlineVideos.Entities;
 using Android.Graphics;
 using Android.Net;
 
-using System.Json;
 using Com.Google.Android.Apps.Analytics;
 using Common;
-using Util;
 using Common.Library;
 namespace OnlineVideos.Control
 {

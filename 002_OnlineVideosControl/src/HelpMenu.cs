@@ -13,9 +13,7 @@ using Android.Widget;
 using Com.Google.Android.Apps.Analytics;
 using Common;
 using Common.Library;
-using Common.PopUp;
 using OnlineVideos.Data;
-using Util;
 namespace OnlineVideos.Control
 {
     /// <summary>

@@ -200,13 +200,13 @@ namespace OnlineVideos.Control
             LinearLayout.LayoutParams vParams = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.FillParent, ViewGroup.LayoutParams.FillParent);
            
             layoutOfPopup = new LinearLayout(this);
-            layoutOfPopup.Orientation = Orientation.Vertical;
+            layoutOfPopup.Orientation = Android.Widget.Orientation.Vertical;
             layoutOfPopup.SetBackgroundResource(Resource.Drawable.CreateCustomVideoMixPopUp);
             layoutOfPopup.SetHorizontalGravity(GravityFlags.Center);
             layoutOfPopup.SetVerticalGravity(GravityFlags.Center);
 
             LinearLayout searchLayout = new LinearLayout(this);
-            searchLayout.Orientation = Orientation.Horizontal;
+            searchLayout.Orientation = Android.Widget.Orientation.Horizontal;
             ViewGroup.LayoutParams p1 = new ViewGroup.LayoutParams(LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent);
             searchLayout.LayoutParameters = p1;
 
@@ -265,7 +265,7 @@ namespace OnlineVideos.Control
 
             LinearLayout.LayoutParams linearParams = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
             LinearLayout buttonlayout = new LinearLayout(this);
-            buttonlayout.Orientation = Orientation.Horizontal;
+            buttonlayout.Orientation = Android.Widget.Orientation.Horizontal;
             buttonlayout.LayoutParameters = linearParams;
 
             LinearLayout.LayoutParams imgSaveparams = new LinearLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);

@@ -11,7 +11,6 @@ using OnlineVideos.Entities;
 using OnlineVideos.Data;
 using System.IO;
 using System.Text;
-using System.Json;
 using Common.Library;
 using Android.Text;
 using Android.Graphics.Drawables;
@@ -35,7 +34,7 @@ namespace OnlineVideos.Control
     /// Movie tab of the history screen; it shows a grid at 600 dp or wider and a list below that.
     /// </summary>
     [Activity(Label = "Movies History")]
-    public class MovieHistory : Activity
+    public class MovieHistory : Android.App.Activity
     {
         History history = new History();
         private List<ShowList> objMovieHistorylist = new List<ShowList>();

@@ -10,7 +10,6 @@ using OnlineVideos.Entities;
 using OnlineVideos.Data;
 using System.IO;
 using System.Text;
-using System.Json;
 using Common.Library;
 using Android.Text;
 using Android.Graphics.Drawables;

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Common.Library;
-using OnlineVideos.Sqlite;
 using Xamarin;
 using Android.Gms.Ads;
 using Android.Graphics;

@@ -27,7 +27,7 @@ namespace OnlineVideos.Control
     /// through the shared player kept in Constants, so playback survives leaving this screen.
     /// </summary>
     [Activity(Label = "OldHitAudios")]
-    public class OldHitAudios : Activity
+    public class OldHitAudios : Android.App.Activity
     {
 
         /// <summary>

@@ -14,13 +14,12 @@ using OnlineVideos.Data;
 using System.ComponentModel;
 using System.Linq;
 using Common.Library;
-using OnlineVideos.Services;
 using System.Diagnostics;
 
 namespace OnlineVideos.Control
 {
     [Activity(Label = "OldHitMovies")]
-    public class OldHitMovies : Activity
+    public class OldHitMovies : Android.App.Activity
     {
         private List<ShowList> objMovieList = new List<ShowList>();
         string MovieView;
@@ -590,9 +589,9 @@ namespace OnlineVideos.Control
         public class ProgressDialogCancel : Java.Lang.Object, IDialogInterfaceOnCancelListener
         {
             private Context _context;
-            private readonly Activity _activity;
+            private readonly Android.App.Activity _activity;
 
-            public ProgressDialogCancel(Context context, Activity activity)
+            public ProgressDialogCancel(Context context, Android.App.Activity activity)
             {
                 _context = context;
                 _activity = activity;

@@ -23,7 +23,6 @@ using Common.Library;
 using OnlineVideos.Data;
 using OnlineVideos.Entities;
 using OnlineVideos.Library;
-using OnlineVideos.Sqlite;
 using IMenu = Android.Views.IMenu;
 
 
@@ -31,7 +30,7 @@ namespace OnlineVideos.Control
 {
 	
 	[Activity(Label = "OldHitVideos")]			
-	 public class OldHitVideos : Activity
+	 public class OldHitVideos : Android.App.Activity
 	{
 		private int CatId = Constants.CatId;
 		private flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();

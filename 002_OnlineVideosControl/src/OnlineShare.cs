@@ -14,11 +14,8 @@ using Common.Library;
 using Android.Hardware.Input;
 using Android.Util;
 using Android.Content.Res;
-using PicasaMobileInterface;
 using flurry;
 using System.Timers;
-using DataBase;
-using OnlineVideos.Sqlite.ViewModels;
 using Common;
 using OnlineVideos.Entities;
 
@@ -129,7 +126,7 @@ namespace OnlineVideos.Control
             int screenWidth = Resources.DisplayMetrics.WidthPixels;
             int screenHeight = Resources.DisplayMetrics.HeightPixels;
             LinearLayout _llHeadLayout = new LinearLayout(this);
-            _llHeadLayout.Orientation = Orientation.Horizontal;
+            _llHeadLayout.Orientation = Android.Widget.Orientation.Horizontal;
             var _layout = new ViewGroup.LayoutParams(-2, -2);
             _llHeadLayout.LayoutParameters = _layout;
             LinearLayout _OnlineShareLinearLayout = (LinearLayout)FindViewById(Resource.Id._OnlineShareLinearLayout);

@@ -148,7 +148,7 @@ namespace OnlineVideos.Control
 				var rolename=_sprPersonRole.SelectedItem.ToString();
 				var role=Task.Run(async () => await Common.Library.Constants.connection.Table<OnlineVideos.Data.CastRoles>()
 				                  .Where(n=>n.Name==rolename).FirstOrDefaultAsync()).Result;
-				ShowCast cast=new ShowCast();
+				Entities.ShowCast cast=new Entities.ShowCast();
 				cast.PersonID=(int)SelectedItem.PersonID;
 				// ShowID is stored as a string, and a value that is not numeric throws
 				// FormatException here.
@@ -165,8 +165,8 @@ namespace OnlineVideos.Control
 			if(SelectedItem!=null)
 			{
 				ImageUrl=SelectedItem.FlickrPersonImageUrl;
-				InsertData<ShowCast> _insertdata=new InsertData<ShowCast>();
-				_insertdata.ParameterList=new ShowCast();
+				InsertData<Entities.ShowCast> _insertdata=new InsertData<Entities.ShowCast>();
+				_insertdata.ParameterList=new Entities.ShowCast();
 			
 				_insertdata.ParameterList.ShowID=Common.Library.AppSettings.ShowUniqueID;
 				_insertdata.ParameterList.PersonID=SelectedItem.PersonID;
@@ -189,8 +189,8 @@ namespace OnlineVideos.Control
 			}
 			else
 			{
-				InsertData<ShowCast> _insertdata=new InsertData<ShowCast>();
-				_insertdata.ParameterList=new ShowCast();
+				InsertData<Entities.ShowCast> _insertdata=new InsertData<Entities.ShowCast>();
+				_insertdata.ParameterList=new Entities.ShowCast();
 			
 				_insertdata.ParameterList.ShowID=Common.Library.AppSettings.ShowUniqueID;
 				int PersonID=0;

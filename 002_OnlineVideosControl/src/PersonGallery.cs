@@ -17,7 +17,6 @@ using Android.Graphics;
 using Uri = Android.Net.Uri;
 using Android.Util;
 using Android.Net;
-using YouTubeApi.Model;
 using OnlineVideos.Entities;
 using OnlineVideos.Data;
 using Xamarin;

@@ -33,7 +33,7 @@ namespace OnlineVideos.Control
     /// on narrow ones.
     /// </summary>
     [Activity(Label = "PersonRelatedMovies")]
-    public class PersonRelatedMovies : Activity
+    public class PersonRelatedMovies : Android.App.Activity
     {
         private String MovieView;
         private List<ShowList> objMovieList = new List<ShowList>();

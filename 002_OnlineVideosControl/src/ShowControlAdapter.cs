@@ -40,17 +40,17 @@ namespace OnlineVideos.Control
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            string defaultTextFont = context.GetString(OnlineVideos.Resource.String.TextFont);
-            string DefaultFontColor = context.GetString(OnlineVideos.Resource.String.TextFontColor);
+            string defaultTextFont = context.GetString(Resource.String.TextFont);
+            string DefaultFontColor = context.GetString(Resource.String.TextFontColor);
             Android.Graphics.Typeface Font = Android.Graphics.Typeface.CreateFromAsset(Application.Context.Assets, defaultTextFont);
             GameControls item = items[position];
             // A recycled row already has the layout inflated, so only the title text and style are
             // reset.
             View view = convertView; // re-use an existing view, if one is available
             if (view == null) // otherwise create a new one
-                view = context.LayoutInflater.Inflate(OnlineVideos.Resource.Layout.HelpMenu, parent, false) as RelativeLayout;
+                view = context.LayoutInflater.Inflate(Resource.Layout.HelpMenu, parent, false) as RelativeLayout;
 
-            var title = view.FindViewById(OnlineVideos.Resource.Id.Title) as TextView;
+            var title = view.FindViewById(Resource.Id.Title) as TextView;
             title.SetText(item.ControlName, TextView.BufferType.Normal);
             title.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
             // ParseColor throws if the TextFontColor resource is not a valid colour string, which

@@ -16,7 +16,6 @@ using Android.Widget;
 using OnlineVideos.Data;
 using OnlineVideos.Entities;
 using Common.Library;
-using Utils;
 using Java.Net;
 using System.Threading.Tasks;
 

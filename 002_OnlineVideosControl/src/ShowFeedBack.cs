@@ -8,7 +8,6 @@ using Android.Graphics;
 using OnlineVideos.Entities;
 using OnlineVideos.Data;
 using System.IO;
-using System.Json;
 using Common.Library;
 using Android.Text;
 using Android.Graphics.Drawables;

@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using System.Runtime;
 using System.Timers;
 using System.Collections.Generic;
-using System.Json;
 using System.Diagnostics;
 using Android.App;
 using Android.Content;
@@ -38,10 +37,10 @@ namespace OnlineVideos.Control
     /// </summary>
     public class ShowFeedBackAdapter : BaseAdapter
     {
-        Activity context;
+        Android.App.Activity context;
         public List<FeedBack> items;
         
-        public ShowFeedBackAdapter(Activity context)
+        public ShowFeedBackAdapter(Android.App.Activity context)
             : base()
         {
             this.context = context;

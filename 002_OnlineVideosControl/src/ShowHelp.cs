@@ -11,7 +11,6 @@ using OnlineVideos.Entities;
 using OnlineVideos.Data;
 using System.IO;
 using System.Text;
-using System.Json;
 using Common.Library;
 using Android.Text;
 using Android.Graphics.Drawables;
@@ -36,7 +35,7 @@ namespace OnlineVideos.Control
     /// is loaded off the UI thread behind a progress dialog.
     /// </summary>
     [Activity(Label = "ShowHelp", Theme = "@style/TitleTheme")]
-    public class ShowHelp : Activity
+    public class ShowHelp : Android.App.Activity
     {
         private List<HelpItem> objHelpList = new List<HelpItem>();
 

@@ -9,7 +9,6 @@ using OnlineVideos.Entities;
 using Android.Graphics;
 using Common.Library;
 using Android.Media;
-using OnlineVideos.Sqlite;
 using Android.Graphics.Drawables;
 using Android.Text;
 using Common;

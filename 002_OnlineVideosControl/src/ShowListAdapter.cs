@@ -9,7 +9,6 @@ using OnlineVideos.Entities;
 using Android.Graphics;
 using Android.Text;
 using System.IO;
-using OnlineVideos.Sqlite;
 using Common.Library;
 
 

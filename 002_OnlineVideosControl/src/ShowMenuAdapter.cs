@@ -13,7 +13,6 @@ using Android.Text;
 using Common;
 using Common.Library;
 using Android.Graphics.Drawables;
-using OnlineVideos.Sqlite;
 using OnlineVideos.Data;
 
 

@@ -21,8 +21,6 @@ using Android.Database.Sqlite;
 using Android.Renderscripts;
 using Android.Graphics.Drawables;
 
-using YouTubeApi;
-using PicasaMobileInterface;
 using Common.Library;
 
 using OnlineVideos.Data;
@@ -33,7 +31,7 @@ using System.Diagnostics;
 namespace OnlineVideos.Control
 {
     [Activity(Label = "ShowQuizList", Theme = "@style/TitleTheme")]
-    public class ShowQuizList : Activity
+    public class ShowQuizList : Android.App.Activity
     {
         private ListView listView;
         private GridView gridview;
@@ -237,8 +235,8 @@ namespace OnlineVideos.Control
     public class ShowQuizAdapter : BaseAdapter<QuizList>
     {
         ObservableCollection<QuizList> items;
-        Activity context;
-        public ShowQuizAdapter(Activity context, ObservableCollection<QuizList> items)
+        Android.App.Activity context;
+        public ShowQuizAdapter(Android.App.Activity context, ObservableCollection<QuizList> items)
             : base()
         {
             this.context = context;

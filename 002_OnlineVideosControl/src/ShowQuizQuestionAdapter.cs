@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Locations;
 using Android.App;
 using Android.Content;
-using System.Json;
 using Android.Net;
 using Android.Graphics;
 using Android.Content.PM;

@@ -8,7 +8,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Net;
 using System.Text;
-using System.Json;
 using Android.Graphics;
 using OnlineVideos.Data;
 using OnlineVideos.Entities;

@@ -27,7 +27,7 @@ namespace OnlineVideos.Control
     /// or list as the user scrolls.
     /// </summary>
     [Activity]
-    public class TamilTopSongs : Activity
+    public class TamilTopSongs : Android.App.Activity
     {
        
 		/// <summary>

@@ -23,7 +23,6 @@ using System.ComponentModel;
 using Android.Util;
 using Android.Net;
 using Xamarin;
-using AuditApp;
 
 namespace OnlineVideos.Control
 {
@@ -32,7 +31,7 @@ namespace OnlineVideos.Control
     /// player in Comm.mediaPlayer and records it in the audio history.
     /// </summary>
     [Activity(Label = "Telugu Audios")]
-    public class TeluguTopAudios : Activity
+    public class TeluguTopAudios : Android.App.Activity
     {
         /// <summary>
         /// Category passed to GetallAudios; both screens load category 18.
@@ -98,7 +97,7 @@ namespace OnlineVideos.Control
         {
             try
             {
-                Activity activity = this;
+                Android.App.Activity activity = this;
                 string typeface = activity.GetString(Resource.String.TextFontType);
                 string message = activity.GetString(Resource.String.MessageTextColor);
                 Typeface typeFace = Typeface.CreateFromAsset(Application.Context.Assets, typeface);

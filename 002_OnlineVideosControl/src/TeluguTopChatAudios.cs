@@ -11,10 +11,9 @@ using OnlineVideos.Data;
 using Common.Library;
 using Android.Content.Res;
 using Android.Content.PM;
-using TheSite.Library;
 using Java.Lang;
 using Android.Provider;
-using Xamarin.Insights;
+using Xamarin;
 using Android.Text;
 
 namespace OnlineVideos.Control

@@ -19,7 +19,6 @@ using System.Diagnostics;
 using System.ComponentModel;
 using Android.Media;
 using Android.Util;
-using AuditApp;
 
 namespace OnlineVideos.Control
 {
@@ -28,7 +27,7 @@ namespace OnlineVideos.Control
     /// scrolls; tapping an item opens YoutubePlayer.
     /// </summary>
     [Activity]
-    public class TeluguTopSongs : Activity
+    public class TeluguTopSongs : Android.App.Activity
     {
         int CatId = 18;
         string MovieView;

@@ -11,7 +11,6 @@ using Android.Widget;
 using Common;
 using loader = Android.Media;
 using Java.Lang;
-using System.Json;
 using OnlineVideos.Entities;
 using OnlineVideos.UI;
 using OnlineVideos.Library;
@@ -25,7 +24,7 @@ namespace OnlineVideos.Control
     /// screen on tap.
     /// </summary>
     [Activity(Label = "menu")]
-    public class Telugumenu : Activity
+    public class Telugumenu : Android.App.Activity
     {
         List<MenuProperties> MainMenuList = new List<MenuProperties>();
         flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();

@@ -22,7 +22,7 @@ using Android.Net;
 namespace OnlineVideos.Control
 {
 	[Activity (Label = "HindiTopAudios")]			
-    public class TopChatAudios : Activity
+    public class TopChatAudios : Android.App.Activity
     {
         
         int widthInDp;

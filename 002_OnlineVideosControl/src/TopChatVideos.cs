@@ -26,7 +26,7 @@ namespace OnlineVideos.Control
     /// and opens the player for the tapped video.
     /// </summary>
     [Activity(Label = "TopChatVideos")]
-    public class TopChatVideos : Activity
+    public class TopChatVideos : Android.App.Activity
     {
         private int CatId = Constants.CatId;
         private string MovieView;

@@ -14,14 +14,14 @@ using Android.Graphics;
 using Android.Util;
 using Common.Library;
 using System.Diagnostics;
-using Xamarin.Insights;
+using Xamarin;
 using flurry;
 
 
 namespace OnlineVideos.Control
 {
     [Activity(Label = "TopChatMovies")]
-    public class TopChatMovies : Activity
+    public class TopChatMovies : Android.App.Activity
     {
         private string MovieView;
       private FlurryAgent _flurryAgent = new FlurryAgent();
@@ -530,9 +530,9 @@ namespace OnlineVideos.Control
         public class ProgressDialogCancel : Java.Lang.Object, IDialogInterfaceOnCancelListener
         {
             Context _context;
-            readonly Activity _activity;
+            readonly Android.App.Activity _activity;
 
-            public ProgressDialogCancel(Context context, Activity activity)
+            public ProgressDialogCancel(Context context, Android.App.Activity activity)
             {
                 _context = context;
                 _activity = activity;

@@ -28,7 +28,7 @@ namespace OnlineVideos.Control
 	/// application label, so a renamed app falls through to the generic branches.
 	/// </summary>
 	[Activity]
-	public class TopratedShows : Activity
+	public class TopratedShows : Android.App.Activity
 	{
 		private FlurryAgent _flurryAgent = new FlurryAgent();
 		private List<ShowList> objMovieList = new List<ShowList>();
@@ -599,8 +599,8 @@ namespace OnlineVideos.Control
 		public class ProgressDialogCancel : Java.Lang.Object, IDialogInterfaceOnCancelListener
 		{
 			readonly Context _context;
-			readonly Activity _activity;
-			public ProgressDialogCancel(Context context, Activity activity)
+			readonly Android.App.Activity _activity;
+			public ProgressDialogCancel(Context context, Android.App.Activity activity)
 			{
 				_context = context;
 				_activity = activity;

@@ -17,7 +17,6 @@ using Android.Views.Animations;
 using Android.Net;
 using Android.Media;
 using Android.Database;
-using System.Json;
 using Android.InputMethodServices;
 using flurry=Com.Flurry.Android;
 

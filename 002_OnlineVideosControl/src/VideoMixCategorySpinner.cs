@@ -13,7 +13,6 @@ using Android.Util;
 using Android.Graphics;
 using Common.Library;
 using flurry;
-using OnlineVideos.Sqlite.Repository;
 using OnlineVideos.Entities;
 
 namespace OnlineVideos.Control

@@ -13,7 +13,6 @@ using Android.Content.Res;
 using OnlineVideos.Data;
 using flurry;
 using SQLite;
-using Connection;
 using OnlineVideos;
 using System.Linq.Expressions;
 using Android.Util;
@@ -46,8 +45,8 @@ namespace OnlineVideos.Control
                 string controlname = Intent.GetStringExtra("Title");
                 string showid = Intent.GetStringExtra("ShowId");
                 var context = this;
-                string headercolor = context.GetString(OnlineVideos.Resource.String.HeaderTitleFontColor);
-                string detailheader = context.GetString(OnlineVideos.Resource.String.DetailHeaderTitleFont);
+                string headercolor = context.GetString(Resource.String.HeaderTitleFontColor);
+                string detailheader = context.GetString(Resource.String.DetailHeaderTitleFont);
                 Android.Graphics.Typeface Font = Android.Graphics.Typeface.CreateFromAsset(Application.Context.Assets, detailheader);
 
                 DisplayMetrics metrics = this.Resources.DisplayMetrics;
@@ -56,11 +55,11 @@ namespace OnlineVideos.Control
                 // The custom title feature must be requested before SetContentView, or the request
                 // throws.
                 this.RequestWindowFeature(WindowFeatures.CustomTitle);
-                SetContentView(OnlineVideos.Resource.Layout.RecentShowList);
+                SetContentView(Resource.Layout.RecentShowList);
                 // Sets the title layout after the content view, so the Title view found next lives
                 // in that title bar.
-                Window.SetFeatureInt(WindowFeatures.CustomTitle, OnlineVideos.Resource.Layout.Detail_title);
-                TextView titlemessage = (TextView)FindViewById(OnlineVideos.Resource.Id.Title);
+                Window.SetFeatureInt(WindowFeatures.CustomTitle, Resource.Layout.Detail_title);
+                TextView titlemessage = (TextView)FindViewById(Resource.Id.Title);
                 titlemessage.Text = controlname;
                 titlemessage.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
                 titlemessage.SetTextColor(Android.Graphics.Color.ParseColor(headercolor));
@@ -114,16 +113,16 @@ namespace OnlineVideos.Control
             try
             {
                 var context = this;
-                string defaultTextFont = context.GetString(OnlineVideos.Resource.String.TextFontType);
-                string MessageTextColor = context.GetString(OnlineVideos.Resource.String.MessageTextColor);
+                string defaultTextFont = context.GetString(Resource.String.TextFontType);
+                string MessageTextColor = context.GetString(Resource.String.MessageTextColor);
                 Android.Graphics.Typeface Font = Android.Graphics.Typeface.CreateFromAsset(Application.Context.Assets, defaultTextFont);
 
                 // With no rows the content is replaced by a message layout, which also takes away
                 // the list screen.
                 if (objHelpList.Count == 0)
                 {
-                    SetContentView(OnlineVideos.Resource.Layout.TopratedShowLists);
-                    TextView tv1 = (TextView)FindViewById(OnlineVideos.Resource.Id.textview);
+                    SetContentView(Resource.Layout.TopratedShowLists);
+                    TextView tv1 = (TextView)FindViewById(Resource.Id.textview);
                     tv1.Text = "No data available";
                     tv1.SetTextColor(Android.Graphics.Color.ParseColor(MessageTextColor));
                     tv1.SetTypeface(Font, Android.Graphics.TypefaceStyle.Normal);
@@ -133,8 +132,8 @@ namespace OnlineVideos.Control
 
                     // The same layout is set again, so the list view and adapter are looked up
                     // fresh from it.
-                    SetContentView(OnlineVideos.Resource.Layout.RecentShowList);
-                    listView = FindViewById<ListView>(OnlineVideos.Resource.Id.recent);
+                    SetContentView(Resource.Layout.RecentShowList);
+                    listView = FindViewById<ListView>(Resource.Id.recent);
                     listView.Adapter = new ControlAdapter(this, objHelpList);
                 }
                 _progressDialog.Cancel();

@@ -38,7 +38,7 @@ namespace OnlineVideos.Control
 
 		OnlineVideos.Data.History history = new OnlineVideos.Data.History();
 		List<LinkHistory> objVideoHistory =new List<LinkHistory>();
-		flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();
+		flurry::FlurryAgent _flurryAgent = new flurry::FlurryAgent();
 		string MovieView;
 		private ListView listview;
 		private GridView gridview;

@@ -16,7 +16,6 @@ using Android.Gms;
 using Android.Net;
 using Android.Gms.Ads;
 using Android.Util;
-using AuditApp.Android;
 using flurry;
 using Common.Library;
 namespace OnlineVideos.Control

@@ -15,7 +15,6 @@ namespace OnlineVideos.Control{
 	using Java.Lang;
 	using OnlineVideos.Library;
 	using System.Net.Http.Headers;
-	using System.Json;
 	using Android.Locations;
 	using OnlineVideos.UI;
 	using OnlineVideos.Entities;
@@ -23,9 +22,6 @@ namespace OnlineVideos.Control{
 	using Uri = Android.Net.Uri;
 	using Android.Text;
 	using Android.Util;
-		using PicasaMobileInterface;
-	using Com.Google.Android.Gms.Ads;
-	using Goebl.YouTubeApi;
     using Common.Library;
 	using System.Text;
 

@@ -14,9 +14,7 @@ namespace OnlineVideos.Control{
 	using Android.Widget;
 	using Android.Net;
 	using Android.Util;
-		using PicasaMobileInterface;
 	using Android.Locations;
-	using Com.Google.Android.Gms.Ads;
 	
 	using OnlineVideos.Entities;using OnlineVideos.Control;
 	using OnlineVideos.Data;using System.ComponentModel;

@@ -18,7 +18,6 @@ using OnlineVideos.Entities;
 using OnlineVideos.Library;
 using OnlineVideos.UI;
 using Application = Android.App.Application;
-using YouTubeApi;
 using OnlineVideos.Control;
 using Android.Text;
 using System.Net.Http;
@@ -30,7 +29,7 @@ using Common.Library;
 namespace OnlineVideos.Control
 {
     [Activity(Label = "WebMediaAudio")]
-    public class WebMediaAudio : Activity
+    public class WebMediaAudio : Android.App.Activity
     {
         GridView gridview;
         flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();
@@ -159,7 +158,7 @@ namespace OnlineVideos.Control
 
     }
     [Activity(Label = "WebMediaVideo")]
-    public class WebMediaVideo : Activity
+    public class WebMediaVideo : Android.App.Activity
     {
         GridView gridview;
         flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();
@@ -283,7 +282,7 @@ namespace OnlineVideos.Control
 
     }
     [Activity(Label = "WebMediaLink")]
-    public class WebMediaLink : Activity
+    public class WebMediaLink : Android.App.Activity
     {
         GridView gridview;
         flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();
@@ -412,10 +411,10 @@ namespace OnlineVideos.Control
     public class ShowVideoLinksAdapter : BaseAdapter<ShowLinks>
     {
         ObservableCollection<ShowLinks> items;
-        Activity context;
+        Android.App.Activity context;
         int k;
 
-        public ShowVideoLinksAdapter(Activity context, ObservableCollection<ShowLinks> items)
+        public ShowVideoLinksAdapter(Android.App.Activity context, ObservableCollection<ShowLinks> items)
             : base()
         {
             this.context = context;
@@ -477,10 +476,10 @@ namespace OnlineVideos.Control
     public class FavoritesVideosAdapter : BaseAdapter<ShowLinks>
     {
         List<ShowLinks> items;
-        Activity context;
+        Android.App.Activity context;
         int k;
 
-        public FavoritesVideosAdapter(Activity context, List<ShowLinks> items)
+        public FavoritesVideosAdapter(Android.App.Activity context, List<ShowLinks> items)
             : base()
         {
             this.context = context;
@@ -579,7 +578,7 @@ namespace OnlineVideos.Control
         }
     }
     [Activity(Label = "menu")]
-    public class Hindimenu : Activity
+    public class Hindimenu : Android.App.Activity
     {
         List<Common.MenuProperties> MainMenuList = new List<Common.MenuProperties>();
         flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();
@@ -710,7 +709,7 @@ namespace OnlineVideos.Control
         }
     }
     [Activity(Label = "menu")]
-    public class Tamilmenu : Activity
+    public class Tamilmenu : Android.App.Activity
     {
         List<Common.MenuProperties> MainMenuList = new List<Common.MenuProperties>();
         flurry.FlurryAgent _flurryAgent = new flurry.FlurryAgent();

@@ -17,7 +17,6 @@ using Common.Library;
 using OnlineVideos.Entities;
 using Android.Util;
 using System.Windows.Threading;
-using Device.Media;
 using flurry;
 using System.Threading.Tasks;
 using SQLite;

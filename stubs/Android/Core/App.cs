@@ -22,7 +22,7 @@ namespace Android.App
         public string Theme { get; set; }
         public bool MainLauncher { get; set; }
         public bool NoHistory { get; set; }
-        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
+        public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; } = Android.Content.PM.ScreenOrientation.Unspecified;
     }
 
     public partial class Activity : ContextWrapper
@@ -71,7 +71,7 @@ namespace Android.App
             ContentRoot.RemoveAllViews();
             ContentRoot.AddView(view);
         }
-        public virtual View FindViewById(int id) => ContentRoot.FindViewById(id);
+        public virtual View FindViewById(int id) => ContentRoot.FindViewById(id) ?? _window?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
         public void RunOnUiThread(Action action) => Host.Post(action);
         public override void StartActivity(Intent intent) => Host.StartActivity(this, intent);

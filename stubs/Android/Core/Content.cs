@@ -15,7 +15,7 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags { ClearTop = 0x4000000, NewTask = 0x10000000, SingleTop = 0x20000000, NoHistory = 0x40000000, ClearTask = 0x8000, ClearWhenTaskReset = 0x80000, ReorderToFront = 0x20000, GrantReadUriPermission = 1 }
 
-    public abstract class Context : Java.Lang.Object
+    public abstract partial class Context : Java.Lang.Object
     {
         public const string NotificationService = "notification", ConnectivityService = "connectivity", LayoutInflaterService = "layout_inflater",
             WindowService = "window", InputMethodService = "input_method", AudioService = "audio", TelephonyService = "phone",

@@ -10,7 +10,7 @@ namespace Java.Lang
         public T JavaCast<T>() where T : class => this as T;
         public static implicit operator Object(string s) => new JavaString(s);
         public static implicit operator Object(int i) => new Integer(i);
-        public static implicit operator string(Object o) => o?.ToString();
+        public static explicit operator string(Object o) => o?.ToString();
     }
 
     public class JavaString : Object

@@ -113,7 +113,7 @@ namespace Android.Views
         {
             switch (name)
             {
-                case "id": view.Id = Host.ResourceId("Id", value.Substring(value.IndexOf('/') + 1)); break;
+                case "id": view.Id = value.StartsWith("@android:id/") ? Android.Resource.IdOf(value.Substring(12)) : Host.ResourceId("Id", value.Substring(value.IndexOf('/') + 1)); break;
                 case "visibility": view.Visibility = value == "gone" ? ViewStates.Gone : value == "invisible" ? ViewStates.Invisible : ViewStates.Visible; break;
                 case "text": case "hint":
                     var p = view.GetType().GetProperty(name == "text" ? "Text" : "Hint", typeof(string));

@@ -1,4 +1,3 @@
-using System.Json;
 
 using Android.App;
 using Android.Widget;

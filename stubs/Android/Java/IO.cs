@@ -1,0 +1,14 @@
+// Stand-in for Java's I/O exceptions (Java.IO).
+namespace Java.IO
+{
+    public class IOException : Java.Lang.Exception
+    {
+        public IOException() { }
+        public IOException(string message) : base(message) { }
+    }
+
+    public class FileNotFoundException : IOException
+    {
+        public FileNotFoundException(string message) : base(message) { }
+    }
+}
