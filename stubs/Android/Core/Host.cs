@@ -34,7 +34,7 @@ namespace Android.Runtime
         }
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
 
-        public static string FilesDir => Dir("files");
+        public static string FilesDir => Dir("Documents");
         public static string Dir(string name) { var d = Path.Combine(DataDir, name); Directory.CreateDirectory(d); return d; }
 
         public static void Show(string what) => Shown.Add(what);
