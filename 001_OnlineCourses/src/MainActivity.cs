@@ -32,6 +32,14 @@ namespace OnlineCourses
          
         }
 
+        protected override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+            TabHost.AddTab(TabHost.NewTabSpec("Courses").SetIndicator(CreateTabView("Courses")).SetContent(new Intent(this, typeof(TopratedShows))));
+            TabHost.AddTab(TabHost.NewTabSpec("Menu").SetIndicator(CreateTabView("Menu")).SetContent(new Intent(this, typeof(About))));
+            TabHost.TabChanged += LayoutTabHost_TabChanged;
+        }
+
         /// <summary>
         /// Inflated without a parent, so layout params from TabCell's root are not applied until
         /// the view is attached.
@@ -147,7 +155,7 @@ namespace OnlineCourses
                     if (k != i)
                     {
 
-                        TextView tv = (TextView)TabHost.TabWidget.GetChildAt(i).FindViewById(Android.Resource.Id.Title);
+                        TextView tv = (TextView)TabHost.TabWidget.GetChildAt(i).FindViewById(Resource.Id.label);
                         tv.SetPadding(0, 0, 0, 6);
                         tv.TextSize = 20;
                         tv.SetTypeface(tf, TypefaceStyle.Normal);
@@ -156,7 +164,7 @@ namespace OnlineCourses
                     else
                     {
 
-                        TextView tv = (TextView)TabHost.TabWidget.GetChildAt(k).FindViewById(Android.Resource.Id.Title);
+                        TextView tv = (TextView)TabHost.TabWidget.GetChildAt(k).FindViewById(Resource.Id.label);
                         tv.SetPadding(0, 0, 0, 6);
                         tv.TextSize = 20;
                         tv.SetTypeface(tf, TypefaceStyle.Normal);

@@ -48,7 +48,7 @@ namespace Device
 
         public Activity Top => Host.Top;
 
-        // The activity that gets keys and the menu: the current tab's activity on a tab screen.
+        // The activity that gets keys: the current tab's activity on a tab screen (the options menu is the top-level activity's).
         Activity Focused => Host.Top is ActivityGroup g && g.CurrentActivity != null ? g.CurrentActivity : Host.Top;
 
         public string Start()
@@ -128,7 +128,7 @@ namespace Device
                             owner.ShowContextMenu(list, list.ContextMenuInfoFor(n));
                         return null;
                     }
-                case "menu": Focused?.OpenOptionsMenu(); return null;
+                case "menu": Host.Top?.OpenOptionsMenu(); return null;
                 case "choose": return Choose(Arg(1));
                 case "tab":
                     {

@@ -36,14 +36,24 @@ namespace Android.App
 
         public MenuInflater MenuInflater => new MenuInflater(this);
 
-        // Options menu: the device's "menu" command calls OpenOptionsMenu; the chosen item goes to OnOptionsItemSelected.
+        // Options menu: created once, as the action bar does when a top-level activity first shows (Host calls
+        // CreateOptionsMenu), or when first opened; the device's "menu" command calls OpenOptionsMenu; the chosen
+        // item goes to OnOptionsItemSelected.
+        Menu _optionsMenu;
         public virtual bool OnCreateOptionsMenu(IMenu menu) => Parent?.OnCreateOptionsMenu(menu) ?? true;
         public virtual bool OnPrepareOptionsMenu(IMenu menu) => Parent?.OnPrepareOptionsMenu(menu) ?? true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => Parent?.OnOptionsItemSelected(item) ?? false;
+        public bool CreateOptionsMenu()
+        {
+            if (_optionsMenu != null) return true;
+            var menu = new Menu();
+            if (!OnCreateOptionsMenu(menu)) return false;
+            _optionsMenu = menu;
+            return true;
+        }
         public virtual void OpenOptionsMenu()
         {
-            var menu = new Menu();
-            if (OnCreateOptionsMenu(menu) && OnPrepareOptionsMenu(menu) && menu.Size() > 0) Host.Windows.Add(new MenuWindow(menu, OnOptionsItemSelected));
+            if (CreateOptionsMenu() && OnPrepareOptionsMenu(_optionsMenu) && _optionsMenu.Size() > 0) Host.Windows.Add(new MenuWindow(_optionsMenu, OnOptionsItemSelected));
         }
 
         // Context menus: a long press on a registered view (or a row of it) opens the menu built by OnCreateContextMenu.

@@ -95,7 +95,7 @@ namespace Android.App
         protected override void OnDestroy() { base.OnDestroy(); LocalActivityManager.DispatchDestroy(IsFinishing); }
     }
 
-    // The tab screen: its TabHost is the one in its content (a plain one is made when the layout has none).
+    // The tab screen: its TabHost is the one in its content (a plain one is made when it has none yet; a replaced content keeps the old one).
     public class TabActivity : ActivityGroup
     {
         TabHost _host;
@@ -105,7 +105,7 @@ namespace Android.App
         {
             get
             {
-                var host = ContentRoot.Walk().OfType<TabHost>().FirstOrDefault();
+                var host = ContentRoot.Walk().OfType<TabHost>().FirstOrDefault() ?? _host;
                 if (host == null) { host = new TabHost(this); host.Setup(); SetContentView(host); }
                 if (host != _host) { _host = host; host.IntentContent = ShowTab; host.TabChanged += OnTabChanged; }
                 return host;

@@ -82,6 +82,7 @@ namespace Android.Runtime
             if (activity.IsFinishing) { Stack.Remove(activity); activity.DispatchDestroy(); current?.DispatchResume(); return; }
             activity.DispatchStart();
             activity.DispatchResume();
+            if (!activity.IsFinishing) activity.CreateOptionsMenu();
             if (current != null && Stack.Contains(current))
             {
                 current.DispatchStop();

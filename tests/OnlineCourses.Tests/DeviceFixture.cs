@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace OnlineCourses.Tests
+{
+    // A device on a fresh data folder of its own; stopped and removed after the test.
+    public sealed class FreshDevice : IDisposable
+    {
+        public readonly string DataDir = Path.Combine(Path.GetTempPath(), "oc-test-" + Guid.NewGuid().ToString("N"));
+        public Device.Device Device;
+
+        public string Start(string model = null)
+        {
+            Device = new Device.Device(DataDir, model);
+            return Device.Start();
+        }
+
+        public string Run(string command) => Device.Run(command);
+
+        public void Dispose()
+        {
+            Device?.Stop();
+            try { Directory.Delete(DataDir, true); } catch (IOException) { }
+        }
+    }
+}
