@@ -12,6 +12,7 @@ namespace Common.Library
     public static class Constants
     {
         private static SQLiteAsyncConnection _connection;
+        private static string _connectionPath;
 
         public static string DataBaseConnectionstringForSqlite
         {
@@ -23,8 +24,12 @@ namespace Common.Library
         {
             get
             {
-                if (_connection == null || _connection.DatabasePath != DataBaseConnectionstringForSqlite)
-                    _connection = new SQLiteAsyncConnection(DataBaseConnectionstringForSqlite);
+                string path = DataBaseConnectionstringForSqlite;
+                if (_connection == null || _connectionPath != path)
+                {
+                    _connection = new SQLiteAsyncConnection(path);
+                    _connectionPath = path;
+                }
                 return _connection;
             }
             set { _connection = value; }
