@@ -55,8 +55,8 @@ namespace Common.Library
         public static string LinkUrl { get { return GetString("LinkUrl"); } set { SetString("LinkUrl", value); } }
         public static string YoutubeUri { get { return GetString("YoutubeUri"); } set { SetString("YoutubeUri", value); } }
         public static string NavigationUrl { get { return GetString("NavigationUrl"); } set { SetString("NavigationUrl", value); } }
-        /// <summary>Base address of the Twitter REST API, ending in "/".</summary>
-        public static string TwitterApiUrl { get { return GetString("TwitterApiUrl", "https://api.twitter.com/"); } set { SetString("TwitterApiUrl", value); } }
+        /// <summary>Base address of the Twitter REST API, ending in "/"; by default the local web stand-in.</summary>
+        public static string TwitterApiUrl { get { return GetString("TwitterApiUrl", "http://localhost:8080/twitter/"); } set { SetString("TwitterApiUrl", value); } }
         public static int LanguageID { get { return GetInt("LanguageID"); } set { SetInt("LanguageID", value); } }
         public static int MinPersonID { get { return GetInt("MinPersonID"); } set { SetInt("MinPersonID", value); } }
 
