@@ -139,7 +139,7 @@ namespace Device
                     }
                 case "back":
                     {
-                        var window = Host.Windows.LastOrDefault();
+                        var window = Windows().LastOrDefault();
                         if (window is Dialog d) d.OnBackPressed();
                         else if (window is PopupWindow p) p.Dismiss();
                         else if (window != null) Host.Windows.Remove(window);
@@ -182,7 +182,7 @@ namespace Device
 
         string Choose(string text)
         {
-            foreach (var window in Enumerable.Reverse(Host.Windows.ToList()))
+            foreach (var window in Enumerable.Reverse(Windows()))
             {
                 if (window is MenuWindow m)
                 {
@@ -194,10 +194,17 @@ namespace Device
             return "nothing to choose called " + text;
         }
 
+        // The windows on screen: menus, and the dialogs and popups of the top activity (or of its tabs).
+        static List<object> Windows() => Host.Windows.Where(w =>
+        {
+            var owner = (w as Dialog)?.Context ?? (w as PopupWindow)?.ContentView?.Context;
+            return !(owner is Activity a) || (a.Parent ?? a) == Host.Top;
+        }).ToList();
+
         // The views on screen, topmost first: open windows, then the activity's title and content.
         IEnumerable<View> Roots()
         {
-            foreach (var window in Enumerable.Reverse(Host.Windows.ToList()))
+            foreach (var window in Enumerable.Reverse(Windows()))
             {
                 if (window is Dialog d && d.ContentView != null) yield return d.ContentView;
                 if (window is PopupWindow p && p.ContentView != null) yield return p.ContentView;
@@ -311,7 +318,7 @@ namespace Device
                 if (top.Window.TitleView != null) { s.AppendLine("title bar:"); Print(s, top.Window.TitleView, 0); s.AppendLine("content:"); }
                 Print(s, top.ContentRoot, 0);
             }
-            foreach (var window in Host.Windows.ToList())
+            foreach (var window in Windows())
             {
                 switch (window)
                 {
