@@ -47,6 +47,17 @@ namespace OnlineCourses.Tests
         }
 
         [Fact]
+        public void StartAfterTheDatabaseWasLostCopiesItAgain()
+        {
+            using var phone = new FreshDevice();
+            phone.Start();
+            phone.Device.Stop();
+            File.Delete(Path.Combine(phone.DataDir, "Documents", "OnlineMoviesDb.sqlite"));
+
+            Assert.Contains("row 2: Algebra Essentials", phone.Start());
+        }
+
+        [Fact]
         public void CoursesAreListedBestRatedFirst()
         {
             using var phone = new FreshDevice();
@@ -59,6 +70,20 @@ namespace OnlineCourses.Tests
             Assert.StartsWith("== TopratedShows", screen);
             Assert.Contains("row 0: Physics Primer", screen);
             Assert.Contains("row 3: Algebra Essentials", screen);
+        }
+    
+        [Fact]
+        public void AnEmptyCatalogueSaysSoInsteadOfAList()
+        {
+            using var phone = new FreshDevice();
+            phone.Start();
+            using (var db = new SQLiteConnection(Path.Combine(phone.DataDir, "Documents", "OnlineMoviesDb.sqlite")))
+                db.Execute("delete from ShowList");
+
+            var screen = phone.Run("launch TopratedShows");
+
+            Assert.Contains("TextView \"No Movies available\"", screen);
+            Assert.DoesNotContain("row 0:", screen);
         }
     }
 }

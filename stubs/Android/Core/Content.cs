@@ -199,7 +199,7 @@ namespace Android.Content
                 var root = new XElement("map", _values.Select(kv => kv.Value is string s
                     ? new XElement("string", new XAttribute("name", kv.Key), s)
                     : new XElement(kv.Value is bool ? "boolean" : kv.Value is int ? "int" : kv.Value is long ? "long" : "float",
-                        new XAttribute("name", kv.Key), new XAttribute("value", Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture)))));
+                        new XAttribute("name", kv.Key), new XAttribute("value", kv.Value is bool b ? (b ? "true" : "false") : Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture)))));
                 new XDocument(root).Save(_path);
                 return true;
             }
