@@ -151,9 +151,7 @@ namespace OnlineVideos.Control
                 ///When no records found in favorites
                 if (objFavoriteVideos.Count == 0)
                 {
-                    // With no favourites on a narrow screen, nothing is set here; the layout from
-                    // OnCreate stays, or none if it was skipped.
-                    if (widthInDp >= 600)
+                    // With no favourites the message layout is shown at every width.
                     {
                         SetContentView(Resource.Layout.TopratedShowLists);
                         var mAdView = FindViewById<Android.Gms.Ads.AdView>(Resource.Id.adView);

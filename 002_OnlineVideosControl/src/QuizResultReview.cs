@@ -312,7 +312,7 @@ namespace OnlineVideos.Control
 
                 // Once the page reaches the last question id, the next tap leaves the review and
                 // opens the result screen with ClearTop.
-                if (ss <= MAXQueid)
+                if (val <= MAXQueid)
                 {
                     objNextQuesList = OnlineVideos.Data.QuizManager.GetresultReviewdata();
                     listView.Adapter = new QuizResultReviewAdapter(this, objNextQuesList);

@@ -113,8 +113,8 @@ namespace OnlineVideos.Control
                 ToggleButton togglebutton = FindViewById<ToggleButton>(Resource.Id.togglebutton);
                 ToggleButton togglebtn = FindViewById<ToggleButton>(Resource.Id.togglebutton1);
 
-                // The saved preference is applied first, but the Wi-Fi check below always
-                // overrides it, so on opening the toggle reflects Wi-Fi state only.
+                // The saved preference is applied first; the Wi-Fi check below overrides it only
+                // without Wi-Fi, or sets it on when nothing is saved yet.
                 if (SettingsHelper.Contains("UpdateMovies"))
                 {
                     togglebutton.Checked = AppSettings.AutomaticallyDownloadShows;
@@ -147,7 +147,7 @@ namespace OnlineVideos.Control
                     };              
                     
                 }
-                else
+                else if (!SettingsHelper.Contains("UpdateMovies"))
                 {
                     togglebutton.Checked = true;
                     AppSettings.AutomaticallyDownloadShows = true;

@@ -86,7 +86,7 @@ namespace OnlineVideos.Control
                     spec = TabHost.NewTabSpec("video");
                     spec.SetIndicator("video");
                     intent.PutExtra("KEY_SHOWID", ShowId);
-                    
+                    intent.PutExtra("Title", Title);
                     spec.SetContent(intent);
                     TabHost.AddTab(spec);
 

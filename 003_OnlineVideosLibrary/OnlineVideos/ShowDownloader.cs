@@ -48,7 +48,7 @@ namespace OnlineVideos
 
         /// <summary>
         /// Adds the shows the app does not have yet (not hidden), with their links, categories and tile
-        /// pictures, and sets Constants.MovieCount to their number. Nothing happens when the user has
+        /// pictures, and adds their number to Constants.MovieCount (reset once notified). Nothing happens when the user has
         /// switched automatic downloads off, when offline or when no service address is set; a failure is
         /// kept in AppSettings.BackgroundAgenError.
         /// </summary>
@@ -85,7 +85,7 @@ namespace OnlineVideos
                             db.Execute("insert into CategoriesByShowID (ShowID, CatageoryID) values (?, ?)", category.ShowID, category.CatageoryID);
                     })).Wait();
                 }
-                Constants.MovieCount = shows.Count;
+                Constants.MovieCount += shows.Count;
             }
             catch (Exception ex)
             {

@@ -28,8 +28,8 @@ namespace Device
 
         public Device(string dataDir, string model = null)
         {
-            Host.Stack.Clear(); Host.Windows.Clear(); Host.Shown.Clear(); Host.ExternalIntents.Clear(); Host.Notifications.Clear();
-            Host.IsConnected = true;
+            Host.Stack.Clear(); Host.Windows.Clear(); Host.Shown.Clear(); Host.ExternalIntents.Clear(); Host.Notifications.Clear(); PlayingMedia.Clear();
+            Host.IsConnected = true; Host.WidthPixels = 1080; Host.HeightPixels = 1920; Host.Density = 3; // a fresh phone
             Host.DataDir = Path.GetFullPath(dataDir);
             Directory.CreateDirectory(Path.Combine(Host.DataDir, "Documents"));
             // On Android the app's Personal folder is its files folder: here HOME/Documents under the data folder.
@@ -37,7 +37,7 @@ namespace Device
             Host.ResourcesDir = AppContext.BaseDirectory;
             Host.ResourceType = typeof(OnlineCourses.Resource);
             Host.AppAssembly = _app;
-            if (model != null) Host.Model = model;
+            Host.Model = model ?? "Device";
             var manifest = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml")).Root;
             XNamespace android = "http://schemas.android.com/apk/res/android";
             Host.PackageName = (string)manifest.Attribute("package");
@@ -225,7 +225,7 @@ namespace Device
         View Find(string name)
         {
             if (int.TryParse(name, out int n)) return n >= 1 && n <= _numbered.Count ? _numbered[n - 1] : null;
-            var views = Roots().SelectMany(Shown).ToList();
+            var views = Roots().SelectMany(Shown).Concat(_numbered).ToList();
             if (name.StartsWith("\"")) return views.FirstOrDefault(v => v is TextView t && t.Text == name.Trim('"'));
             return views.FirstOrDefault(v => IdName(v.Id) == name);
         }
@@ -285,6 +285,8 @@ namespace Device
                     View row;
                     try { row = list.GetRowView(i); } catch (Exception e) { row = null; s.Append(new string(' ', depth * 2 + 6)).AppendLine($"row {i}: ({e.GetType().Name}: {e.Message})"); continue; }
                     s.Append(new string(' ', depth * 2 + 6)).AppendLine($"row {i}: {(row == null ? "" : RowText(row))}");
+                    // A row's views are numbered too, so `tap N` reaches them (e.g. option buttons) and their state shows.
+                    if (row is ViewGroup rg) foreach (var c in rg.Children) Print(s, c, depth + 4);
                 }
                 if (list.SelectedItemPosition >= 0 && !(list is AbsListView)) s.Append(new string(' ', depth * 2 + 6)).AppendLine("selected: " + list.SelectedItemPosition);
             }

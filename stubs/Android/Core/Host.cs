@@ -73,7 +73,7 @@ namespace Android.Runtime
                 int at = Stack.FindLastIndex(a => a.GetType() == type);
                 if (at >= 0) while (Stack.Count > at) Pop(Stack[Stack.Count - 1]);
             }
-            current = Top;
+            current = Top?.State == "stopped" ? null : Top; // one ClearTop uncovers is already stopped
             var activity = (Activity)Activator.CreateInstance(type);
             activity.Attach(intent, null);
             current?.DispatchPause();

@@ -35,6 +35,7 @@ namespace Android.Media
         public static void Add(IPlayingMedia m) { lock (_now) if (!_now.Contains(m)) _now.Add(m); }
         public static void Remove(IPlayingMedia m) { lock (_now) _now.Remove(m); }
         public static void EndAll() { foreach (var m in Now) m.End(); }
+        public static void Clear() { lock (_now) _now.Clear(); }
 
         // Runs an event later on the UI thread, as Android delivers player callbacks.
         public static void Later(Action a)
