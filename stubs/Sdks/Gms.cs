@@ -30,40 +30,7 @@ namespace Android.Gms.Ads.Doubleclick
     public class PublisherAdView : Android.Gms.Ads.AdView { public PublisherAdView(Context context) : base(context) { } }
 }
 
-namespace Android.Gms.Common.Apis
-{
-    // Google sign-in is not available on this device: the client never connects.
-    public class GoogleApiClient : Java.Lang.Object
-    {
-        public bool IsConnected => false;
-        public void Connect() => Console.Error.WriteLine("W/GoogleApiClient: not signed in");
-    }
-}
-
-namespace Android.Gms.Analytics
-{
-    public class GoogleAnalytics : Java.Lang.Object
-    {
-        public static GoogleAnalytics GetInstance(Context context) => new GoogleAnalytics();
-        public Tracker NewTracker(string trackingId) => new Tracker(trackingId);
-    }
-
-    public class Tracker : Java.Lang.Object
-    {
-        readonly string _id;
-        internal Tracker(string id) { _id = id; }
-        public void Send(IDictionary<string, string> hit) =>
-            Console.Error.WriteLine("I/GAv4: " + _id + " {" + string.Join(", ", hit.Select(kv => kv.Key + "=" + kv.Value)) + "}");
-    }
-}
-
-namespace Com.Google.Android.Apps.Analytics
-{
-    public class GoogleAnalyticsTracker : Java.Lang.Object
-    {
-        public static GoogleAnalyticsTracker Instance { get; } = new GoogleAnalyticsTracker();
-        public string AccountId { get; private set; }
-        public void StartNewSession(string accountId, Context context) => AccountId = accountId;
-        public void TrackPageView(string page) => Console.Error.WriteLine("I/GoogleAnalyticsTracker: " + AccountId + " page " + page);
-    }
-}
+// Namespaces the code imports without calling anything in them: one type each, so the namespace exists.
+namespace Android.Gms.Common.Apis { public class GoogleApiClient : Java.Lang.Object { } }
+namespace Android.Gms.Analytics { public class GoogleAnalytics : Java.Lang.Object { } }
+namespace Com.Google.Android.Apps.Analytics { public class GoogleAnalyticsTracker : Java.Lang.Object { } }

@@ -50,7 +50,6 @@ namespace Google.YouTube.Player
     {
         readonly string _name;
         YouTubePlayerErrorReason(string name) { _name = name; }
-        public static readonly YouTubePlayerErrorReason NotPlayable = new YouTubePlayerErrorReason("NOT_PLAYABLE");
         public override string ToString() => _name;
     }
 

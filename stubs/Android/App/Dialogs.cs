@@ -74,7 +74,6 @@ namespace Android.App
             public Builder SetView(View view) => Step(d => d.SetView(view));
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Positive, text, handler));
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Negative, text, handler));
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Step(d => d.SetButton((int)DialogButtonType.Neutral, text, handler));
             public AlertDialog Create() { var d = new AlertDialog(_context); foreach (var s in _steps) s(d); return d; }
             public AlertDialog Show() { var d = Create(); d.Show(); return d; }
         }

@@ -81,7 +81,6 @@ namespace Android.App
         {
             foreach (var id in _activities.Keys.ToList()) DestroyActivity(id, finishing);
         }
-        public void RemoveAllActivities() => DispatchDestroy(true);
     }
 
     public class ActivityGroup : Activity

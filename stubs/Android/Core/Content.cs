@@ -48,7 +48,6 @@ namespace Android.Content
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferences.Open(name);
         public virtual Java.IO.File GetDir(string name, FileCreationMode mode) => new Java.IO.File(Host.Dir("app_" + name));
-        public virtual Java.IO.File GetDatabasePath(string name) => new Java.IO.File(Path.Combine(Host.Dir("databases"), name));
     }
 
     public class ContextWrapper : Context { }
@@ -83,21 +82,12 @@ namespace Android.Content
         public Intent PutExtra(string key, double value) { Extras.Put(key, value); return this; }
         public Intent PutExtra(string key, Bundle value) { Extras.Put(key, value); return this; }
         public Intent PutExtra(string key, Java.Lang.Object value) { Extras.Put(key, value); return this; }
-        public Intent PutExtras(Bundle extras) { Extras.PutAll(extras); return this; }
         public string GetStringExtra(string key) => Extras.GetString(key);
-        public string[] GetStringArrayExtra(string key) => Extras.Get(key) as string[];
-        public int GetIntExtra(string key, int defaultValue) => Extras.GetInt(key, defaultValue);
-        public long GetLongExtra(string key, long defaultValue) => Extras.Get(key) is long l ? l : defaultValue;
-        public bool GetBooleanExtra(string key, bool defaultValue) => Extras.GetBoolean(key, defaultValue);
-        public bool HasExtra(string key) => Extras.ContainsKey(key);
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetType(string type) { Type = type; return this; }
-        public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
-        public Intent SetDataAndType(Android.Net.Uri data, string type) { Data = data; Type = type; return this; }
         public Intent AddCategory(string category) { Categories.Add(category); return this; }
-        public Intent SetClass(Context context, Type type) { ComponentType = type; return this; }
         public static Intent CreateChooser(Intent target, string title) { var i = new Intent(ActionChooser); i.Extras.Put(ExtraIntent, target); i.Extras.PutString(ExtraTitle, title); return i; }
 
         public override string ToString()

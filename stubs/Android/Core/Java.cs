@@ -5,7 +5,6 @@ namespace Java.Lang
 {
     public class Object : IDisposable
     {
-        public IntPtr Handle => IntPtr.Zero;
         public virtual void Dispose() { }
         public T JavaCast<T>() where T : class => this as T;
         public static implicit operator Object(string s) => new JavaString(s);
@@ -26,7 +25,6 @@ namespace Java.Lang
     {
         readonly int _value;
         public Integer(int value) { _value = value; }
-        public int IntValue() => _value;
         public override string ToString() => _value.ToString();
         public override bool Equals(object obj) => obj is Integer i && i._value == _value;
         public override int GetHashCode() => _value;

@@ -15,7 +15,6 @@ namespace Android.OS
         public bool ContainsKey(string key) => _values.ContainsKey(key);
         public object Get(string key) => _values.TryGetValue(key, out var v) ? v : null;
         public void Put(string key, object value) => _values[key] = value;
-        public void PutAll(Bundle other) { foreach (var k in other._values) _values[k.Key] = k.Value; }
         public void PutString(string key, string value) => _values[key] = value;
         public void PutInt(string key, int value) => _values[key] = value;
         public void PutBoolean(string key, bool value) => _values[key] = value;
@@ -29,7 +28,6 @@ namespace Android.OS
     public static partial class Build
     {
         public static string Model => Host.Model;
-        public static string Manufacturer => "Device";
     }
 }
 
@@ -39,11 +37,8 @@ namespace Android.Util
     {
         static int Write(string level, string tag, string msg) { Console.Error.WriteLine($"{level}/{tag}: {msg}"); return 0; }
         public static int Info(string tag, string msg) => Write("I", tag, msg);
-        public static int Debug(string tag, string msg) => Write("D", tag, msg);
         public static int Error(string tag, string msg) => Write("E", tag, msg);
         public static int Warn(string tag, string msg) => Write("W", tag, msg);
-        public static int Verbose(string tag, string msg) => Write("V", tag, msg);
-        public static int Wtf(string tag, string msg) => Write("F", tag, msg);
     }
 
     public partial class DisplayMetrics : Java.Lang.Object
@@ -51,10 +46,6 @@ namespace Android.Util
         public int WidthPixels => Host.WidthPixels;
         public int HeightPixels => Host.HeightPixels;
         public float Density => Host.Density;
-        public float ScaledDensity => Host.Density;
-        public int DensityDpi => (int)(Host.Density * 160);
-        public float Xdpi => Host.Density * 160;
-        public float Ydpi => Host.Density * 160;
     }
 }
 
@@ -69,12 +60,8 @@ namespace Java.IO
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
         public string Name => System.IO.Path.GetFileName(Path);
         public bool Exists() => System.IO.File.Exists(Path) || Directory.Exists(Path);
-        public bool IsDirectory => Directory.Exists(Path);
-        public bool Mkdirs() { Directory.CreateDirectory(Path); return true; }
-        public bool Mkdir() => Mkdirs();
         public bool Delete() { if (Directory.Exists(Path)) Directory.Delete(Path, true); else if (System.IO.File.Exists(Path)) System.IO.File.Delete(Path); else return false; return true; }
         public long Length() => System.IO.File.Exists(Path) ? new FileInfo(Path).Length : 0;
-        public File[] ListFiles() => Directory.Exists(Path) ? Directory.GetFileSystemEntries(Path).Select(p => new File(p)).ToArray() : null;
         public override string ToString() => Path;
     }
 }
@@ -87,13 +74,9 @@ namespace Android.Net
         readonly string _text;
         Uri(string text) { _text = text; System.Uri.TryCreate(text, UriKind.Absolute, out _uri); }
         public static Uri Parse(string text) => new Uri(text);
-        public static Uri FromFile(Java.IO.File file) => new Uri("file://" + file.AbsolutePath);
         public string Scheme => _uri?.Scheme;
         public string Host => _uri?.Host;
         public string Path => _uri != null ? System.Uri.UnescapeDataString(_uri.AbsolutePath) : _text;
-        public string LastPathSegment => Path?.TrimEnd('/').Split('/').Last();
-        public string GetQueryParameter(string name) =>
-            _uri == null ? null : _uri.Query.TrimStart('?').Split('&').Select(p => p.Split(new[] { '=' }, 2)).Where(p => p[0] == name).Select(p => p.Length > 1 ? System.Uri.UnescapeDataString(p[1]) : "").FirstOrDefault();
         public override string ToString() => _text;
     }
 }

@@ -36,7 +36,6 @@ namespace Android.Content.Res
             throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
         }
 
-        public string GetText(int id) => GetString(id);
 
         public int GetIdentifier(string name, string defType, string defPackage)
         {
@@ -45,7 +44,6 @@ namespace Android.Content.Res
             return Host.ResourceId(kind, name);
         }
 
-        public string GetResourceEntryName(int id) => Host.ResourceName(id)?.Item2 ?? throw new NotFoundException("#0x" + id.ToString("x"));
     }
 
     public partial class AssetManager : Java.Lang.Object

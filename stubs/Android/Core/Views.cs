@@ -30,7 +30,6 @@ namespace Android.Views
 
         public virtual View FindViewById(int id) => Id == id ? this : null;
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
-        public View FindViewWithTag(Java.Lang.Object tag) => Walk().FirstOrDefault(v => Equals(v.Tag, tag));
         public virtual IEnumerable<View> Walk() { yield return this; }
     }
 

@@ -45,13 +45,10 @@ namespace Android.Views
         public MotionEventActions Action { get; }
         public float X { get; }
         public float Y { get; }
-        public float GetX() => X;
-        public float GetY() => Y;
     }
 
     public partial class View
     {
-        public class LongClickEventArgs : EventArgs { public LongClickEventArgs(bool handled) { Handled = handled; } public bool Handled { get; set; } }
         public class TouchEventArgs : EventArgs
         {
             public TouchEventArgs(bool handled, MotionEvent e) { Handled = handled; Event = e; }
@@ -66,21 +63,10 @@ namespace Android.Views
             public KeyEvent Event { get; }
         }
 
-        public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<TouchEventArgs> Touch;
         public event EventHandler<KeyEventArgs> KeyPress;
 
-        public virtual bool PerformLongClick()
-        {
-            if (LongClick == null || !Enabled) return false;
-            var a = new LongClickEventArgs(true); LongClick(this, a); return a.Handled;
-        }
-        // The device's touch and key input on a view: raises its event; false when nothing handled it.
-        public bool DispatchTouchEvent(MotionEvent e)
-        {
-            if (Touch == null) return false;
-            var a = new TouchEventArgs(true, e); Touch(this, a); return a.Handled;
-        }
+        // The device's key input on a view: raises its event; false when nothing handled it.
         public bool DispatchKeyEvent(KeyEvent e)
         {
             if (KeyPress == null) return false;
@@ -203,19 +189,11 @@ namespace Android.Views.InputMethods
     public enum ImeAction { Unspecified = 0, None = 1, Go = 2, Search = 3, Send = 4, Next = 5, Done = 6, Previous = 7, ImeMaskAction = 255 }
     [Flags]
     public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1, NotAlways = 2 }
-    [Flags]
-    public enum ShowFlags { None = 0, Implicit = 1, Forced = 2 }
 
-    // The soft keyboard: whether it is up and for which view.
+    // The soft keyboard: none shows on the device, so there is none to hide.
     public partial class InputMethodManager : Java.Lang.Object
     {
-        public bool IsActive => ShownFor != null;
-        public View ShownFor { get; private set; }
-        public bool ShowSoftInput(View view, ShowFlags flags) { ShownFor = view; return true; }
-        public bool HideSoftInputFromWindow(Java.Lang.Object windowToken, HideSoftInputFlags flags)
-        {
-            bool was = ShownFor != null && ShownFor.WindowToken == windowToken; if (was) ShownFor = null; return was;
-        }
+        public bool HideSoftInputFromWindow(Java.Lang.Object windowToken, HideSoftInputFlags flags) => false;
     }
 }
 

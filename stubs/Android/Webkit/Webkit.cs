@@ -50,7 +50,6 @@ namespace Android.Webkit
     public class DownloadEventArgs : EventArgs
     {
         public string Url { get; set; }
-        public string Mimetype { get; set; }
     }
 
     // The settings only hold their values.

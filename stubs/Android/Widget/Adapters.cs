@@ -183,13 +183,6 @@ namespace Android.Widget
         }
         protected AbsListView(Context context) : base(context) { }
         public event EventHandler<ScrollEventArgs> Scroll;
-        // The device scrolls the list so that rows first .. first+visible-1 show.
-        public void PerformScroll(int firstVisibleItem, int visibleItemCount)
-        {
-            FirstVisiblePosition = firstVisibleItem;
-            Scroll?.Invoke(this, new ScrollEventArgs(this, firstVisibleItem, visibleItemCount, Count));
-        }
-        public int FirstVisiblePosition { get; private set; }
         public void InvalidateViews() => Invalidated++;
         // How often the list was told to rebuild its rows.
         public int Invalidated { get; private set; }
@@ -218,7 +211,6 @@ namespace Android.Widget
     {
         public Spinner(Context context) : base(context) { }
         public Spinner(Context context, IAttributeSet attrs) : base(context) { }
-        public string Prompt { get; set; }
     }
 
     public partial class Gallery : AbsSpinner
@@ -233,15 +225,6 @@ namespace Android.Widget
         public AutoCompleteTextView(Context context) : base(context) { }
         public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context) { }
         public IListAdapter Adapter { get; set; }
-        public int Threshold { get; set; } = 2;
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
-        public IEnumerable<int> Suggestions => Text.Length < Threshold || Adapter == null ? Enumerable.Empty<int>()
-            : Enumerable.Range(0, Adapter.Count).Where(i => Adapter.GetItem(i)?.ToString()?.StartsWith(Text, StringComparison.OrdinalIgnoreCase) == true);
-        // The device picks suggestion row N (a row of the adapter): its text fills the field, then ItemClick is raised.
-        public void PerformCompletion(int position)
-        {
-            Text = Adapter.GetItem(position)?.ToString();
-            ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, null, position, Adapter.GetItemId(position)));
-        }
     }
 }

@@ -45,7 +45,6 @@ namespace Android.Widget
         public void SetText(int resId) => Text = Context.GetString(resId);
         public string Hint { get; set; }
         public Color TextColor { get; private set; } = Color.Black;
-        public int CurrentTextColor => TextColor.ToArgb();
         public void SetTextColor(Color color) => TextColor = color;
         public void SetTextColor(Android.Content.Res.ColorStateList colors) => TextColor = colors.DefaultColor;
         // The error message shown by the field (null: none).
@@ -131,8 +130,6 @@ namespace Android.Widget
         public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
         public void SetImageResource(int resId) { Clear(); ImageResource = resId; }
         public void SetImageBitmap(Bitmap bm) { Clear(); ImageBitmap = bm; }
-        public void SetImageURI(Android.Net.Uri uri) { Clear(); ImageUri = uri; }
-        public void SetImageDrawable(Android.Graphics.Drawables.Drawable d) { Clear(); Drawable = d; }
         void Clear() { ImageResource = 0; ImageBitmap = null; ImageUri = null; Drawable = null; }
     }
 

@@ -114,13 +114,6 @@ namespace Android.Widget
             int old = Progress; base.SetProgress(value, fromUser);
             if (old != Progress) ProgressChanged?.Invoke(this, new ProgressChangedEventArgs(this, Progress, fromUser));
         }
-        // The device drags the thumb to a value.
-        public void PerformDrag(int progress)
-        {
-            StartTrackingTouch?.Invoke(this, new StartTrackingTouchEventArgs(this));
-            SetProgress(progress, true);
-            StopTrackingTouch?.Invoke(this, new StopTrackingTouchEventArgs(this));
-        }
     }
 
     public partial class RatingBar : AbsSeekBar
@@ -249,8 +242,6 @@ namespace Android.Widget
                 TabChanged?.Invoke(this, new TabChangeEventArgs(spec.Tag));
             }
         }
-        public string CurrentTabTag => _current >= 0 ? _tabs[_current].Tag : null;
-        public View CurrentView => _current >= 0 ? _tabs[_current].ContentView : null;
     }
 
     // VideoView and MediaController: see Media/Media.cs (the media stand-in).
