@@ -219,7 +219,7 @@ namespace Android.Widget
         public Gallery(Context context, IAttributeSet attrs) : base(context) { }
     }
 
-    // An edit field with a drop-down of suggestions from its adapter: the items that start with the typed text.
+    // An edit field that keeps the adapter of its suggestions (the device shows no drop-down).
     public partial class AutoCompleteTextView : EditText
     {
         public AutoCompleteTextView(Context context) : base(context) { }
