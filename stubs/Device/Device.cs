@@ -25,8 +25,10 @@ namespace Device
         readonly UiThread _ui = new UiThread();
         readonly List<View> _numbered = new List<View>();
         readonly Assembly _app = typeof(OnlineCourses.Resource).Assembly;
+        readonly string _label;
 
-        public Device(string dataDir, string model = null)
+        // label: the app of the family whose part the device takes (installed under that label in place of the manifest's).
+        public Device(string dataDir, string model = null, string label = null)
         {
             Host.Stack.Clear(); Host.Windows.Clear(); Host.Shown.Clear(); Host.ExternalIntents.Clear(); Host.Notifications.Clear(); PlayingMedia.Clear();
             Host.IsConnected = true; Host.WidthPixels = 1080; Host.HeightPixels = 1920; Host.Density = 3; // a fresh phone
@@ -41,7 +43,7 @@ namespace Device
             var manifest = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml")).Root;
             XNamespace android = "http://schemas.android.com/apk/res/android";
             Host.PackageName = (string)manifest.Attribute("package");
-            Host.AppLabel = (string)manifest.Element("application")?.Attribute(android + "label");
+            Host.AppLabel = (_label = label) ?? (string)manifest.Element("application")?.Attribute(android + "label");
             _ = typeof(Android.Gms.Ads.AdView).Assembly;
             Host.UiContext = _ui;
         }
@@ -58,6 +60,7 @@ namespace Device
                 ResourceIdManager.UpdateIdValues();
                 var launcher = _app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
                 Host.StartActivity(null, new Intent(Application.Context, launcher).SetAction(Intent.ActionMain).AddCategory(Intent.CategoryLauncher));
+                if (_label != null) Common.Library.AppSettings.AppName = _label; // as the app of that label sets it in its own start
             });
             return Screen();
         }

@@ -7,13 +7,14 @@ namespace Device
     {
         public static int Main(string[] args)
         {
-            string data = "device-data", model = null;
+            string data = "device-data", model = null, label = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--data") data = args[i + 1];
                 else if (args[i] == "--model") model = args[i + 1];
+                else if (args[i] == "--label") label = args[i + 1];
             }
-            var device = new Device(data, model);
+            var device = new Device(data, model, label);
             Console.WriteLine(device.Start());
             string line;
             while ((line = Console.ReadLine()) != null)

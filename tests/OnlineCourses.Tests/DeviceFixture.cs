@@ -12,9 +12,9 @@ namespace OnlineCourses.Tests
         public readonly string DataDir = Path.Combine(Path.GetTempPath(), "oc-test-" + Guid.NewGuid().ToString("N"));
         public Device.Device Device;
 
-        public string Start(string model = null)
+        public string Start(string model = null, string label = null)
         {
-            Device = new Device.Device(DataDir, model);
+            Device = new Device.Device(DataDir, model, label);
             return Device.Start();
         }
 
