@@ -36,6 +36,9 @@ namespace Device
             Directory.CreateDirectory(Path.Combine(Host.DataDir, "Documents"));
             // On Android the app's Personal folder is its files folder: here HOME/Documents under the data folder.
             Environment.SetEnvironmentVariable("HOME", Host.DataDir);
+            // The phone's HTTP proxy is the web stand-in (stubs/Web on localhost:8080): an outside address is answered there.
+            Environment.SetEnvironmentVariable("http_proxy", "http://localhost:8080");
+            Environment.SetEnvironmentVariable("https_proxy", "http://localhost:8080");
             Host.ResourcesDir = AppContext.BaseDirectory;
             Host.ResourceType = typeof(OnlineCourses.Resource);
             Host.AppAssembly = _app;

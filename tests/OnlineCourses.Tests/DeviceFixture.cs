@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using SQLite;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,6 +20,9 @@ namespace OnlineCourses.Tests
         }
 
         public string Run(string command) => Device.Run(command);
+
+        // The installed database, for a test to put its rows in (after Start).
+        public SQLiteConnection Db() => new SQLiteConnection(Path.Combine(DataDir, "Documents", "OnlineMoviesDb.sqlite"));
 
         public void Dispose()
         {

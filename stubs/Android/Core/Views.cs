@@ -192,7 +192,7 @@ namespace Android.Views
 
         public void Inflate(int menuRes, IMenu menu)
         {
-            var file = Host.ResourceFile("menu", menuRes);
+            var file = Host.ResourceFile(Host.ResourceName(menuRes)?.Item1 == "Layout" ? "layout" : "menu", menuRes); // a menu may stand in layout/ too
             if (file == null || !File.Exists(file)) throw new Android.Content.Res.Resources.NotFoundException("Menu resource ID #0x" + menuRes.ToString("x"));
             foreach (var e in XDocument.Load(file).Root.Descendants("item"))
             {
