@@ -20,7 +20,7 @@ namespace OnlineVideos.Control
     /// <summary>
     /// The "Audio" tab of a show: lists the show's audio links and streams the tapped one through
     /// the shared Constants.mediaPlayer. A second tap on the playing song pauses it, and a tap
-    /// on the paused song resumes it.
+    /// on the paused song resumes it. A long press adds the song to or removes it from the favourites.
     /// </summary>
     [Activity(Label = "ShowAudio")]
     public class ShowAudio : Activity
@@ -80,6 +80,7 @@ namespace OnlineVideos.Control
                     message.Visibility = ViewStates.Gone;
                     listView.Adapter = new ShowLinksAdapter(this, objAudioList);
                     listView.ItemClick += OnListItemClick;
+                    RegisterForContextMenu(listView);
                 }
             }
             catch (Exception ex)
@@ -165,6 +166,33 @@ namespace OnlineVideos.Control
         {
             Constants.mediaPlayerStatus = "play";
             listView.Adapter = new ShowLinksAdapter(this, objAudioList);
+        }
+
+        public override void OnCreateContextMenu(IContextMenu menu, View v, IContextMenuContextMenuInfo menuInfo)
+        {
+            int position = ((AdapterView.AdapterContextMenuInfo)menuInfo).Position;
+            menu.Add(0, position, 1, objAudioList[position].IsFavourite ? "Remove from Favorite" : "Add to Favorite");
+        }
+
+        public override bool OnContextItemSelected(IMenuItem item)
+        {
+            // FavoritesManager works on Constants.selecteditem, which also names the song the
+            // player holds, so it is put back afterwards.
+            ShowLinks playing = Constants.selecteditem;
+            try
+            {
+                Constants.selecteditem = objAudioList[item.ItemId];
+                if (Constants.selecteditem.IsFavourite)
+                    FavoritesManager.RemoveFavoriteSongs(Constants.selecteditem.LinkType);
+                else
+                    FavoritesManager.SaveFavoriteSongs(Constants.selecteditem.LinkType);
+            }
+            catch (Exception ex)
+            {
+                _flurryAgent.onError(ex.Message, ex.StackTrace, "OnContextItemSelected method in ShowAudio activity:Device Name:" + Android.OS.Build.Model);
+            }
+            Constants.selecteditem = playing;
+            return true;
         }
 
         protected override void OnStart()

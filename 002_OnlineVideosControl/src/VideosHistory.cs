@@ -269,6 +269,7 @@ namespace OnlineVideos.Control
 				// YoutubePlayer with the link and an Id of "3".
 				if (Build.Model.Equals ("MB860")) {
 					if ((activeConnection != null) && activeConnection.IsConnected) {
+						Common.Library.Constants.selecteditem = new ShowLinks { LinkUrl = Common.Library.Constants.histroryselecteditem.LinkUrl };
 						Intent i = new Intent (this, typeof(VideoPlayer));
 
 						StartActivity (i);
