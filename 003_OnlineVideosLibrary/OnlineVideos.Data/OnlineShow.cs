@@ -94,19 +94,20 @@ namespace OnlineVideos.Data
             return DataStore.Query<PlayListTable>("select * from PlayListTable where ShowID = ? order by ID", showId);
         }
 
+        /// <summary>The rows of the game being shown: AppSettings.ShowID, which its detail tab (ShowDescription) sets. So too the missions and cheats.</summary>
         public static List<GameAchievement> GetGameAchievement()
         {
-            return DataStore.Query<GameAchievement>("select * from GameAchievement order by AchievementId");
+            return DataStore.Query<GameAchievement>("select * from GameAchievement where ShowID = ? order by AchievementId", AppSettings.ShowID);
         }
 
         public static List<GameMissions> GetGameMission()
         {
-            return DataStore.Query<GameMissions>("select * from GameMissions order by MissionId");
+            return DataStore.Query<GameMissions>("select * from GameMissions where ShowID = ? order by MissionId", AppSettings.ShowID);
         }
 
         public static List<GameCheats> GetGameCheats()
         {
-            return DataStore.Query<GameCheats>("select * from GameCheats order by CheatID");
+            return DataStore.Query<GameCheats>("select * from GameCheats where ShowID = ? order by CheatID", AppSettings.ShowID);
         }
 
         public static List<GameControls> GetGameControls(string showId)
