@@ -185,6 +185,7 @@ namespace OnlineVideos.Control
                 {
                     if (activeConnection != null && activeConnection.IsConnected)
                     {
+                        Constants.selecteditem = new OnlineVideos.Entities.ShowLinks { LinkUrl = item.Url };
                         Intent _intent = new Intent(this, typeof(VideoPlayer));
                         StartActivity(_intent);
                     }
