@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Collections.ObjectModel;
 using OnlineVideos.Control;
 using flurry;
+using System.Threading.Tasks;
 
 namespace OnlineVideos.Control
 {
@@ -65,7 +66,9 @@ namespace OnlineVideos.Control
         }
 		private void Worker_DoWork (object sender, DoWorkEventArgs e)
 		{
-			// Constants.Bloggeid is used as the host name, and alt=rss asks for the posts as RSS.
+			// Constants.Bloggeid (the person's blog, as AddCelebrity saved it) is used as the host name, and alt=rss asks for the posts as RSS.
+			int personId = int.Parse(Intent.GetStringExtra("PersonId"));
+			Constants.Bloggeid = Task.Run(async () => await Constants.connection.Table<OnlineVideos.Entities.Phone_SocialFeed>().Where(i => i.PersonId == personId && i.FeedType == "Blog").FirstOrDefaultAsync()).Result.FeedLink;
 			objMovieList=Facebookfeeds.Facebookfeeds1(@"http://"+Constants.Bloggeid+"/feeds/posts/default?alt=rss");
 		}
 

@@ -8,6 +8,8 @@ using Android.Views;
 using Android.Widget;
 using Android.Graphics;
 using Common.Library;
+using OnlineVideos.Entities;
+using System.Threading.Tasks;
 
 namespace OnlineVideos.Control
 {
@@ -65,9 +67,9 @@ namespace OnlineVideos.Control
 
         private void Worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            // The feed id comes from Constants.Desc, the same field the add-show screen uses as
-            // its description.
-            objMovieList = Facebookfeeds.Facebookfeeds1("https:www.facebook.com/feeds/page.php?id="+ Constants.Desc + "&format=rss20");
+            // The person's Facebook feed, as AddCelebrity saved it.
+            int personId = int.Parse(Intent.GetStringExtra("PersonId"));
+            objMovieList = Facebookfeeds.Facebookfeeds1(Task.Run(async () => await Constants.connection.Table<Phone_SocialFeed>().Where(i => i.PersonId == personId && i.FeedType == "FaceBook").FirstOrDefaultAsync()).Result.FeedLink);
         }
         /// <summary>
         /// Runs on the thread that started the worker; the content view is set only now, so the

@@ -170,8 +170,7 @@ namespace OnlineVideos.Control
                     Android.Gms.Ads.AdRequest adRequest = new Android.Gms.Ads.AdRequest.Builder().Build();
                     mAdView.LoadAd(adRequest);
                     gridview = FindViewById<GridView>(Resource.Id.gridview);
-                    // The grid gets no item-click handler here, so OnListItemClick is not called
-                    // from this screen.
+                    gridview.ItemClick += OnListItemClick;
                     gridview.Adapter = new ShowPersonGalleryAdapter(this, objMovieList);
 
                 }

@@ -60,8 +60,7 @@ namespace OnlineVideos.Control
                 string PersonId = this.Intent.GetStringExtra("PersonID");
                 string ImageNumber = this.Intent.GetStringExtra("ImageNo");
                 objSelectedImage = ShowCastManager.Loadpopupimages(PersonId);
-                // No layout is set and gallery is never assigned, so this line throws and the
-                // catch below logs the error.
+                SetContentView(gallery = new Gallery(this));
                 this.gallery.Adapter = new PersonFullImageAdapter(this, objSelectedImage);
                 // ImageNo is one-based (it comes from Gallcount), so one is subtracted for the
                 // zero-based selection; a null extra converts to 0, which gives -1.

@@ -165,8 +165,7 @@ namespace OnlineVideos.Control
                 {
                     SetContentView(Resource.Layout.TabGrid);
                     gridview = FindViewById<GridView>(Resource.Id.gridview);
-                    // No ItemClick handler is attached in any branch, so OnListItemClick is not
-                    // wired to either view here.
+                    gridview.ItemClick += OnListItemClick;
                     gridview.Adapter = new ShowCastAdapter(this, objCastList);
                     if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Landscape)
                     {
@@ -196,6 +195,7 @@ namespace OnlineVideos.Control
                     SetContentView(Resource.Layout.RecentShowList);
                     
                     listView = FindViewById<ListView>(Resource.Id.recent);
+                    listView.ItemClick += OnListItemClick;
                     listView.Adapter = new ShowCastAdapter(this, objCastList);
                 }
                 // The dialog is only cancelled if it is still showing, since the worker may

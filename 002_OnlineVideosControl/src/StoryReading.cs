@@ -596,7 +596,7 @@ namespace OnlineVideos.Control
 				{
 					using (var streamWriter = File.Create(documentsPath))
 					{
-						byte[] dataBuffer = new byte[inputStream.Length];
+						byte[] dataBuffer = new byte[4096];
 						int bytesRead;
 						// Read may return fewer bytes than requested, so the loop writes only
 						// bytesRead each time and stops when Read returns 0.

@@ -8,8 +8,8 @@ using Android.Graphics;
 namespace OnlineVideos.Control
 {
 	/// <summary>
-	/// Adapter over plain strings. It reuses the feed row layout and sets only the font and colour
-	/// of its two text views.
+	/// Adapter over plain strings. It reuses the feed row layout, puts the string in its title and sets
+	/// the font and colour of its two text views.
 	/// </summary>
 	public class TwitterListAdapter : BaseAdapter<string>
 	{
@@ -46,6 +46,7 @@ namespace OnlineVideos.Control
 			TextView textView1 = view.FindViewById (Resource.Id.Date) as TextView;
 			textView1.SetTypeface (face, TypefaceStyle.Normal);
 			textView1.SetTextColor (Color.ParseColor (fontColor));
+			textView.Text = item;
 			textView.SetTypeface (face, TypefaceStyle.Normal);
 			textView.SetTextColor (Color.ParseColor (fontColor));
 			return view;

@@ -96,6 +96,7 @@ namespace OnlineVideos.Control
 				tSpec.SetIndicator("Video");
 
 				intent.PutExtra("KEY_SHOWID",showid);
+				intent.PutExtra("Title",Title);
 
 				tSpec.SetContent(intent);
 

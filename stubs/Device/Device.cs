@@ -153,6 +153,13 @@ namespace Device
                         return null;
                     }
                 case "key": Key((Keycode)Enum.Parse(typeof(Keycode), Arg(1), true)); return null;
+                case "swipe":
+                    {
+                        // A swipe to the left brings the next screen of a pager, to the right the previous one.
+                        if (!(Find(Arg(1)) is Cheesebaron.HorizontalPager.HorizontalPager pager)) return "no pager " + w[1];
+                        pager.SetCurrentScreen(pager.CurrentScreen + (Arg(2) == "left" ? 1 : -1), true);
+                        return null;
+                    }
                 case "notification":
                     {
                         var n = Host.Notifications.LastOrDefault();
@@ -268,7 +275,9 @@ namespace Device
                 case RatingBar r: s.Append(" rating=").Append(r.Rating); break;
                 case ProgressBar p: s.Append(" progress=").Append(p.Progress); break;
                 case WebView w: s.Append(" url=").Append(w.Url); break;
+                case Cheesebaron.HorizontalPager.HorizontalPager h: s.Append(" screen ").Append(h.CurrentScreen + 1).Append('/').Append(h.ChildCount); break;
             }
+            if (v is TextView { Error: not null } field) s.Append(" error \"").Append(field.Error).Append('"');
             if (v.BackgroundColor.HasValue) s.Append(" bg=").Append(Hex(v.BackgroundColor.Value));
             if (v.Visibility == ViewStates.Invisible) s.Append(" (invisible)");
             if (!v.Enabled) s.Append(" (disabled)");
@@ -295,6 +304,10 @@ namespace Device
                     if (row is ViewGroup rg) foreach (var c in rg.Children) Print(s, c, depth + 4);
                 }
                 if (list.SelectedItemPosition >= 0 && !(list is AbsListView)) s.Append(new string(' ', depth * 2 + 6)).AppendLine("selected: " + list.SelectedItemPosition);
+            }
+            else if (root is Cheesebaron.HorizontalPager.HorizontalPager pager)
+            {
+                if (pager.ChildCount > 0) Print(s, pager.GetChildAt(pager.CurrentScreen), depth + 1); // only the screen shown
             }
             else if (root is ViewGroup g)
                 foreach (var c in g.Children) Print(s, c, depth + 1);

@@ -163,7 +163,7 @@ namespace SocialCelebrities
                 onlineUrls.Add("Blog", bloggerId);
                 // The profile row must be inserted before the PersonID lookup below. AddCast1 also
                 // finishes the activity, but the rest of this handler still runs.
-                AddCast1(Constants.AddCelebretyName, Constants.SaveOnlineImage);
+                AddCast1(celebrityName.Text, Constants.SaveOnlineImage);
                 try
                 {
                    
