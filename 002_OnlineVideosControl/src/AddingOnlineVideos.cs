@@ -82,7 +82,7 @@ namespace OnlineVideos.Control
 			{
 				// The name is appended unencoded, so spaces or '&' in it go into the query as
 				// typed.
-				Constants.sUrl = "http://www.bing.com/search?q=" + _txtName.Text;
+				Constants.Online = "http://www.bing.com/search?q=" + _txtName.Text;
 				StartActivity(typeof(AddingOnlineVideosWebSearch));
 			};
 
@@ -105,7 +105,7 @@ namespace OnlineVideos.Control
 			};
 			online.Click += (a, b) =>
 			{
-				Constants.sUrl = "http://www.bing.com/images/search?q=" + _txtName.Text;
+				Constants.ImgvPersonOnlineImage = "http://www.bing.com/images/search?q=" + _txtName.Text;
 				StartActivity(typeof(DisplayOnlineImages));
 			};
 			// SaveOnlineImage is set when the user picks a picture on the image grid; a null or

@@ -51,6 +51,7 @@ namespace OnlineVideos.Control
                 // Prefix is added on every tap, so tapping Go twice stores the address with the
                 // prefix twice.
                 Link.Text = "http://" + Link.Text;
+                Common.Library.Constants.ImgvPersonOnlineImage = Link.Text;
                 StartActivity(typeof(DisplayOnlineImages));
             };
         }

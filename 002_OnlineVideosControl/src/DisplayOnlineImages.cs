@@ -55,9 +55,9 @@ namespace OnlineVideos.Control
 			OnlineImages objShow = new OnlineImages();
 
 			// Stores the chosen URL in the shared Constants field, where the add screens read it
-			// to show and save the picture.
+			// to show and save the picture, and goes back to the screen that opened the grid.
 			Constants.SaveOnlineImage = list[e.Position].OnlineImageUrl;
-			StartActivity(typeof(SocialCelebrities.AddCelebrity));
+			Finish();
 
         }
 	}

@@ -43,7 +43,7 @@ namespace OnlineVideos.Control
 
             SetContentView(Resource.Layout.PlaymixVideos);
 
-            int showid = Convert.ToInt32(AppSettings.ShowID);
+            int showid = Convert.ToInt32(Intent.GetStringExtra("ShowId"));
             // Blocks the UI thread until the bookmarks for the current show are loaded, ordered by
             // ID so playback follows insertion order.
             listforplaylist = Task.Run(async () =>

@@ -228,6 +228,7 @@ namespace OnlineVideos.Control
                 {
                     SetContentView(Resource.Layout.RecentShowList);
                     var listView = FindViewById<ListView>(Resource.Id.recent);
+                    Constants.SaveVideolist.AddRange(new List<OnlineVideos.Entities.DownloadPivot>(download));
                     listView.Adapter = new WebMediaVideoAdapater(this, new List<DownloadPivot>(download));
                     listView.ItemClick += OnListItemClick;
                 }

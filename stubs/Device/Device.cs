@@ -111,6 +111,7 @@ namespace Device
                 case "type":
                     {
                         if (!(Find(Arg(1)) is TextView t)) return "no text field " + w[1];
+                        t.RequestFocus();
                         t.Text = string.Join(" ", w.Skip(2));
                         return null;
                     }
@@ -182,8 +183,9 @@ namespace Device
         {
             var target = Focused;
             if (target == null) return;
-            target.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, code));
-            target.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, code));
+            var field = Roots().SelectMany(Shown).FirstOrDefault(v => v.IsFocused); // the focused field hears a key first
+            foreach (var action in new[] { KeyEventActions.Down, KeyEventActions.Up })
+                if (field == null || !field.DispatchKeyEvent(new KeyEvent(action, code))) target.DispatchKeyEvent(new KeyEvent(action, code));
         }
 
         string Choose(string text)

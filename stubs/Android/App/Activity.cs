@@ -38,7 +38,7 @@ namespace Android.App
 
         // Options menu: created once, as the action bar does when a top-level activity first shows (Host calls
         // CreateOptionsMenu), or when first opened; the device's "menu" command calls OpenOptionsMenu; the chosen
-        // item goes to OnOptionsItemSelected.
+        // item goes to OnOptionsItemSelected. A menu already open is not opened a second time.
         Menu _optionsMenu;
         public virtual bool OnCreateOptionsMenu(IMenu menu) => Parent?.OnCreateOptionsMenu(menu) ?? true;
         public virtual bool OnPrepareOptionsMenu(IMenu menu) => Parent?.OnPrepareOptionsMenu(menu) ?? true;
@@ -53,7 +53,7 @@ namespace Android.App
         }
         public virtual void OpenOptionsMenu()
         {
-            if (CreateOptionsMenu() && OnPrepareOptionsMenu(_optionsMenu) && _optionsMenu.Size() > 0) Host.Windows.Add(new MenuWindow(_optionsMenu, OnOptionsItemSelected));
+            if (CreateOptionsMenu() && OnPrepareOptionsMenu(_optionsMenu) && _optionsMenu.Size() > 0 && !Host.Windows.Exists(w => (w as MenuWindow)?.Menu == _optionsMenu)) Host.Windows.Add(new MenuWindow(_optionsMenu, OnOptionsItemSelected));
         }
 
         // Context menus: a long press on a registered view (or a row of it) opens the menu built by OnCreateContextMenu.

@@ -102,6 +102,12 @@ namespace Android.Widget
         public override bool PerformClick() { if (!Enabled) return false; Toggle(); base.PerformClick(); return true; }
     }
 
+    public partial class CheckBox : CompoundButton
+    {
+        public CheckBox(Context context) : base(context) { }
+        public CheckBox(Context context, IAttributeSet attrs) : base(context) { }
+    }
+
     public partial class RadioButton : CompoundButton
     {
         public RadioButton(Context context) : base(context) { }
