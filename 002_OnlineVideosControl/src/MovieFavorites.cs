@@ -233,10 +233,10 @@ namespace OnlineVideos.Control
             try
             {
                 // Takes the watch page HTML and gets a stream address from it; the bytes are then
-                // fetched by the shared client wb, whose DownloadDataCompleted handler saves the
-                // file.
+                // fetched by the favourite's own client (the user state), whose DownloadDataCompleted
+                // handler saves the file.
                 AppSettings.YoutubeUri = DownloadManagerHelper.GetYotubeUrl(e.Result);
-                wb.DownloadDataAsync(new Uri(AppSettings.YoutubeUri.ToString(), UriKind.Absolute));
+                ((WebClient)e.UserState).DownloadDataAsync(new Uri(AppSettings.YoutubeUri.ToString(), UriKind.Absolute));
             }
             catch (System.Exception ex)
             {
@@ -263,6 +263,7 @@ namespace OnlineVideos.Control
 
                 if (AppSettings.IsNetworkAvailable)
                 {
+                    Constants.YoutubePlayList.Clear();
                     foreach (var obj in objFavoriteVideos)
                     {
                         // A null or "0" status means not yet downloaded; a successful save sets it
@@ -280,6 +281,9 @@ namespace OnlineVideos.Control
                     {
                         Constants.selecteditem = new ShowLinks();
                         Constants.selecteditem.LinkUrl = Constants.YoutubePlayList[i];
+                        // Each download has its own favourite and client, so files and rows do not mix.
+                        ShowLinks pending = objFavoriteVideos.First(obj => obj.LinkUrl == Constants.selecteditem.LinkUrl);
+                        var wb = new WebClient();
                         // LinkUrl holds only the video id, which is appended to the watch page
                         // address.
                         string webForveoh = "http://www.youtube.com/watch?v=" + Constants.selecteditem.LinkUrl;
@@ -290,7 +294,7 @@ namespace OnlineVideos.Control
                                         [HttpRequestHeader.UserAgent] = "Mozilla/5.0 (Windows; U; Windows NT 6.1; de; rv:1.9.2.12) Gecko/20101026 Firefox/3.6.12" 
                                     }
                                 }; 
-                        wcForveoh.DownloadStringAsync(new Uri(webForveoh));
+                        wcForveoh.DownloadStringAsync(new Uri(webForveoh), wb);
                         wcForveoh.DownloadStringCompleted += this.webForveoh_DownloadStringCompleted;
 
                         wb.DownloadProgressChanged += wcDownloadList_DownloadProgressChanged;
@@ -300,15 +304,14 @@ namespace OnlineVideos.Control
                                 // unchanged, so the favorite is picked again next time.
                                 if (e.Error == null)
                                 {
-                                    this.CopyFile(e.Result, this.title);
+                                    this.CopyFile(e.Result, pending.Title + ".mp4");
 
                                     // Blocks on Result so the row is loaded before its status is
                                     // changed.
-                                    ShowLinks desToUpdate = Task.Run(async () => await Constants.connection.Table<ShowLinks>().Where(link => link.LinkID == this.linkId).FirstOrDefaultAsync()).Result;
+                                    ShowLinks desToUpdate = Task.Run(async () => await Constants.connection.Table<ShowLinks>().Where(link => link.LinkID == pending.LinkID).FirstOrDefaultAsync()).Result;
                                     desToUpdate.DownloadStatus="1";
-                                    // The update is started without waiting; the list refresh
-                                    // below may read the database before the "1" is stored.
-                                    Task.Run(async () => await Constants.connection.UpdateAsync(desToUpdate));
+                                    // The update is stored before the list refresh below reads it.
+                                    Task.Run(async () => await Constants.connection.UpdateAsync(desToUpdate)).Wait();
                                     // The list is only rebuilt when favorites existed when the
                                     // menu action began.
                                     if (objFavoriteVideos.Count != 0)

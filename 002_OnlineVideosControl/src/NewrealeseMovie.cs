@@ -317,6 +317,7 @@ namespace OnlineVideos.Control
                 else if (PackageManager.GetApplicationLabel(ApplicationInfo) == "Kids TV")
                 {
                     var intent = new Intent(this, typeof(ShowDetail));
+                    intent.PutExtra("Title", objmOvieList.Title.ToString());
                     intent.PutExtra("ShowId", objmOvieList.ShowID.ToString());
                     this.StartActivity(intent);
 				}
@@ -327,6 +328,7 @@ namespace OnlineVideos.Control
 				 else
 				{
                     var intent = new Intent(this, typeof(ShowDetail));
+                    intent.PutExtra("Title", objmOvieList.Title.ToString());
                     intent.PutExtra("ShowId", objmOvieList.ShowID.ToString());
                     this.StartActivity(intent);
                     _flurryAgent.LogTimedEvent(title, true);

@@ -144,8 +144,8 @@ namespace OnlineVideos.Control
 
         /// <summary>
         /// Opens the detail screen for the current app name, with ClearTop so an existing instance
-        /// comes back instead of a new copy stacking up. Names not listed here fall through, so no
-        /// screen is started. The ShowVideo branch sends the show id under "KEY_SHOWID", while the
+        /// comes back instead of a new copy stacking up. Names not listed here close the player and
+        /// return to the screen below. The ShowVideo branch sends the show id under "KEY_SHOWID", while the
         /// others use "ShowId".
         /// </summary>
         public override void OnBackPressed()
@@ -199,6 +199,8 @@ namespace OnlineVideos.Control
                                     detailIntent.PutExtra("ShowId", AppSettings.ShowID);
                                     this.StartActivity(detailIntent);
                                 }
+                                else
+                                    base.OnBackPressed();
             }
             catch (Exception ex)
             {

@@ -49,14 +49,15 @@ namespace OnlineVideos.Data
             MarkFavourite(link, false);
         }
 
-        /// <summary>The favourite links, in the order they were added: songs for LinkType.Songs, videos for the other kinds.</summary>
+        /// <summary>The favourite links, in the order they were added: songs (audio links) for LinkType.Songs, videos (Video links) for the other kinds.</summary>
         public static List<ShowLinks> GetFavoriteByType(LinkType type)
         {
             string element = type == LinkType.Songs ? "Audio" : "Songs";
+            string linkType = (type == LinkType.Songs ? LinkType.audio : LinkType.Video).ToString();
             var links = new List<ShowLinks>();
             foreach (XElement show in DataStore.LoadXml(FileName, RootName).Root.Elements("Show"))
                 foreach (XElement favourite in show.Elements(element))
-                    links.AddRange(DataStore.Query<ShowLinks>("select * from ShowLinks where ShowID = ? and LinkOrder = ?", (string)show.Attribute("id"), (string)favourite.Attribute("no")).Take(1));
+                    links.AddRange(DataStore.Query<ShowLinks>("select * from ShowLinks where ShowID = ? and LinkOrder = ? and LinkType = ? collate nocase", (string)show.Attribute("id"), (string)favourite.Attribute("no"), linkType).Take(1));
             return links;
         }
 
@@ -100,7 +101,7 @@ namespace OnlineVideos.Data
         static void MarkFavourite(ShowLinks link, bool favourite)
         {
             link.IsFavourite = favourite;
-            DataStore.Execute("update ShowLinks set IsFavourite = ? where ShowID = ? and LinkOrder = ?", favourite, link.ShowID, link.LinkOrder);
+            DataStore.Execute("update ShowLinks set IsFavourite = ? where ShowID = ? and LinkOrder = ? and LinkType = ?", favourite, link.ShowID, link.LinkOrder, link.LinkType);
         }
     }
 }

@@ -171,6 +171,12 @@ namespace Device
                         Host.StartActivity(null, intent);
                         return null;
                     }
+                case "scroll":
+                    {
+                        if (!(Find(Arg(1)) is AbsListView list)) return "no list " + w[1];
+                        list.ScrollTo(int.Parse(Arg(2)));
+                        return null;
+                    }
                 default: return "unknown command " + w[0];
             }
         }

@@ -183,6 +183,8 @@ namespace Android.Widget
         }
         protected AbsListView(Context context) : base(context) { }
         public event EventHandler<ScrollEventArgs> Scroll;
+        // The rows from first on come into view.
+        public void ScrollTo(int first) => Scroll?.Invoke(this, new ScrollEventArgs(this, first, Count - first, Count));
         public void InvalidateViews() => Invalidated++;
         // How often the list was told to rebuild its rows.
         public int Invalidated { get; private set; }
