@@ -118,11 +118,8 @@ namespace OnlineCourses.Tests
         [Fact]
         public void OnTheMB860ACourseVideoPlaysTheStreamItsPageNamesAndGoesOnToTheAdPage()
         {
-            var site = Path.Combine(Path.GetTempPath(), "oc-web-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(site, "www.youtube.com"));
-            File.WriteAllText(Path.Combine(site, "www.youtube.com", "watch"), "<script>var ytplayer = {\"args\": {\"url_encoded_fmt_stream_map\": " +
-                "\"itag=18\\u0026url=http%3A%2F%2Flocalhost%3A8080%2Fstreams%2Fintro.mp4%3Fitag%3D18\\u0026type=video%2Fmp4\"}};</script>");
-            using var web = new Web.WebServer(site, 8080);
+            using var web = new Site(("www.youtube.com/watch", "<script>var ytplayer = {\"args\": {\"url_encoded_fmt_stream_map\": " +
+                "\"itag=18\\u0026url=http%3A%2F%2Flocalhost%3A8080%2Fstreams%2Fintro.mp4%3Fitag%3D18\\u0026type=video%2Fmp4\"}};</script>"));
             using var phone = new FreshDevice();
             phone.Start(model: "MB860");
             phone.Run("item Toprated 0");
@@ -138,7 +135,6 @@ namespace OnlineCourses.Tests
             screen = phone.Run("wait 1.2");
             Assert.StartsWith("== YoutubeAdPage", screen);
             Assert.Contains("Video: Introduction to C# _ Next video will resume in", screen);
-            Directory.Delete(site, true);
         }
     }
 }

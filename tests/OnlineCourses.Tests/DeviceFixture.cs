@@ -30,4 +30,32 @@ namespace OnlineCourses.Tests
             try { Directory.Delete(DataDir, true); } catch (IOException) { }
         }
     }
+
+    // The pages a test serves through the web stand-in (the device's proxy), kept in a temp folder of its own:
+    // FOLDER/HOST/PATH answers http://HOST/PATH, FOLDER/PATH answers http://localhost:8080/PATH.
+    public sealed partial class Site : IDisposable
+    {
+        readonly string _folder = Path.Combine(Path.GetTempPath(), "oc-web-" + Guid.NewGuid().ToString("N"));
+        readonly Web.WebServer _server;
+
+        public Site(params (string path, string text)[] pages)
+        {
+            Directory.CreateDirectory(_folder);
+            foreach (var (path, text) in pages) Page(path, text);
+            _server = new Web.WebServer(_folder, 8080);
+        }
+
+        public void Page(string path, string text)
+        {
+            var file = Path.Combine(_folder, path);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, text);
+        }
+
+        public void Dispose()
+        {
+            _server.Dispose();
+            Directory.Delete(_folder, true);
+        }
+    }
 }

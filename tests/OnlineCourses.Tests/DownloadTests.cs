@@ -11,14 +11,11 @@ namespace OnlineCourses.Tests
         [Fact]
         public void NewCoursesFromTheServiceAreNotifiedAndListed()
         {
-            var site = Path.Combine(Path.GetTempPath(), "oc-web-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(site, "tables"));
-            File.WriteAllText(Path.Combine(site, "tables", "ShowList"),
+            using var web = new Site(("tables/ShowList",
                 "[{\"ShowID\":4,\"Title\":\"Physics Primer\",\"Rating\":4.8,\"ReleaseDate\":\"2016-03-01\",\"TileImage\":\"physics.jpg\",\"IsHidden\":false}," +
-                "{\"ShowID\":5,\"Title\":\"Hidden Course\",\"Rating\":5,\"TileImage\":\"hidden.jpg\",\"IsHidden\":true}]");
-            File.WriteAllText(Path.Combine(site, "tables", "ShowLinks"), "[{\"ShowID\":4,\"Title\":\"Forces\",\"LinkUrl\":\"physics0001\",\"LinkType\":\"Video\",\"LinkOrder\":1}]");
-            File.WriteAllText(Path.Combine(site, "tables", "CategoriesByShowID"), "[]");
-            using var web = new Web.WebServer(site, 8080);
+                "{\"ShowID\":5,\"Title\":\"Hidden Course\",\"Rating\":5,\"TileImage\":\"hidden.jpg\",\"IsHidden\":true}]"),
+                ("tables/ShowLinks", "[{\"ShowID\":4,\"Title\":\"Forces\",\"LinkUrl\":\"physics0001\",\"LinkType\":\"Video\",\"LinkOrder\":1}]"),
+                ("tables/CategoriesByShowID", "[]"));
             using var phone = new FreshDevice();
             phone.Start();
 
@@ -29,7 +26,6 @@ namespace OnlineCourses.Tests
             Assert.StartsWith("== MainActivity", screen);
             Assert.Contains("row 0: Physics Primer", screen);
             Assert.DoesNotContain("Hidden Course", screen);
-            Directory.Delete(site, true);
         }
     }
 }

@@ -45,10 +45,7 @@ namespace OnlineCourses.Tests
         [Fact]
         public void TheBackgroundAgentScreenShowsTheLastDownloadError()
         {
-            var site = Path.Combine(Path.GetTempPath(), "oc-web-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(site, "tables"));
-            File.WriteAllText(Path.Combine(site, "tables", "ShowList"), "[{\"ShowID\":4,");
-            using var web = new Web.WebServer(site, 8080);
+            using var web = new Site(("tables/ShowList", "[{\"ShowID\":4,"));
             using var phone = new FreshDevice();
             phone.Start();
 
@@ -59,7 +56,6 @@ namespace OnlineCourses.Tests
             var screen = phone.Run("launch BackAgentError");
             Assert.Contains("TextView #BackagentErrorTextview \"Expected start of a property name or value, but instead reached end of data.", screen);
             Assert.DoesNotContain("No errors", screen);
-            Directory.Delete(site, true);
         }
     }
 }

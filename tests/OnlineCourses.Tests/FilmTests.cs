@@ -167,11 +167,7 @@ namespace OnlineCourses.Tests
         [Fact]
         public void TheFavouritesMenuDownloadsEachPendingVideo()
         {
-            var site = Path.Combine(Path.GetTempPath(), "oc-web-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(site, "www.youtube.com"));
-            File.WriteAllText(Path.Combine(site, "www.youtube.com", "watch"), "{\"formats\":[{\"url\":\"http://localhost:8080/song.mp4\"}]}");
-            File.WriteAllText(Path.Combine(site, "song.mp4"), "video");
-            using var web = new Web.WebServer(site, 8080);
+            using var web = new Site(("www.youtube.com/watch", "{\"formats\":[{\"url\":\"http://localhost:8080/song.mp4\"}]}"), ("song.mp4", "video"));
             using var phone = Phone("Bollywood Cinema");
             phone.Run("launch MovieDetail ShowId=10 Title=Monsoon");
             phone.Run("tab 2");
@@ -191,7 +187,6 @@ namespace OnlineCourses.Tests
             Assert.Equal("video", File.ReadAllText(Path.Combine(documents, "Dance Number.mp4")));
             Assert.Contains("row 1: Dance Number", screen);
             Assert.DoesNotContain("ImageView #imageview2 (invisible)", screen);
-            Directory.Delete(site, true);
         }
 
         [Fact]

@@ -49,7 +49,7 @@ namespace OnlineCourses.Tests
         [Fact]
         public void ACharactersGalleryOpensItsFullImage()
         {
-            using var web = new WebPages(("img.test/t1.jpg", "thumb"), ("img.test/t2.jpg", "thumb"), ("img.test/f2.jpg", "full"));
+            using var web = new Site(("img.test/t1.jpg", "thumb"), ("img.test/t2.jpg", "thumb"), ("img.test/f2.jpg", "full"));
             using var phone = new FreshDevice();
             phone.Start(label: "Kidz TV");
             using (var db = phone.Db())
@@ -117,7 +117,7 @@ namespace OnlineCourses.Tests
         [Fact]
         public void ACelebrityOpensTheirFacebookTwitterAndBlogPosts()
         {
-            using var web = new WebPages(
+            using var web = new Site(
                 ("www.facebook.com/feeds/page.php", "<rss><channel><item><title>Shooting starts today</title><pubDate>Mon, 01 Feb 2016 10:00:00 GMT</pubDate></item></channel></rss>"),
                 ("amit.blogspot.com/feeds/posts/default", "<rss><channel><item><title>My first blog post</title><pubDate>Tue, 02 Feb 2016 10:00:00 GMT</pubDate></item></channel></rss>"),
                 ("twitter/oauth2/token", "{\"token_type\":\"bearer\",\"access_token\":\"t1\"}"),
@@ -170,31 +170,6 @@ namespace OnlineCourses.Tests
             int id = db.ExecuteScalar<int>("select PersonID from CastProfile where Name = 'Ravi Teja'");
             Assert.Equal(new[] { "FaceBook https://www.facebook.com/feeds/page.php?id=4242&format=rss20", "Twitter raviteja", "Blog ravi.blogspot.com" },
                 db.Table<Phone_SocialFeed>().Where(f => f.PersonId == id).OrderBy(f => f.FeedID).ToList().ConvertAll(f => f.FeedType + " " + f.FeedLink));
-        }
-
-        // Pages served by the web stand-in for one test: files under a temp folder, FOLDER/HOST/PATH answering http://HOST/PATH.
-        internal sealed class WebPages : IDisposable
-        {
-            readonly string _folder = Path.Combine(Path.GetTempPath(), "oc-web-" + Guid.NewGuid().ToString("N"));
-            readonly Web.WebServer _server;
-
-            public WebPages(params (string path, string body)[] files)
-            {
-                foreach (var (path, body) in files)
-                {
-                    var file = Path.Combine(_folder, path);
-                    Directory.CreateDirectory(Path.GetDirectoryName(file));
-                    File.WriteAllText(file, body);
-                }
-                Directory.CreateDirectory(_folder);
-                _server = new Web.WebServer(_folder, 8080);
-            }
-
-            public void Dispose()
-            {
-                _server.Dispose();
-                Directory.Delete(_folder, true);
-            }
         }
     }
 }

@@ -50,7 +50,7 @@ namespace OnlineCourses.Tests
         [Fact]
         public void APrayersTabsShowItsVideosAndTextAndListeningPlaysPageAfterPage()
         {
-            using var web = new PeopleTests.WebPages(("stories.test/crow.mp3", "ID3 crow audio"));
+            using var web = new Site(("stories.test/crow.mp3", "ID3 crow audio"));
             using var phone = new FreshDevice();
             phone.Start(label: "Vedic Prayers");
             InsertStory(phone);

@@ -163,26 +163,8 @@ namespace OnlineCourses.Tests
         }
     }
 
-    // The pages a test serves through the web stand-in (the device's proxy), kept in a temp folder of its own.
-    sealed class Site : IDisposable
+    partial class Site
     {
-        readonly string _folder = Path.Combine(Path.GetTempPath(), "oc-web-" + Guid.NewGuid().ToString("N"));
-        readonly Web.WebServer _server;
-
-        public Site()
-        {
-            Directory.CreateDirectory(_folder);
-            _server = new Web.WebServer(_folder, 8080);
-        }
-
-        // A file answering http://PATH (its first part is the host).
-        public void Page(string path, string text)
-        {
-            var file = Path.Combine(_folder, path);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, text);
-        }
-
         // An RSS feed of mixes, each with its video in the post.
         public static string Feed(params string[] titles) => "<rss version=\"2.0\"><channel>" + string.Concat(titles.Select(t =>
             "<item><title>" + t + "</title><link>http://mixfeed.example/posts/" + t.Replace(" ", "") + "</link><description>&lt;iframe src=\"http://media.example/mixes/" +
@@ -191,11 +173,5 @@ namespace OnlineCourses.Tests
         // The number the screen print gives the nth view whose line holds the mark.
         public static string Number(string screen, string mark, int nth = 0) =>
             screen.Split('\n').Where(l => l.Contains(mark)).Skip(nth).First().Trim().Split(' ')[0];
-
-        public void Dispose()
-        {
-            _server.Dispose();
-            Directory.Delete(_folder, true);
-        }
     }
 }
