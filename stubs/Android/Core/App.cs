@@ -73,7 +73,9 @@ namespace Android.App
         }
         public virtual View FindViewById(int id) => ContentRoot.FindViewById(id) ?? _window?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
-        public void RunOnUiThread(Action action) => Host.Post(action);
+        // Posted to the UI thread of the device the activity runs on: once that device is stopped, its timers reach no other.
+        readonly System.Threading.SynchronizationContext _ui = Host.UiContext;
+        public void RunOnUiThread(Action action) => Host.Post(action, _ui);
         public override void StartActivity(Intent intent) => Host.StartActivity(this, intent);
     }
 }

@@ -26,10 +26,10 @@ namespace Android.Runtime
         public static readonly List<Notification> Notifications = new List<Notification>();
         public static readonly List<object> Windows = new List<object>();
         public static System.Threading.SynchronizationContext UiContext;
-        // Runs work on the UI thread: posted when called from another thread, else at once.
-        public static void Post(Action action)
+        // Runs work on the UI thread (the current device's, or the given one): posted when called from another thread, else at once.
+        public static void Post(Action action, System.Threading.SynchronizationContext ui = null)
         {
-            var ui = UiContext;
+            ui ??= UiContext;
             if (ui == null || System.Threading.SynchronizationContext.Current == ui) action(); else ui.Post(_ => action(), null);
         }
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;

@@ -14,11 +14,12 @@ namespace Android.OS
     public class Handler : Java.Lang.Object
     {
         readonly List<Message> _queued = new List<Message>();
+        readonly SynchronizationContext _ui = Host.UiContext; // the device it was made on
 
         // Queued to the UI thread's message loop, never run in the caller's frame.
         public bool Post(Action action)
         {
-            var ui = Host.UiContext;
+            var ui = _ui;
             if (ui != null) ui.Post(_ => action(), null); else ThreadPool.QueueUserWorkItem(_ => action());
             return true;
         }
