@@ -68,7 +68,13 @@ namespace Device
             return Screen();
         }
 
-        public void Stop() => _ui.Stop();
+        // The phone is switched off: the app's process ends, and with it the download timers SplashActivity armed.
+        public void Stop()
+        {
+            Common.Library.Constants.Timer?.Stop();
+            Common.Library.Constants.Timernew?.Stop();
+            _ui.Stop();
+        }
 
         // Runs one command, waits until the UI is idle and returns the screen.
         public string Run(string line)

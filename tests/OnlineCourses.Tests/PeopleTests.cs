@@ -168,8 +168,9 @@ namespace OnlineCourses.Tests
             Assert.Contains("row 0: Ravi Teja", phone.Run("launch ShowCelebrity"));
             using var db = phone.Db();
             int id = db.ExecuteScalar<int>("select PersonID from CastProfile where Name = 'Ravi Teja'");
-            Assert.Equal(new[] { "FaceBook https://www.facebook.com/feeds/page.php?id=4242&format=rss20", "Twitter raviteja", "Blog ravi.blogspot.com" },
-                db.Table<Phone_SocialFeed>().Where(f => f.PersonId == id).OrderBy(f => f.FeedID).ToList().ConvertAll(f => f.FeedType + " " + f.FeedLink));
+            // The three rows are inserted without waiting on each other, so their order is not fixed.
+            Assert.Equal(new[] { "Blog ravi.blogspot.com", "FaceBook https://www.facebook.com/feeds/page.php?id=4242&format=rss20", "Twitter raviteja" },
+                db.Table<Phone_SocialFeed>().Where(f => f.PersonId == id).OrderBy(f => f.FeedType).ToList().ConvertAll(f => f.FeedType + " " + f.FeedLink));
         }
     }
 }
