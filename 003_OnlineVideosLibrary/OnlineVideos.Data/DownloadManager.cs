@@ -7,10 +7,10 @@ namespace OnlineVideos.Data
     /// <summary>Writes the shows, links and clips that the user adds or removes on the device.</summary>
     public static class DownloadManager
     {
-        /// <summary>Adds a new video mix and makes it the current show (AppSettings.ShowID).</summary>
+        /// <summary>Adds a new video mix and makes it the current show (AppSettings.ShowID). Its picture is the "title.jpg" that mixActivity saves, if any.</summary>
         public static void SaveShowlistItems(string title, string description)
         {
-            AppSettings.ShowID = AddShow(new ShowList { Title = title, Description = description }).ToString();
+            AppSettings.ShowID = AddShow(new ShowList { Title = title, Description = description, TileImage = title + ".jpg" }).ToString();
         }
 
         /// <summary>Adds a show found online; its picture is the "name.png" saved beside the database. It becomes AppSettings.ShowUniqueID, the show that cast is added to.</summary>

@@ -312,7 +312,13 @@ namespace Device
                 for (int i = 0; i < count; i++)
                 {
                     View row;
-                    try { row = list.GetRowView(i); } catch (Exception e) { row = null; s.Append(new string(' ', depth * 2 + 6)).AppendLine($"row {i}: ({e.GetType().Name}: {e.Message})"); continue; }
+                    try { row = list.GetRowView(i); }
+                    catch (Exception e)
+                    {
+                        // On a phone an adapter's exception ends the app: a crash, as any other on the UI thread.
+                        Console.Error.WriteLine("E/AndroidRuntime: " + e); lock (_ui.Crashes) _ui.Crashes.Add(e);
+                        s.Append(new string(' ', depth * 2 + 6)).AppendLine($"row {i}: ({e.GetType().Name}: {e.Message})"); continue;
+                    }
                     s.Append(new string(' ', depth * 2 + 6)).AppendLine($"row {i}: {(row == null ? "" : RowText(row))}");
                     // A row's views are numbered too, so `tap N` reaches them (e.g. option buttons) and their state shows.
                     if (row is ViewGroup rg) foreach (var c in rg.Children) Print(s, c, depth + 4);

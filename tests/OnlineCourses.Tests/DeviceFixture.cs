@@ -16,10 +16,17 @@ namespace OnlineCourses.Tests
         public string Start(string model = null, string label = null)
         {
             Device = new Device.Device(DataDir, model, label);
-            return Device.Start();
+            return NoCrash(Device.Start());
         }
 
-        public string Run(string command) => Device.Run(command);
+        public string Run(string command) => NoCrash(Device.Run(command));
+
+        // A crash on the UI thread (a list row's too) fails the test that prints it.
+        static string NoCrash(string screen)
+        {
+            Assert.DoesNotContain("crash:", screen);
+            return screen;
+        }
 
         // The installed database, for a test to put its rows in (after Start).
         public SQLiteConnection Db() => new SQLiteConnection(Path.Combine(DataDir, "Documents", "OnlineMoviesDb.sqlite"));

@@ -61,6 +61,12 @@ namespace OnlineCourses.Tests
             screen = phone.Run("wait 2");
             Assert.StartsWith("== VideoMixDetails", screen);
             Assert.DoesNotContain("crash:", screen);
+
+            // The mix has no picture (the scanned videos have no thumbnail): a new start lists it by its title.
+            phone.Device.Stop();
+            screen = phone.Start(label: "Video Mix");
+            Assert.Contains("row 3: Dance Mix", screen);
+            Assert.DoesNotContain("crash:", screen);
         }
 
         [Fact]
