@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Xml.Linq;
@@ -34,6 +35,9 @@ namespace Device
             Host.IsConnected = true; Host.WidthPixels = 1080; Host.HeightPixels = 1920; Host.Density = 3; // a fresh phone
             Host.DataDir = Path.GetFullPath(dataDir);
             Directory.CreateDirectory(Path.Combine(Host.DataDir, "Documents"));
+            // The phone trusts the certificates its user installed: the user's Root store, where the web stand-in keeps its
+            // authority. .NET places that store under HOME once, at its first use, so it is opened before HOME moves.
+            using (var trusted = new X509Store(StoreName.Root, StoreLocation.CurrentUser)) trusted.Open(OpenFlags.ReadOnly);
             // On Android the app's Personal folder is its files folder: here HOME/Documents under the data folder.
             Environment.SetEnvironmentVariable("HOME", Host.DataDir);
             // The phone's HTTP proxy is the web stand-in (stubs/Web on localhost:8080): an outside address is answered there.

@@ -1,9 +1,11 @@
 // Stand-in for the web servers the app reads (its cloud service, thumbnails, feeds, pages): serves the files of a folder
-// over HTTP on localhost. It is the device's HTTP proxy too: a request for an outside address (http://HOST/PATH) is
-// answered from FOLDER/HOST/PATH, so no run reaches an outside host. A folder's file is its index.html.
+// over HTTP on localhost. It is the device's HTTP proxy too: a request for an outside address (http://HOST/PATH, or
+// https://HOST/PATH through a tunnel that ends here) is answered from FOLDER/HOST/PATH, so no run reaches an outside host.
+// A folder's file is its index.html.
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
@@ -18,6 +20,7 @@ namespace Web
         public WebServer(string folder, int port)
         {
             _root = Path.GetFullPath(folder);
+            _ = Authority.Certificate; // made on the first start, before any secure address is asked for
             _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
             Task.Run(Serve);
@@ -38,31 +41,55 @@ namespace Web
             using (client)
             using (var stream = client.GetStream())
             {
-                var request = ReadLine(stream).Split(' ');
-                string line, host = "localhost";
-                int length = 0;
-                while ((line = ReadLine(stream)).Length > 0)
-                {
-                    var colon = line.IndexOf(':');
-                    if (colon < 0) continue;
-                    var name = line.Substring(0, colon).Trim().ToLowerInvariant();
-                    if (name == "host") host = line.Substring(colon + 1).Trim();
-                    else if (name == "content-length") length = int.Parse(line.Substring(colon + 1).Trim());
-                }
-                for (var body = new byte[Math.Max(length, 0)]; length > 0;) length -= stream.Read(body, 0, length);
+                var request = ReadRequest(stream, out string host);
                 if (request.Length < 2) return;
-                // A secure address (CONNECT HOST:443) is not served: no page of this folder can answer it.
-                var url = request[0] == "CONNECT" ? new Uri("https://" + request[1]) : request[1].StartsWith("/") ? new Uri("http://" + host + request[1]) : new Uri(request[1]);
-                var folder = url.IsLoopback ? _root : Path.Combine(_root, url.Host);
-                var path = Path.GetFullPath(Path.Combine(folder, Uri.UnescapeDataString(url.AbsolutePath).TrimStart('/')));
-                if (Directory.Exists(path)) path = Path.Combine(path, "index.html");
-                bool found = url.Scheme == "http" && path.StartsWith(_root) && File.Exists(path);
-                var bytes = found ? File.ReadAllBytes(path) : new byte[0];
-                var head = Encoding.ASCII.GetBytes((found ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") + "\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
-                stream.Write(head, 0, head.Length);
-                stream.Write(bytes, 0, bytes.Length);
-                Console.Error.WriteLine("I/Web: " + request[0] + " " + url + (found ? "" : " (404)"));
+                if (request[0] != "CONNECT")
+                {
+                    Respond(stream, request[0], request[1].StartsWith("/") ? new Uri("http://" + host + request[1]) : new Uri(request[1]));
+                    return;
+                }
+                // A secure address (CONNECT HOST:443): the tunnel ends here, under HOST's certificate from the stand-in's
+                // authority, and the request inside it is answered as a plain one.
+                host = request[1].Split(':')[0];
+                var ok = Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection Established\r\n\r\n");
+                stream.Write(ok, 0, ok.Length);
+                using var tls = new SslStream(stream);
+                tls.AuthenticateAsServer(Authority.For(host));
+                request = ReadRequest(tls, out _);
+                if (request.Length >= 2) Respond(tls, request[0], new Uri("https://" + host + request[1]));
             }
+        }
+
+        // The request line's words; the Host header in host; the body is read past.
+        static string[] ReadRequest(Stream stream, out string host)
+        {
+            var request = ReadLine(stream).Split(' ');
+            string line;
+            host = "localhost";
+            int length = 0;
+            while ((line = ReadLine(stream)).Length > 0)
+            {
+                var colon = line.IndexOf(':');
+                if (colon < 0) continue;
+                var name = line.Substring(0, colon).Trim().ToLowerInvariant();
+                if (name == "host") host = line.Substring(colon + 1).Trim();
+                else if (name == "content-length") length = int.Parse(line.Substring(colon + 1).Trim());
+            }
+            for (var body = new byte[Math.Max(length, 0)]; length > 0;) length -= stream.Read(body, 0, length);
+            return request;
+        }
+
+        void Respond(Stream stream, string method, Uri url)
+        {
+            var folder = url.IsLoopback ? _root : Path.Combine(_root, url.Host);
+            var path = Path.GetFullPath(Path.Combine(folder, Uri.UnescapeDataString(url.AbsolutePath).TrimStart('/')));
+            if (Directory.Exists(path)) path = Path.Combine(path, "index.html");
+            bool found = path.StartsWith(_root) && File.Exists(path);
+            var bytes = found ? File.ReadAllBytes(path) : new byte[0];
+            var head = Encoding.ASCII.GetBytes((found ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") + "\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
+            stream.Write(head, 0, head.Length);
+            stream.Write(bytes, 0, bytes.Length);
+            Console.Error.WriteLine("I/Web: " + method + " " + url + (found ? "" : " (404)"));
         }
 
         static string ReadLine(Stream stream)

@@ -127,7 +127,7 @@ namespace OnlineCourses.Tests
             using (var db = phone.Db())
                 db.InsertAll(new object[] {
                     new CastProfile { PersonID = 10, Name = "Amit Kumar" }, new CastProfile { PersonID = 11, Name = "Priya Rao" },
-                    new Phone_SocialFeed { PersonId = 10, FeedType = "FaceBook", FeedLink = "http://www.facebook.com/feeds/page.php?id=42&format=rss20" },
+                    new Phone_SocialFeed { PersonId = 10, FeedType = "FaceBook", FeedLink = "https://www.facebook.com/feeds/page.php?id=42&format=rss20" },
                     new Phone_SocialFeed { PersonId = 10, FeedType = "Twitter", FeedLink = "amitk" },
                     new Phone_SocialFeed { PersonId = 10, FeedType = "Blog", FeedLink = "amit.blogspot.com" } });
 
