@@ -65,8 +65,7 @@ namespace OnlineCourses.Tests
             // The mix has no picture (the scanned videos have no thumbnail): a new start lists it by its title.
             phone.Device.Stop();
             screen = phone.Start(label: "Video Mix");
-            Assert.Contains("row 3: Dance Mix", screen);
-            Assert.DoesNotContain("crash:", screen);
+            Assert.Contains("row 3: Dance Mix", screen); // the fixture fails any print with a crash
         }
 
         [Fact]
