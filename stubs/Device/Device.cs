@@ -320,7 +320,7 @@ namespace Device
                     catch (Exception e)
                     {
                         // On a phone an adapter's exception ends the app: a crash, as any other on the UI thread.
-                        Console.Error.WriteLine("E/AndroidRuntime: " + e); lock (_ui.Crashes) _ui.Crashes.Add(e);
+                        _ui.Crash(e);
                         s.Append(new string(' ', depth * 2 + 6)).AppendLine($"row {i}: ({e.GetType().Name}: {e.Message})"); continue;
                     }
                     s.Append(new string(' ', depth * 2 + 6)).AppendLine($"row {i}: {(row == null ? "" : RowText(row))}");
@@ -438,9 +438,15 @@ namespace Device
             {
                 Interlocked.Exchange(ref _busy, 1);
                 try { item.Item1(item.Item2); }
-                catch (Exception e) { Console.Error.WriteLine("E/AndroidRuntime: " + e); lock (Crashes) Crashes.Add(e); }
+                catch (Exception e) { Crash(e); }
                 finally { Interlocked.Exchange(ref _busy, 0); }
             }
+        }
+
+        public void Crash(Exception e)
+        {
+            Console.Error.WriteLine("E/AndroidRuntime: " + e);
+            lock (Crashes) Crashes.Add(e);
         }
 
         public override void Post(SendOrPostCallback d, object state) { if (!_queue.IsAddingCompleted) _queue.Add(Tuple.Create(d, state)); }
