@@ -80,13 +80,6 @@ namespace OnlineCourses
             {
                 DisplayMetrics metrics = Resources.DisplayMetrics;
 
-                // Below 600 dp wide, the content view is replaced with the movie list before the
-                // menu item is handled.
-                if (ConvertPixelsToDp(metrics.WidthPixels) < 600)
-                {
-                    SetContentView(Resource.Layout.MovieList);
-                }
-
                 int id = item.ItemId;
 
                 if (id == Resource.Id.mnuSearchMain)
