@@ -42,6 +42,7 @@ namespace OnlineVideos.Control
 		EditText _txtName;
 		RatingBar userRating;
 		Button btnsave;
+		Bitmap pickedPicture;
 
 		/// <summary>
 		/// Builds the add-show form and fills it from the Constants fields, so text, rating and
@@ -138,6 +139,16 @@ namespace OnlineVideos.Control
 				OnlineVideos.Data.DownloadManager.SaveOnlineShow(_txtName.Text,_txtDesc.Text,userRating.Rating);
 				try
 				{
+					if (pickedPicture != null)
+					{
+						using (var file = System.IO.File.Create(System.IO.Path.Combine(
+							System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), _txtName.Text + ".png")))
+						{
+							pickedPicture.Compress(Bitmap.CompressFormat.Png, 100, file);
+						}
+						OnBackPressed();
+						return;
+					}
 					HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Constants.SaveOnlineImage);
 					request.Method = HttpMethod.Get;
 					var res = (HttpWebResponse)Task.Run(async () =>
@@ -180,6 +191,7 @@ namespace OnlineVideos.Control
 					var uri = data.Data;
 					var bitmap = MediaStore.Images.Media.GetBitmap(this.ContentResolver, uri);
 					Online.SetImageBitmap(bitmap);
+					pickedPicture = bitmap;
 
 				}
 			}

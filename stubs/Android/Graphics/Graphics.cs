@@ -83,6 +83,24 @@ namespace Android.Graphics
         public static Bitmap CreateBitmap(int width, int height, Config config) => new Bitmap { Width = width, Height = height, BitmapConfig = config, Source = "blank" };
         public override string ToString() => "Bitmap(" + Source + (Width > 0 ? " " + Width + "x" + Height : "") + ")";
 
+        // Pixels are not kept, so a PNG holds its signature and header only: enough for BitmapFactory to read its size.
+        public bool Compress(CompressFormat format, int quality, Stream stream)
+        {
+            byte[] Be(int v) => new[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
+            var header = new List<byte> { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R' };
+            header.AddRange(Be(Width)); header.AddRange(Be(Height));
+            stream.Write(header.ToArray(), 0, header.Count);
+            return true;
+        }
+
+        public sealed class CompressFormat : Java.Lang.Object
+        {
+            readonly string _name;
+            CompressFormat(string name) { _name = name; }
+            public static readonly CompressFormat Png = new CompressFormat("PNG");
+            public override string ToString() => _name;
+        }
+
         public sealed class Config : Java.Lang.Object
         {
             readonly string _name;
