@@ -55,6 +55,7 @@ namespace OnlineVideos.Control
 					webview.Download+= (sender1,e1) => {
 
 					};
+					webview.LoadUrl(url);
 					e.Handled =true;
 				}
 			};
