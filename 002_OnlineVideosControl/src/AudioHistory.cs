@@ -351,10 +351,11 @@ namespace OnlineVideos.Control
                 }
 
                 Constants.mediaPlayer.SetDataSource(Constants.histroryselecteditem.LinkUrl);
-                // Prepare is synchronous, so this call blocks the UI thread while the stream
-                // buffers.
-                Constants.mediaPlayer.Prepare();
-                Constants.mediaPlayer.Start();
+                // PrepareAsync buffers the stream off the UI thread; playback starts once the
+                // player reports that it is prepared.
+                Constants.mediaPlayer.Prepared -= OnPlayerPrepared;
+                Constants.mediaPlayer.Prepared += OnPlayerPrepared;
+                Constants.mediaPlayer.PrepareAsync();
 
                 // A new Completion handler is added on every Play call, so a player reused N times
                 // runs the reload N times when the track ends.
@@ -376,6 +377,10 @@ namespace OnlineVideos.Control
 
                 _flurryAgent.onError(ex.Message, ex.StackTrace, "Play Method in ShowAudio activity:Device Name:" + Android.OS.Build.Model);
             }
+        }
+        private void OnPlayerPrepared(object sender, EventArgs e)
+        {
+            ((MediaPlayer)sender).Start();
         }
         /// <summary>
         /// Stop method in AudioHistory

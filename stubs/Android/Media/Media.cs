@@ -59,11 +59,11 @@ namespace Android.Media
 
     public class MediaPlayer : Java.Lang.Object, IPlayingMedia
     {
-        enum State { Idle, Initialized, Prepared, Started, Paused, Stopped, Completed, End }
+        enum State { Idle, Initialized, Preparing, Prepared, Started, Paused, Stopped, Completed, Error, End }
         State _state;
         readonly MediaClock _clock = new MediaClock();
         public string DataSource { get; private set; }
-        public event EventHandler Completion;
+        public event EventHandler Completion, Prepared;
 
         public bool IsPlaying => _state == State.Started;
         public int CurrentPosition => _state == State.Idle || _state == State.Initialized ? 0 : _clock.Position;
@@ -91,6 +91,24 @@ namespace Android.Media
             if (!Host.IsConnected && DataSource.StartsWith("http", StringComparison.OrdinalIgnoreCase)) throw new Java.IO.IOException("Prepare failed.: status=0x1");
             _state = State.Prepared;
             _clock.Restart();
+        }
+
+        // Prepared comes later on the UI thread; a stream that can't be reached ends in Error, and with no
+        // error listener Android then reports completion.
+        public void PrepareAsync()
+        {
+            Need(State.Initialized, State.Stopped);
+            _state = State.Preparing;
+            var source = DataSource;
+            bool reachable = Host.IsConnected || !source.StartsWith("http", StringComparison.OrdinalIgnoreCase);
+            PlayingMedia.Later(() =>
+            {
+                if (_state != State.Preparing || DataSource != source) return;
+                if (!reachable) { _state = State.Error; Completion?.Invoke(this, EventArgs.Empty); return; }
+                _state = State.Prepared;
+                _clock.Restart();
+                Prepared?.Invoke(this, EventArgs.Empty);
+            });
         }
 
         public void Start()
