@@ -27,7 +27,7 @@ namespace OnlineVideos.Control
         Activity context;
         /// <summary>
         /// Counts GetView calls over the adapter's life, not row positions, so after a scroll or
-        /// redraw it can run past Count, the write throws, and the empty catch ignores it.
+        /// redraw it can run past Count.
         /// </summary>
         int k;
         public AudioHistoryAdapter(Activity context, List<LinkHistory> items)
@@ -101,14 +101,14 @@ namespace OnlineVideos.Control
                     try
                     {
                         // A status of 600 or more writes to the stored selected position;
-                        // otherwise it writes to the call counter.
+                        // otherwise it writes to the drawn row.
                         if (Constants.SelectedSongStatus >= 600)
                         {
                             items[Constants.SelectedSongPosition].Status = Constants.mediaPlayerStatus;
                         }
                         else
                         {
-		                    items[k].Status= Constants.mediaPlayerStatus;
+		                    items[position].Status= Constants.mediaPlayerStatus;
                         }
 
                     }
@@ -125,7 +125,7 @@ namespace OnlineVideos.Control
                     imageView1.SetImageResource(drawableResource1);
                     try
                     {
-                        items[k].Status ="play";
+                        items[position].Status ="play";
                     }
                     catch (Exception ex)
                     { }
@@ -140,7 +140,7 @@ namespace OnlineVideos.Control
                 imageView1.SetImageResource(drawableResource1);
                 try
                 {
-                    items[k].Status = "play";
+                    items[position].Status = "play";
                 }
                 catch (Exception ex)
                 { }
