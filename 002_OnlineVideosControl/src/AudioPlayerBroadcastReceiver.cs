@@ -22,8 +22,8 @@ namespace OnlineVideos.Control
         /// <param name="intent"></param>
         public override void OnReceive(Context context, Intent intent)
         {
-            // Only the action "Stop" does anything here. Any other action is ignored.
-            if (intent.Action.Equals("Stop"))
+            // Only the action "Stop" and the becoming-noisy action do anything here. Any other action is ignored.
+            if (intent.Action.Equals("Stop") || intent.Action.Equals("android.media.AUDIO_BECOMING_NOISY"))
             {
                 //Cancels status bar icon
                 ((NotificationManager)context.GetSystemService(Context.NotificationService)).Cancel(1);
