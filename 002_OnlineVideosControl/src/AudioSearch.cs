@@ -199,7 +199,7 @@ namespace OnlineVideos.Control
                 {
                     Constants.mediaPlayerStatus = "pause";
                     // The controls are rebuilt before Play, so the layout reflects the new status
-                    // before the blocking Prepare call runs.
+                    // before preparation starts.
                     LoadMediaPlayerControls();
                     Play();
                 }
@@ -244,18 +244,16 @@ namespace OnlineVideos.Control
                 }
 
                 Constants.mediaPlayer.SetDataSource(Constants.selecteditem.LinkUrl);
-                // Prepare is synchronous. It runs on the calling thread until the stream is ready
-                // to start.
-                Constants.mediaPlayer.Prepare();
-                Constants.mediaPlayer.Start();
+                // PrepareAsync returns at once. Playback starts in the Prepared handler when the
+                // stream is ready.
+                Constants.mediaPlayer.Prepared -= OnPlayerPrepared;
+                Constants.mediaPlayer.Prepared += OnPlayerPrepared;
 
-                // The handler is attached on every Play call. When playback finishes, the controls
+                // The handler is attached once per activity. When playback finishes, the controls
                 // go back to offering "play".
-                Constants.mediaPlayer.Completion += (object sender, EventArgs e) =>
-                {
-                    Constants.mediaPlayerStatus = "play";
-                    LoadMediaPlayerControls();
-                };
+                Constants.mediaPlayer.Completion -= OnPlayerCompletion;
+                Constants.mediaPlayer.Completion += OnPlayerCompletion;
+                Constants.mediaPlayer.PrepareAsync();
             }
             catch(Exception ex)
             {
@@ -270,6 +268,30 @@ namespace OnlineVideos.Control
 
                 _flurryAgent.onError(ex.Message, ex.StackTrace, "Play Method in ShowAudio activity:Device Name:" + Android.OS.Build.Model);
             }
+        }
+
+        private static void OnPlayerPrepared(object sender, EventArgs e)
+        {
+            var player = sender as MediaPlayer;
+            if (player != null && Constants.mediaPlayerStatus == "pause")
+            {
+                player.Start();
+            }
+        }
+
+        private void OnPlayerCompletion(object sender, EventArgs e)
+        {
+            Constants.mediaPlayerStatus = "play";
+            LoadMediaPlayerControls();
+        }
+
+        protected override void OnDestroy()
+        {
+            if (Constants.mediaPlayer != null)
+            {
+                Constants.mediaPlayer.Completion -= OnPlayerCompletion;
+            }
+            base.OnDestroy();
         }
 
         public void StopPlayer()
