@@ -44,8 +44,8 @@ namespace OnlineVideos.Control
         }
 
         /// <summary>
-        /// Rows are recycled through convertView, so a reused row keeps the Click handlers attached
-        /// for earlier positions as well as the new one.
+        /// Rows are recycled through convertView, so the Click handler is attached once per row and
+        /// reads the row's current position from the delete icon's Tag.
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -62,10 +62,13 @@ namespace OnlineVideos.Control
             view.FindViewById<TextView>(Resource.Id._txtBookMarkNo).SetWidth(46);
             // Deletion is not done here: the row's position and item go into shared Constants and
             // the shared delete timer is started to act on them.
+            view.FindViewById<ImageView>(Resource.Id._imgDeleteBookMark).Tag = position;
+            if (convertView == null)
             view.FindViewById<ImageView>(Resource.Id._imgDeleteBookMark).Click += (s, e) =>
             {
-                Constants.BookMarkPosition = position;
-                Constants.BookMarkItem = items[position];
+                int rowPosition = (int)((ImageView)s).Tag;
+                Constants.BookMarkPosition = rowPosition;
+                Constants.BookMarkItem = items[rowPosition];
                 Constants.TimerStatus = true;
                 Constants.videoMixItemDelteTimer.Start();
             };

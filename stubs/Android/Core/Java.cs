@@ -10,6 +10,7 @@ namespace Java.Lang
         public static implicit operator Object(string s) => new JavaString(s);
         public static implicit operator Object(int i) => new Integer(i);
         public static explicit operator string(Object o) => o?.ToString();
+        public static explicit operator int(Object o) => ((Integer)o).IntValue();
     }
 
     public class JavaString : Object
@@ -25,6 +26,7 @@ namespace Java.Lang
     {
         readonly int _value;
         public Integer(int value) { _value = value; }
+        public int IntValue() => _value;
         public override string ToString() => _value.ToString();
         public override bool Equals(object obj) => obj is Integer i && i._value == _value;
         public override int GetHashCode() => _value;
