@@ -48,9 +48,9 @@ namespace OnlineVideos.Control
             Button btnGo = FindViewById<Button>(Resource.Id.btngo);
             btnGo.Click += delegate
             {
-                // Prefix is added on every tap, so tapping Go twice stores the address with the
-                // prefix twice.
-                Link.Text = "http://" + Link.Text;
+                // Prefix is added only when the address has no scheme yet.
+                if (!Link.Text.Contains("://"))
+                    Link.Text = "http://" + Link.Text;
                 Common.Library.Constants.ImgvPersonOnlineImage = Link.Text;
                 StartActivity(typeof(DisplayOnlineImages));
             };
