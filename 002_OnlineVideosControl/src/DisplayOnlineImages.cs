@@ -21,12 +21,13 @@ namespace OnlineVideos.Control
 		/// Fetches the page at Constants.ImgvPersonOnlineImage and lists each image URL it finds in
 		/// a three-column grid.
 		/// </summary>
-		protected override void OnCreate(Android.OS.Bundle bundle)
+		protected override async void OnCreate(Android.OS.Bundle bundle)
 		{
 			base.OnCreate(bundle);
 			SetContentView(Resource.Layout.TopRatedGrid);
 
-			foreach (var url in OnlineVideosHelper.GetImages(OnlineVideosHelper.GetHtmlContent(Constants.ImgvPersonOnlineImage)))
+			var urls = await Task.Run(() => OnlineVideosHelper.GetImages(OnlineVideosHelper.GetHtmlContent(Constants.ImgvPersonOnlineImage)));
+			foreach (var url in urls)
 			{
 				try
 				{
@@ -112,13 +113,15 @@ namespace OnlineVideos.Control
 			{
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(item.OnlineImageUrl);
 				request.Method = "Get";
-				var res = (HttpWebResponse)Task.Run(async () =>
+				using (var res = (HttpWebResponse)Task.Run(async () =>
 				{
 					var resp = await request.GetResponseAsync();
 					return resp;
-				}).Result;
-				var Csvstream = res.GetResponseStream();
-				imgv.SetImageBitmap(BitmapFactory.DecodeStream(Csvstream));
+				}).Result)
+				using (var Csvstream = res.GetResponseStream())
+				{
+					imgv.SetImageBitmap(BitmapFactory.DecodeStream(Csvstream));
+				}
 			}
 			catch (Exception ex)
 			{
