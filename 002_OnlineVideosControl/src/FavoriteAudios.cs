@@ -40,6 +40,8 @@ namespace OnlineVideos.Control
         ProgressDialog _progressDialog;
         int widthInDp;
         FlurryAgent _flurryAgent = new FlurryAgent();
+        static EventHandler preparedHandler;
+        static EventHandler completionHandler;
         #endregion
         protected override void OnCreate(Bundle bundle)
         {
@@ -251,16 +253,29 @@ namespace OnlineVideos.Control
                     Constants.mediaPlayer.Reset();
                 }
                 Constants.mediaPlayer.SetDataSource(Constants.selecteditem.LinkUrl);
-                // Prepare is synchronous, so Start runs only after the source is ready.
-                Constants.mediaPlayer.Prepare();
-                Constants.mediaPlayer.Start();
+                // PrepareAsync returns at once, so Start runs from Prepared once the source is ready.
+                if (preparedHandler != null)
+                {
+                    Constants.mediaPlayer.Prepared -= preparedHandler;
+                }
+                preparedHandler = (o, s) =>
+                {
+                    Constants.mediaPlayer.Start();
+                };
+                Constants.mediaPlayer.Prepared += preparedHandler;
+                Constants.mediaPlayer.PrepareAsync();
 
                 // When the track ends, the status goes back to "play" and the views are rebuilt.
-                Constants.mediaPlayer.Completion += (o, s) =>
+                if (completionHandler != null)
+                {
+                    Constants.mediaPlayer.Completion -= completionHandler;
+                }
+                completionHandler = (o, s) =>
             {
                 Constants.mediaPlayerStatus = "play";
                 this.LoadMediaPlayerControls();
             };
+                Constants.mediaPlayer.Completion += completionHandler;
             }
             catch (Exception ex)
             {
