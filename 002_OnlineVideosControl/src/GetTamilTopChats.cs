@@ -312,10 +312,9 @@ namespace OnlineVideos.Control
                                     _mySimpleItemLoader.IsBusy = true;
                                     Log.Info(TAG, "Requested to load more items");
                                     _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                    // This builds a new adapter that is never attached to the
-                                    // grid, so the grid is refreshed through InvalidateViews on
-                                    // the adapter it already has.
-                                    _gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                                    // This takes the adapter already attached to the grid, so the
+                                    // grid is notified and refreshed through InvalidateViews.
+                                    _gridviewAdapter = (GridChangeShowListAdapter)gridview.Adapter;
                                     _gridviewAdapter.NotifyDataSetChanged();
                                     gridview.InvalidateViews();
                                 }
