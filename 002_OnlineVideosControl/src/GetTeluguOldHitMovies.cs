@@ -125,7 +125,8 @@ namespace OnlineVideos.Control
                         _mySimpleItemLoader = new MySimpleItemLoader(objMovieList);
                         // load initial items
                         _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                        gridview.Adapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                        _gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                        gridview.Adapter = _gridviewAdapter;
                         gridview.ItemClick += OnListItemClick;
                         gridview.Scroll += KeepScrollingInfinitely;
                         if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Landscape)
@@ -290,7 +291,6 @@ namespace OnlineVideos.Control
                                 _mySimpleItemLoader.IsBusy = true;
                                 Android.Util.Log.Info(TAG, "Requested to load more items");
                                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                _gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
                                 _gridviewAdapter.NotifyDataSetChanged();
                                 gridview.InvalidateViews();
                             }
