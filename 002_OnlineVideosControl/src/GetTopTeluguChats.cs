@@ -371,11 +371,10 @@ namespace OnlineVideos.Control
                                         Log.Info(TAG, "Requested to load more items");
                                         _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
 
-                                        // This wide-screen branch builds a new adapter object and
-                                        // notifies it, but the grid keeps the adapter assigned in
-                                        // worker_RunWorkerCompleted; the redraw comes from
-                                        // InvalidateViews on the grid.
-                                        _gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                                        // This wide-screen branch notifies the adapter the grid
+                                        // was given in worker_RunWorkerCompleted, then redraws
+                                        // with InvalidateViews on the grid.
+                                        _gridviewAdapter = (GridChangeShowListAdapter)gridview.Adapter;
 
                                         _gridviewAdapter.NotifyDataSetChanged();
                                         gridview.InvalidateViews();
