@@ -255,7 +255,7 @@ namespace OnlineVideos.Control
 									_mySimpleItemLoader.IsBusy = true;
 									Log.Info(TAG, "Requested to load more items");
 									this._mySimpleItemLoader.LoadMoreItems(this.ItemsPerPage);
-									_gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+									_gridviewAdapter = (GridChangeShowListAdapter)_gridview.Adapter;
 									_gridviewAdapter.NotifyDataSetChanged();
 									_gridview.InvalidateViews();
 								}
@@ -523,7 +523,7 @@ namespace OnlineVideos.Control
 			}
 			catch (System.Exception e1)
 			{
-				_flurryAgent.onError(e1.Message, e1.StackTrace, Constants.selecteditem.Title + "OnListItemClick event in TamilTopAudios activity:Device Name:" + Android.OS.Build.Model);
+				_flurryAgent.onError(e1.Message, e1.StackTrace, (Constants.selecteditem != null ? Constants.selecteditem.Title : string.Empty) + "OnListItemClick event in TamilTopAudios activity:Device Name:" + Android.OS.Build.Model);
 			}
 		}
 
@@ -566,10 +566,11 @@ namespace OnlineVideos.Control
 					Constants.mediaPlayer.Reset();
 				}
 				Constants.mediaPlayer.SetDataSource(Constants.selecteditem.LinkUrl);
-				// Prepare blocks the calling thread until the stream is buffered. Here that is the
-				// UI thread, so the screen freezes while it buffers.
-				Constants.mediaPlayer.Prepare();
-				Constants.mediaPlayer.Start();
+				// PrepareAsync buffers the stream off the UI thread, and playback starts once the
+				// player reports that it is prepared.
+				Constants.mediaPlayer.Prepared -= OnPlayerPrepared;
+				Constants.mediaPlayer.Prepared += OnPlayerPrepared;
+				Constants.mediaPlayer.PrepareAsync();
 				// A Completion handler is added on every Play. On a reused player these handlers
 				// pile up, so controls may reload several times at the end of one track.
 				Constants.mediaPlayer.Completion += delegate
@@ -585,6 +586,10 @@ namespace OnlineVideos.Control
 				Constants.mediaPlayer = null;
 				_flurryAgent.onError(ex.Message, ex.StackTrace, "Play Method in TamilTopAudios activity:Device Name:" + Android.OS.Build.Model);
 			}
+		}
+		private void OnPlayerPrepared(object sender, EventArgs e)
+		{
+			((MediaPlayer)sender).Start();
 		}
 		public void Stop()
 		{
