@@ -196,9 +196,8 @@ namespace OnlineVideos.Control
             catch (Exception ex)
             {
 
-                // This logging line reads Constants.selecteditem.Title too, so a null selection
-                // throws inside the catch block itself.
-                _flurryAgent.onError(ex.Message, ex.StackTrace, Constants.selecteditem.Title + "OnListItemClick event in TopAudios activity:Device Name:" + Android.OS.Build.Model);
+                // This logging line reads Constants.selecteditem.Title only when a selection exists.
+                _flurryAgent.onError(ex.Message, ex.StackTrace, (Constants.selecteditem != null ? Constants.selecteditem.Title : "") + "OnListItemClick event in TopAudios activity:Device Name:" + Android.OS.Build.Model);
             }
 
         }
@@ -243,18 +242,14 @@ namespace OnlineVideos.Control
                     Constants.mediaPlayer.Reset();
 
                 Constants.mediaPlayer.SetDataSource(Constants.selecteditem.LinkUrl);
-                // Synchronous prepare blocks the calling thread, here the UI thread, until enough
-                // of the stream is buffered.
-                Constants.mediaPlayer.Prepare(); // might take long! (for buffering, etc)
-                Constants.mediaPlayer.Start();
-                // A new Completion handler is added on every call to a reused player, so after
-                // several songs one completion runs the handler several times.
-                Constants.mediaPlayer.Completion += (sender, e) =>
-                {
-                    Constants.mediaPlayerStatus = "play";
-                    LoadMediaPlayerControls();
-
-                };
+                // Handlers are removed before being added, so a reused player keeps a single
+                // Prepared and Completion handler from this activity.
+                Constants.mediaPlayer.Prepared -= OnPlayerPrepared;
+                Constants.mediaPlayer.Prepared += OnPlayerPrepared;
+                Constants.mediaPlayer.Completion -= OnPlayerCompletion;
+                Constants.mediaPlayer.Completion += OnPlayerCompletion;
+                // Buffering happens off the calling thread; playback starts in OnPlayerPrepared.
+                Constants.mediaPlayer.PrepareAsync();
             }
             catch (Exception ex)
             {
@@ -263,6 +258,17 @@ namespace OnlineVideos.Control
                 Constants.mediaPlayer = null;
                 _flurryAgent.onError(ex.Message, ex.StackTrace, "Play Method in TopAudios activity:Device Name:" + Android.OS.Build.Model);
             }
+        }
+
+        private void OnPlayerPrepared(object sender, EventArgs e)
+        {
+            ((Android.Media.MediaPlayer)sender).Start();
+        }
+
+        private void OnPlayerCompletion(object sender, EventArgs e)
+        {
+            Constants.mediaPlayerStatus = "play";
+            LoadMediaPlayerControls();
         }
 
         public void Stop()
