@@ -138,7 +138,8 @@ namespace OnlineVideos.Control
                         // trigger the item loading
                         _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
 
-                        gridview.Adapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                        _gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                        gridview.Adapter = _gridviewAdapter;
                         gridview.ItemClick += OnListItemClick;
                         gridview.Scroll += KeepScrollingInfinitely;
 
@@ -329,10 +330,8 @@ namespace OnlineVideos.Control
                                 Android.Util.Log.Info(TAG, "Requested to load more items");
                                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
 
-                                // On the grid path a new adapter is created but not attached to
-                                // the GridView. The views refresh through InvalidateViews, and the
-                                // attached adapter reads the same loader.
-                                _gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                                // On the grid path the adapter attached to the GridView is
+                                // notified, and it reads the same loader.
                                 _gridviewAdapter.NotifyDataSetChanged();
                                 gridview.InvalidateViews();
                             }
@@ -504,10 +503,9 @@ namespace OnlineVideos.Control
 
                     if (objMovieList.Count != 0)
                     {
-                        // Unlike the rest of the screen, this check compares raw pixels against
-                        // 600, not dp, so on high-density screens it may look up a view that was
-                        // never inflated.
-                        int width = this.Resources.DisplayMetrics.WidthPixels;
+                        // Like the rest of the screen, this check compares the width in dp
+                        // against 600.
+                        int width = widthInDp;
                         if (width >= 600)
                         {
                             gridview = FindViewById<GridView>(Resource.Id.gridview);
