@@ -483,10 +483,12 @@ namespace OnlineVideos.Control
 				// The thumbnail is downloaded synchronously every time a row is bound, which
 				// blocks the calling thread until the response arrives. If the download fails, the
 				// image is left as it was, so a recycled view keeps its previous picture.
-				var response = (HttpWebResponse)Task.Run(async () => await request.GetResponseAsync()).Result;
-				var thumpstream = response.GetResponseStream();
-				var thumpBitmap = BitmapFactory.DecodeStream(thumpstream);
-				ImageView.SetImageBitmap(thumpBitmap);
+				using (var response = (HttpWebResponse)Task.Run(async () => await request.GetResponseAsync()).Result)
+				using (var thumpstream = response.GetResponseStream())
+				{
+					var thumpBitmap = BitmapFactory.DecodeStream(thumpstream);
+					ImageView.SetImageBitmap(thumpBitmap);
+				}
 			}
 			catch (Exception)
 			{
