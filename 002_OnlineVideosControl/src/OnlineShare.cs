@@ -117,6 +117,7 @@ namespace OnlineVideos.Control
             // Resetting the content view drops the header and list added by the previous load, so
             // repeated searches do not stack rows.
             SetContentView(Resource.Layout.OnlineShare);
+            Constants.videoMixItemDelteTimer.Elapsed -= new ElapsedEventHandler(BookMarItemkDeleteTimer);
             Constants.videoMixItemDelteTimer.Elapsed += new ElapsedEventHandler(BookMarItemkDeleteTimer);
             // Interval is in milliseconds, so the menu reopens about 100 ms after the timer
             // starts.
@@ -300,6 +301,11 @@ namespace OnlineVideos.Control
         {
             base.OnStop();
             _flurryAgent.OnStopActivity(this);
+        }
+        protected override void OnDestroy()
+        {
+            Constants.videoMixItemDelteTimer.Elapsed -= new ElapsedEventHandler(BookMarItemkDeleteTimer);
+            base.OnDestroy();
         }
 
         /// <summary>
