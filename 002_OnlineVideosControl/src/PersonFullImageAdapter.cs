@@ -61,19 +61,32 @@ namespace OnlineVideos.Control
            {
 
 
-               // GetView waits on .Result, so the row is returned only after the image is fetched
-               // and decoded. Any failure is swallowed, and the ImageView keeps what it already
+               // The image is fetched and decoded off the UI thread, then set if the row still shows
+               // this position. Any failure is swallowed, and the ImageView keeps what it already
                // showed, which is an earlier image when the view was recycled.
-               System.Net.HttpWebRequest request = (HttpWebRequest)WebRequest.Create(item.FullImage);
-               request.Method = HttpMethod.Get;
-               // Task to get response and read it as a bitmap               
-               var response = (HttpWebResponse)Task.Run(async () =>
+               _imageview.Tag = position;
+               Task.Run(async () =>
                {
-                   WebResponse respo = await request.GetResponseAsync();
-                   return respo;
-               }).Result;
-               Bitmap bitmap = BitmapFactory.DecodeStream(response.GetResponseStream());
-               _imageview.SetImageBitmap(bitmap);
+                   try
+                   {
+                       System.Net.HttpWebRequest request = (HttpWebRequest)WebRequest.Create(item.FullImage);
+                       request.Method = HttpMethod.Get;
+                       // Get response and read it as a bitmap
+                       using (var response = (HttpWebResponse)await request.GetResponseAsync())
+                       using (var stream = response.GetResponseStream())
+                       {
+                           Bitmap bitmap = BitmapFactory.DecodeStream(stream);
+                           context.RunOnUiThread(() =>
+                           {
+                               if (_imageview.Tag != null && _imageview.Tag.ToString() == position.ToString())
+                                   _imageview.SetImageBitmap(bitmap);
+                           });
+                       }
+                   }
+                   catch (Exception)
+                   {
+                   }
+               });
            }
            catch (Exception)
            {

@@ -67,8 +67,9 @@ namespace OnlineCourses.Tests
             Assert.Contains("row 1: \n", screen);
             Assert.Contains("ImageView #imageview image=bitmap", screen);
 
-            screen = phone.Run("item gridview 1");
-            Assert.StartsWith("== PersonGalleryFullImage", screen);
+            Assert.StartsWith("== PersonGalleryFullImage", phone.Run("item gridview 1"));
+            // The full image is fetched in the background and shown when it arrives.
+            screen = phone.Run("wait 1");
             Assert.Contains("selected: 1", screen);
             Assert.Contains("ImageView #imageview image=bitmap", screen);
             Assert.DoesNotContain("crash:", screen);

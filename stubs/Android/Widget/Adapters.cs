@@ -1,4 +1,4 @@
-// Stand-in for Android's adapters and adapter views (Android.Widget): rows come from the adapter's GetView when the device shows or taps them; plain state and events.
+// Stand-in for Android's adapters and adapter views (Android.Widget): rows come from the adapter's GetView when the device first shows or taps them, and again once the data changed; plain state and events.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,7 +38,7 @@ namespace Android.Widget
         public abstract Java.Lang.Object GetItem(int position);
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
-        // Raised by NotifyDataSetChanged; the device asks the adapter for its rows afresh on each print anyway.
+        // Raised by NotifyDataSetChanged: the adapter views showing it bind their rows again.
         public event EventHandler DataSetChanged;
         public virtual void NotifyDataSetChanged() => DataSetChanged?.Invoke(this, EventArgs.Empty);
     }
@@ -129,8 +129,28 @@ namespace Android.Widget
         public Java.Lang.Object GetItemAtPosition(int position) => RawAdapter == null || position < 0 || position >= Count ? null : RawAdapter.GetItem(position);
         public long GetItemIdAtPosition(int position) => RawAdapter == null || position < 0 || position >= Count ? InvalidPosition : RawAdapter.GetItemId(position);
 
-        // Row N's view, as the device shows it: asked of the adapter afresh.
-        public View GetRowView(int position) => RawAdapter?.GetView(position, null, this);
+        // Row N's view, as the device shows it. A list keeps the rows it asked for; a new adapter, NotifyDataSetChanged
+        // or InvalidateViews has them bound again, each row's old view handed back as convertView.
+        readonly Dictionary<int, View> _rows = new Dictionary<int, View>();
+        readonly HashSet<int> _bound = new HashSet<int>();
+        public View GetRowView(int position)
+        {
+            if (RawAdapter == null) return null;
+            if (_bound.Contains(position)) return _rows[position];
+            _rows.TryGetValue(position, out var old);
+            var view = RawAdapter.GetView(position, old, this);
+            _rows[position] = view;
+            _bound.Add(position);
+            return view;
+        }
+        protected void Rebind() => _bound.Clear();
+        protected void Forget(IAdapter previous)
+        {
+            if (previous is BaseAdapter p) p.DataSetChanged -= OnDataSetChanged;
+            if (RawAdapter is BaseAdapter a) a.DataSetChanged += OnDataSetChanged;
+            _rows.Clear(); _bound.Clear();
+        }
+        void OnDataSetChanged(object sender, EventArgs e) => Rebind();
 
         int _selected = InvalidPosition;
         public int SelectedItemPosition => _selected;
@@ -166,7 +186,7 @@ namespace Android.Widget
     {
         protected AdapterView(Context context) : base(context) { }
         T _adapter;
-        public virtual T Adapter { get => _adapter; set { _adapter = value; ResetSelection(); } }
+        public virtual T Adapter { get => _adapter; set { var previous = _adapter; _adapter = value; Forget(previous); ResetSelection(); } }
         public override IAdapter RawAdapter => _adapter;
     }
 
@@ -185,7 +205,7 @@ namespace Android.Widget
         public event EventHandler<ScrollEventArgs> Scroll;
         // The rows from first on come into view.
         public void ScrollTo(int first) => Scroll?.Invoke(this, new ScrollEventArgs(this, first, Count - first, Count));
-        public void InvalidateViews() => Invalidated++;
+        public void InvalidateViews() { Invalidated++; Rebind(); }
         // How often the list was told to rebuild its rows.
         public int Invalidated { get; private set; }
     }
