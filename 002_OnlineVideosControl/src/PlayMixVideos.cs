@@ -178,6 +178,11 @@ namespace OnlineVideos.Control
                     };
                     timer.Start();
                 }
+                else
+                {
+                    PlayListIndex++;
+                    youtub();
+                }
 
             }
             catch (Exception ex)
