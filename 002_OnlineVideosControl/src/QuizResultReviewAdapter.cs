@@ -70,11 +70,12 @@ namespace OnlineVideos.Control
             if (item.Image == "" || item.Image == null)
             {
                 // Gone, rather than Invisible, so a question without an image takes up no space.
-                // The visibility is not set back to Visible in the other branch.
+                // The other branch sets the visibility back to Visible.
                 gifandimage.Visibility = ViewStates.Gone;
             }
             else
             {
+                gifandimage.Visibility = ViewStates.Visible;
                 // The file name is mapped to an Android drawable name. Punctuation is stripped and
                 // digits are spelled out, because resource names must start with a letter and may
                 // only contain lowercase letters, digits and underscores. For example, "Q1-a.jpg"
