@@ -63,14 +63,27 @@ namespace OnlineVideos.Control
 			{
 				System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(item.FlickrPersonImageUrl);
 				request.Method = "Get";
-				var res = (System.Net.HttpWebResponse)System.Threading.Tasks.Task.Run(async () =>
+				imgv.Tag = position;
+				System.Threading.Tasks.Task.Run(async () =>
 				{
-					var resp = await request.GetResponseAsync();
-					return resp;
-				}).Result;
-				var Csvstream = res.GetResponseStream();
-				// Every photo is stretched to 150x150 regardless of its aspect ratio.
-				imgv.SetImageBitmap(scaleBitmap(BitmapFactory.DecodeStream(Csvstream), 150, 150));
+					try
+					{
+						using (var res = (System.Net.HttpWebResponse)await request.GetResponseAsync())
+						using (var Csvstream = res.GetResponseStream())
+						{
+							// Every photo is stretched to 150x150 regardless of its aspect ratio.
+							var bitmap = scaleBitmap(BitmapFactory.DecodeStream(Csvstream), 150, 150);
+							context.RunOnUiThread(() =>
+							{
+								if ((int)imgv.Tag == position)
+									imgv.SetImageBitmap(bitmap);
+							});
+						}
+					}
+					catch (Exception)
+					{
+					}
+				});
 			}
 			catch (Exception ex)
 			{
