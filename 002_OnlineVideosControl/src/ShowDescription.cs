@@ -455,7 +455,7 @@ namespace OnlineVideos.Control
             _popupVideoMix.ContentView = layoutOfPopup;
             // The popup is shown at the centre of the window and then also as a drop-down 230
             // pixels below its own content view.
-            _popupVideoMix.ShowAtLocation(layoutOfPopup, GravityFlags.CenterHorizontal | GravityFlags.CenterVertical, 0, 0);
+            _popupVideoMix.ShowAtLocation(Window.DecorView, GravityFlags.CenterHorizontal | GravityFlags.CenterVertical, 0, 0);
             _popupVideoMix.ShowAsDropDown(layoutOfPopup,0,230);
         }
 

@@ -154,6 +154,8 @@ namespace Android.Views
         public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
         public void ClearFlags(WindowManagerFlags flags) => Flags &= ~flags;
         public void SetBackgroundDrawableResource(int resId) => BackgroundResource = resId;
+        // The window's top view: here the activity's content root.
+        public View DecorView => (Context as Android.App.Activity)?.ContentRoot;
         // Finds a view of the window's own (custom title) part; the activity's content is searched by the activity.
         public View FindViewById(int id) => TitleView?.FindViewById(id);
     }
