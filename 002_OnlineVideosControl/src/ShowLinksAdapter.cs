@@ -28,9 +28,8 @@ namespace OnlineVideos.Control
         List<ShowLinks> items;
         Activity context;
         /// <summary>
-        /// Counts GetView calls for the life of the adapter and is never reset. It does not follow
-        /// position, so an items[k] write past the list end throws and is dropped by the catch
-        /// blocks below.
+        /// Holds the position of the row being bound. GetView sets it at the start of each call,
+        /// so the items[k] writes below go to the item at that position.
         /// </summary>
         int k;
         public ShowLinksAdapter(Activity context, List<ShowLinks> items)
@@ -70,6 +69,7 @@ namespace OnlineVideos.Control
             Typeface typeface = Typeface.CreateFromAsset(Application.Context.Assets, fontname);
             string fontcolr = context.GetString(Resource.String.TextFontColor);
                              
+            k = position;
             var item = items[position];
             if (view == null)
                 view = context.LayoutInflater.Inflate(Resource.Layout.CustomLinkView, parent, false);
