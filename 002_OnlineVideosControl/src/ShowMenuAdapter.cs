@@ -33,8 +33,8 @@ namespace OnlineVideos.Control
         String title;
         Activity context;
         /// <summary>
-        /// Starts at 1 and drops to 0 once the play-all button is wired. This limits the wiring to
-        /// the first position-0 row seen while favourites exist, for this adapter instance.
+        /// Starts at 1 and drops to 0 once the play-all button is wired. The wiring itself is done
+        /// once per row view, on a position-0 row seen while favourites exist.
         /// </summary>
         int index = 1;
         public ShowMenuAdapter(Activity context, List<MenuProperties> items)
@@ -101,6 +101,7 @@ namespace OnlineVideos.Control
             obj_mTitlename.SetTypeface(typeface, TypefaceStyle.Normal);
             obj_mTitlename.SetTextColor(Color.ParseColor(fontcolr));
             var playImg = view.FindViewById(Resource.Id.imageview1) as ImageView;
+            view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Visibility = position == 0 ? ViewStates.Visible : ViewStates.Invisible;
             // The item's image name becomes a drawable name, so "Movies.png" becomes "movies".
             String lowerimagename = item.ImageUri.ToLower().Replace(".png", "");
 
@@ -113,13 +114,14 @@ namespace OnlineVideos.Control
             {
                 try
                 {
-                    // If there are no YouTube favourites, index stays 1 and the check runs again
-                    // on the next position-0 call.
-                    if (position == 0 && index != 0)
+                    // If there are no YouTube favourites, the button stays unwired and the check
+                    // runs again on the next position-0 call.
+                    if (position == 0 && view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Tag == null)
                     {
                         if (FavoritesManager.GetFavoriteByType(LinkType.Youtube).Count != 0)
                         {
                             index = 0;
+                            view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Tag = new Java.Lang.String("playall");
                             var res_playimage1 = playImg.Resources.GetIdentifier("play", "drawable", context.PackageName);
                             view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).SetImageResource(res_playimage1);
                             view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).SetPadding(50, 20, 0, 10);
@@ -223,11 +225,12 @@ namespace OnlineVideos.Control
             {
                 // Other app names always play online, with no downloaded-file path. They use
                 // padding (60, 20, 0, 0) in place of (50, 20, 0, 10).
-                if (position == 0 && index != 0)
+                if (position == 0 && view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Tag == null)
                 {
                     if (FavoritesManager.GetFavoriteByType(LinkType.Youtube).Count != 0)
                     {
                         index = 0;
+                        view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Tag = new Java.Lang.String("playall");
                         var res_playimage1 = playImg.Resources.GetIdentifier("play", "drawable", context.PackageName);
                         view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).SetImageResource(res_playimage1);
                         view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).SetPadding(60, 20, 0, 0);
