@@ -119,6 +119,7 @@ namespace OnlineVideos.Control
             }
             else
             {
+                imageview.Visibility = ViewStates.Visible;
                 // Maps an image file name to a drawable resource name: lower-case, strip
                 // punctuation, spell out digits, "+" becomes "plus". For example "Q1-Map.jpg"
                 // becomes "qonemap".
@@ -135,11 +136,15 @@ namespace OnlineVideos.Control
             var Option3 = view.FindViewById<RadioButton>(Resource.Id.radiobutton3);
             var Option4 = view.FindViewById<RadioButton>(Resource.Id.radiobutton4);
 
-            // A recycled row whose Option4 was hidden is never made visible again, and the image
-            // view is not reset to visible either, because these branches only ever hide.
+            // Option4 and the image view are hidden or shown again for each item, because rows
+            // are recycled.
             if (item.Option4 == null)
             {
                 Option4.Visibility = ViewStates.Invisible;
+            }
+            else
+            {
+                Option4.Visibility = ViewStates.Visible;
             }
             // Options are matched to the letters A to D in order; how UserAnswer and QuestionType
             // decide the checked state is left to QuizHelper.
