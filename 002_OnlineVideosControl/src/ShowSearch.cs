@@ -70,9 +70,8 @@ namespace OnlineVideos.Control
                 {
 
 
-                    // MEvent is never assigned, so this passes null; the call is made to hide the
-                    // soft keyboard before the tabs change.
-                    OnTouchEvent(MEvent);
+                    // This hides the soft keyboard before the tabs change.
+                    ((InputMethodManager)GetSystemService(InputMethodService)).HideSoftInputFromWindow(edit.WindowToken, 0);
                     if (edit.Text == "")
                     {
                         GAService.GetGASInstance().Track_App_Event(GAEventCategory.Category4, "\"" + AppSettings.SearchText + "\" text searched");
@@ -120,19 +119,19 @@ namespace OnlineVideos.Control
                         }
                         else if (PackageManager.GetApplicationLabel(ApplicationInfo) == "Video Mix")
                         {
-                            // NewTabSpec tags must be unique within the host; a second tap adds
-                            // tabs again without clearing, because these branches never call
-                            // ClearAllTabs.
+                            // NewTabSpec tags must be unique within the host, so these branches
+                            // clear the tabs before adding them again.
+                            TabHost.ClearAllTabs();
                             Intent movieintent = new Intent(this, typeof(MoviesSearch));
                             movieintent.AddFlags(ActivityFlags.NewTask);
                             TabHost.TabSpec moviespec = TabHost.NewTabSpec("videos");
                             moviespec.SetIndicator("videos");
                             moviespec.SetContent(movieintent);
                             TabHost.AddTab(moviespec);
-                            return;
                         }
                         else if (PackageManager.GetApplicationLabel(ApplicationInfo) == "Bollywood Music")
                         {
+                            TabHost.ClearAllTabs();
                             Intent movieintent = new Intent(this, typeof(MoviesSearch));
                             movieintent.AddFlags(ActivityFlags.NewTask);
                             TabHost.TabSpec moviespec = TabHost.NewTabSpec("movies");
@@ -147,7 +146,6 @@ namespace OnlineVideos.Control
                             audiospec.SetIndicator("audios");
                             audiospec.SetContent(audiointent);
                             TabHost.AddTab(audiospec);
-                            return;
                         }
                         else
                         {
@@ -217,9 +215,9 @@ namespace OnlineVideos.Control
                 AppSettings.SearchText = edit.Text;
                 TabHost.ClearAllTabs();
 
-                // This branch tests AppSettings.AppName, while the first-visit path tests the
-                // package label, so the two must be kept in step when a variant is added.
-                if (AppSettings.AppName == "Bollywood Cinema" || AppSettings.AppName == "Kidz TV")
+                // This branch tests the package label like the first-visit path, so the two must
+                // be kept in step when a variant is added.
+                if (!(PackageManager.GetApplicationLabel(ApplicationInfo) == "Story Time" || PackageManager.GetApplicationLabel(ApplicationInfo) == "Yoga_Health" || PackageManager.GetApplicationLabel(ApplicationInfo) == "Online Courses" || PackageManager.GetApplicationLabel(ApplicationInfo) == "Driving Test" || PackageManager.GetApplicationLabel(ApplicationInfo) == "Vedic Prayers" || PackageManager.GetApplicationLabel(ApplicationInfo) == "Fitness Tube" || PackageManager.GetApplicationLabel(ApplicationInfo) == "World Dance"))
                 {
                     RunOnUiThread(() =>
                     {
@@ -238,7 +236,7 @@ namespace OnlineVideos.Control
                         TabHost.AddTab(pandaspec);
 
 
-                        if (AppSettings.AppName == "Bollywood Cinema")
+                        if (PackageManager.GetApplicationLabel(ApplicationInfo) == "Bollywood Cinema")
                         {
                             Intent audiointent = new Intent(this, typeof(AudioSearch));
                             audiointent.AddFlags(ActivityFlags.NewTask);
@@ -312,7 +310,7 @@ namespace OnlineVideos.Control
         /// </summary>
         private void HandleEditorAction(object sender, TextView.EditorActionEventArgs e)
         {
-            OnTouchEvent(MEvent);
+            ((InputMethodManager)GetSystemService(InputMethodService)).HideSoftInputFromWindow(edit.WindowToken, 0);
             e.Handled = false;
             if (e.ActionId == Android.Views.InputMethods.ImeAction.Search)
             {
