@@ -55,20 +55,35 @@ namespace OnlineVideos.Control
             personname.SetText(item.Name, TextView.BufferType.Normal);
             personname.SetTypeface(tf, TypefaceStyle.Normal);
             personname.SetTextColor(Android.Graphics.Color.ParseColor(tilesfontcolor));
-            try
+            // The row's image is cleared, then fetched in the background and set on the UI
+            // thread only if the row still shows the same item.
+            movieImage.SetImageBitmap(null);
+            string imageUrl = item.Image;
+            movieImage.Tag = imageUrl;
+            Task.Run(async () =>
             {
-                // The image is fetched synchronously on the calling thread by blocking on the
-                // response, so each row waits for its download before it is returned.
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(item.Image);
-                request.Method = HttpMethod.Get;
-                // Any failure here (bad URL, network, decode) is swallowed, leaving the row's
-                // image as it was, which for a recycled view may be another item's picture.
-                Bitmap bitmap = global::Android.Graphics.BitmapFactory.DecodeStream(((HttpWebResponse)Task.Run(async () => await request.GetResponseAsync()).Result).GetResponseStream());
-                movieImage.SetImageBitmap(bitmap);
-            }
-            catch (Exception exe)
-            {
-            }
+                try
+                {
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(imageUrl);
+                    request.Method = HttpMethod.Get;
+                    // Any failure here (bad URL, network, decode) is logged and the row's image stays cleared.
+                    Bitmap bitmap;
+                    using (var response = (HttpWebResponse)await request.GetResponseAsync())
+                    using (var stream = response.GetResponseStream())
+                    {
+                        bitmap = global::Android.Graphics.BitmapFactory.DecodeStream(stream);
+                    }
+                    context.RunOnUiThread(() =>
+                    {
+                        if (movieImage.Tag != null && movieImage.Tag.ToString() == imageUrl)
+                            movieImage.SetImageBitmap(bitmap);
+                    });
+                }
+                catch (Exception exe)
+                {
+                    global::Android.Util.Log.Error("ShowVehicleAdapter", exe.ToString());
+                }
+            });
             return view;
         }
     }
