@@ -320,7 +320,7 @@ namespace OnlineVideos.Control
                         if (network != null && network.IsConnected)
                         {
                             var intent = new Intent(this, typeof(VideoPlayer));
-                            intent.PutExtra("KEY_SHOWID", showlink.ShowID.ToString());
+                            intent.PutExtra("KEY_SHOWID", Constants.selecteditem.ShowID.ToString());
                             StartActivity(intent);
 
                         }
@@ -334,7 +334,7 @@ namespace OnlineVideos.Control
                         if (network != null && network.IsConnected)
                         {
                             var intent = new Intent(this, typeof(YoutubePlayer));
-                            intent.PutExtra("KEY_SHOWID", showlink.ShowID.ToString());
+                            intent.PutExtra("KEY_SHOWID", Constants.selecteditem.ShowID.ToString());
                             intent.PutExtra("Id", "1");
                             StartActivity(intent);
                         }
@@ -594,7 +594,7 @@ namespace OnlineVideos.Control
             _popupVideoMix.Focusable = true;
             _popupVideoMix.ContentView = layoutOfPopup;
             // Focusable lets the EditText in the popup receive keyboard input.
-            _popupVideoMix.ShowAtLocation(layoutOfPopup, GravityFlags.Center, 0, 0);
+            _popupVideoMix.ShowAtLocation(Window.DecorView, GravityFlags.Center, 0, 0);
             _popupVideoMix.ShowAsDropDown(layoutOfPopup, 0, 230);
         }
 
