@@ -63,16 +63,31 @@ namespace OnlineVideos.Control
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(media.ThumbnailImage);
 				request.Method = HttpMethod.Get;
 
-				// Blocks the calling thread, which is the UI thread during layout, until the
-				// thumbnail response arrives.
-				var response = (HttpWebResponse)(Task.Run(async () =>
+				var thumbnailUrl = request.RequestUri.ToString();
+				imageview.Tag = thumbnailUrl;
+				imageview.SetImageBitmap(null);
+
+				// Downloads and decodes the thumbnail off the UI thread, then sets it only if
+				// the row still shows the same thumbnail.
+				Task.Run(async () =>
 				{
-					var response1 = await request.GetResponseAsync();
-					return response1;
-				}).Result);
-				var stream = response.GetResponseStream();
-				Bitmap bitmap = BitmapFactory.DecodeStream(stream);
-				imageview.SetImageBitmap(bitmap);
+					try
+					{
+						using (var response = (HttpWebResponse)await request.GetResponseAsync())
+						using (var stream = response.GetResponseStream())
+						{
+							Bitmap bitmap = BitmapFactory.DecodeStream(stream);
+							context.RunOnUiThread(() =>
+							{
+								if (imageview.Tag != null && imageview.Tag.ToString() == thumbnailUrl)
+									imageview.SetImageBitmap(bitmap);
+							});
+						}
+					}
+					catch (System.Exception)
+					{
+					}
+				});
 			}
 			catch (System.Exception)
 			{
