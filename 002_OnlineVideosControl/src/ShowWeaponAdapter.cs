@@ -51,7 +51,7 @@ namespace OnlineVideos.Control{
 			get { return items.Count; }
 		}
 		/// <summary>
-		/// Each call downloads the picture again while the row is being drawn, since nothing is
+		/// Each call downloads the picture again in the background, since nothing is
 		/// cached.
 		/// </summary>
 		public override View GetView(int position, View convertView, ViewGroup parent){
@@ -72,17 +72,28 @@ namespace OnlineVideos.Control{
 			try{
 			HttpWebRequest request= (HttpWebRequest)HttpWebRequest.Create(item.Image);
 			request.Method = OnlineVideos.Library.HttpMethod.Get;             
-		               // .Result blocks the calling thread until the response arrives, so the row
-		               // is drawn only after the download ends.
-		               HttpWebResponse response=(HttpWebResponse)Task.Run(async () =>
+		               // The download runs off the UI thread and the picture is set once it arrives.
+		               string imageUrl = item.Image;
+		               image.Tag = new Java.Lang.String(imageUrl);
+		               Task.Run(async () =>
 		              {
-		                   var resp = await request.GetResponseAsync();
-		                   return resp;
-		               }).Result;
+		                   try{
+		                   using (HttpWebResponse response=(HttpWebResponse)await request.GetResponseAsync())
+		                   using (Stream stream=response.GetResponseStream())
+		                   {
 		         // The stream is decoded as is, so a body that is not an image gives a null bitmap
 		         // and the row has no picture.
-		         Bitmap bitmap= BitmapFactory.DecodeStream(response.GetResponseStream());
-				image.SetImageBitmap(bitmap);
+		                   Bitmap bitmap= BitmapFactory.DecodeStream(stream);
+		                   context.RunOnUiThread(() =>
+		                   {
+		                       if (image.Tag != null && image.Tag.ToString() == imageUrl)
+		                           image.SetImageBitmap(bitmap);
+		                   });
+		                   }
+		                   }catch(System.Exception)
+		                   {
+		                   }
+		               });
 			}catch(System.Exception ex)
 			{
 				
