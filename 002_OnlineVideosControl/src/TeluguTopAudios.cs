@@ -179,7 +179,7 @@ namespace OnlineVideos.Control
             }
             catch (Exception ex)
             {
-                _flurryAgent.onError(ex.Message, ex.StackTrace, Comm.selecteditem.Title + "OnListItemClick event in TeluguTopAudios activity:Device Name:" + Android.OS.Build.Model);
+                _flurryAgent.onError(ex.Message, ex.StackTrace, (Comm.selecteditem != null ? Comm.selecteditem.Title : "") + "OnListItemClick event in TeluguTopAudios activity:Device Name:" + Android.OS.Build.Model);
 
             }
         }
@@ -208,8 +208,8 @@ namespace OnlineVideos.Control
             }
         }
         /// <summary>
-        /// Reuses the shared player after Reset, or creates one. Prepare is synchronous, so the
-        /// calling thread waits while the stream buffers.
+        /// Reuses the shared player after Reset, or creates one. Preparation is asynchronous, and
+        /// playback starts once the stream is prepared.
         /// </summary>
         void Play()
         {
@@ -226,8 +226,9 @@ namespace OnlineVideos.Control
                 }
 
                 Comm.mediaPlayer.SetDataSource(Comm.selecteditem.LinkUrl);
-                Comm.mediaPlayer.Prepare();
-                Comm.mediaPlayer.Start();
+                Comm.mediaPlayer.Prepared -= OnPlayerPrepared;
+                Comm.mediaPlayer.Prepared += OnPlayerPrepared;
+                Comm.mediaPlayer.PrepareAsync();
                 // A handler is attached on every call, so a reused player gets one more Completion
                 // handler each time a song is played; on completion every one of them rebuilds the
                 // screen.
@@ -242,6 +243,10 @@ namespace OnlineVideos.Control
                 _flurryAgent.onError(ex.Message, ex.StackTrace, "Play Method in TeluguTopAudios activity:Device Name:" + Android.OS.Build.Model);
 
             }
+        }
+        private void OnPlayerPrepared(object sender, EventArgs e)
+        {
+            ((MediaPlayer)sender).Start();
         }
         public void Stop()
         {
@@ -259,7 +264,7 @@ namespace OnlineVideos.Control
                 {
                     Comm.mediaPlayerStatus = "pause";
                     // The controls are rebuilt before Play, so the view already shows the new
-                    // state while Prepare blocks.
+                    // state while the stream prepares.
                     LoadMediaPlayerControls();
                     Play();
 
