@@ -208,9 +208,16 @@ namespace OnlineVideos.Control
 				else
 					Constants.mediaPlayer.Reset();
 				Constants.mediaPlayer.SetDataSource(Constants.selecteditem.LinkUrl);
-				// Prepare is synchronous, so the UI thread waits here while the stream buffers.
-				Constants.mediaPlayer.Prepare();
-				Constants.mediaPlayer.Start();
+				// PrepareAsync buffers off the UI thread; playback starts once the player is prepared.
+				EventHandler onPrepared = null;
+				onPrepared = (s, args) =>
+				{
+					MediaPlayer preparedPlayer = (MediaPlayer)s;
+					preparedPlayer.Prepared -= onPrepared;
+					preparedPlayer.Start();
+				};
+				Constants.mediaPlayer.Prepared += onPrepared;
+				Constants.mediaPlayer.PrepareAsync();
                 // A new Completion handler is added on each call, so a player that is reused
                 // through Reset fires one handler for each earlier play.
                 Constants.mediaPlayer.Completion += delegate
