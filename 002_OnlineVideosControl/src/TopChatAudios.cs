@@ -207,17 +207,19 @@ namespace OnlineVideos.Control
                 }
                 else
                 {
-                    // Reset returns a reused player to the idle state so SetDataSource can be
-                    // called again.
-                    Constants.mediaPlayer.Reset();
+                    // The previous player is released and replaced, so its handlers go with it.
+                    Constants.mediaPlayer.Release();
+                    Constants.mediaPlayer = new MediaPlayer();
                 }
 
                 Constants.mediaPlayer.SetDataSource(Constants.selecteditem.LinkUrl);
-                // Prepare is synchronous and runs on the calling thread until the stream is ready.
-                Constants.mediaPlayer.Prepare();
-                Constants.mediaPlayer.Start();
-                // A handler is added on every play, and the player is reused after Reset, so
-                // completion handlers pile up and each one rebuilds the layout again.
+                // Prepare runs in the background, and playback starts once the stream is ready.
+                Constants.mediaPlayer.Prepared += (preparedSender, preparedArgs) =>
+                {
+                    ((MediaPlayer)preparedSender).Start();
+                };
+                Constants.mediaPlayer.PrepareAsync();
+                // Each play uses a fresh player, so only one completion handler is attached.
                 Constants.mediaPlayer.Completion += (sender, e) =>
                 {
                     // When a song ends, the status switches back to "play" so the controls offer
