@@ -110,16 +110,14 @@ namespace OnlineVideos.Control
 
                 // load the first page before the grid is created so we have data
                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                gridview.Adapter = new VideoShowAdapter(this, _mySimpleItemLoader);
-                // ItemClick is subscribed twice in the grid branch, so each tap runs
-                // OnListItemClick twice and opens the player twice.
+                _gridviewAdapter = new VideoShowAdapter(this, _mySimpleItemLoader);
+                gridview.Adapter = _gridviewAdapter;
                 gridview.ItemClick += OnListItemClick;
 
                 // infinite scroll
                 gridview.Scroll += KeepScrollingInfinitely;
 
                 RegisterForContextMenu(gridview);
-                gridview.ItemClick += OnListItemClick;
                 if (Resources.Configuration.Orientation == Android.Content.Res.Orientation.Landscape)
                 {
                     if (widthInDp >= 900)
@@ -145,7 +143,8 @@ namespace OnlineVideos.Control
 
                 // load the first page before the list is created so we have data
                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                listView.Adapter = new VideoShowAdapter(this, _mySimpleItemLoader);
+                _gridviewAdapter = new VideoShowAdapter(this, _mySimpleItemLoader);
+                listView.Adapter = _gridviewAdapter;
 
                 // infinite scroll
                 listView.Scroll += KeepScrollingInfinitely;
@@ -220,9 +219,8 @@ namespace OnlineVideos.Control
                                 _mySimpleItemLoader.IsBusy = true;
                                 Log.Info(TAG, "Requested to load more items");
                                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                // A new adapter is created but never attached; the grid keeps the
-                                // adapter set at creation and only InvalidateViews redraws it.
-                                _gridviewAdapter = new VideoShowAdapter(this, _mySimpleItemLoader);
+                                // The adapter attached at creation is notified so the grid picks
+                                // up the new page.
                                 _gridviewAdapter.NotifyDataSetChanged();
                                 gridview.InvalidateViews();
                             }
