@@ -176,6 +176,11 @@ namespace OnlineVideos.Control
             catch (Exception ex)
             {
                 string mes = ex.Message;
+                _flurryAgent.onError(mes, ex.StackTrace, "worker_RunWorkerCompleted method in TopSongs activity: Device Name:" + Android.OS.Build.Model);
+                if (_progressDialog != null)
+                {
+                    _progressDialog.Cancel();
+                }
             }
         }  
 
@@ -218,9 +223,9 @@ namespace OnlineVideos.Control
                                 _mySimpleItemLoader.IsBusy = true;
                                 Log.Info(TAG, "Requested to load more items");
                                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                // A new adapter is made over the same loader but is not attached;
-                                // the visible views refresh through InvalidateViews.
-                                _listviewAdapter = new VideoLinksAdapter(this, _mySimpleItemLoader);
+                                // The attached adapter is notified of the new items; the visible
+                                // views refresh through InvalidateViews.
+                                _listviewAdapter = (VideoLinksAdapter)gridview.Adapter;
                                 _listviewAdapter.NotifyDataSetChanged();
                                 gridview.InvalidateViews();
                             }
@@ -229,7 +234,7 @@ namespace OnlineVideos.Control
                                 _mySimpleItemLoader.IsBusy = true;
                                 Log.Info(TAG, "Requested to load more items");
                                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                _listviewAdapter = new VideoLinksAdapter(this, _mySimpleItemLoader);
+                                _listviewAdapter = (VideoLinksAdapter)listView.Adapter;
                                 _listviewAdapter.NotifyDataSetChanged();
                                 listView.InvalidateViews();
                             }
