@@ -130,7 +130,8 @@ namespace OnlineVideos.Control
 						gridview = FindViewById<GridView>(Resource.Id.gridview);
 						_mySimpleItemLoader = new MySimpleItemLoader(objMovieList);
 						_mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-						gridview.Adapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+						_gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+						gridview.Adapter = _gridviewAdapter;
 						gridview.ItemClick += OnListItemClick;
 						gridview.Scroll += KeepScrollingInfinitely;
 						// Grid columns: 3 only in landscape at 900 dp or wider, otherwise 2.
@@ -348,7 +349,6 @@ namespace OnlineVideos.Control
 								_mySimpleItemLoader.IsBusy = true;
 								Log.Info(TAG, "Requested to load more items");
 								_mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-								_gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
 								_gridviewAdapter.NotifyDataSetChanged();
 								gridview.InvalidateViews();
 							}
