@@ -37,6 +37,7 @@ namespace OnlineVideos.Control
         readonly int SHOW_PROGRESS = 2;
         int mPlayerLeftPadding;
         Handler mHandler = new Handler();
+        Handler mHideHandler = new Handler();
         SeekBar mseekbar;
         int startTime , endTime, diffTime;
         public VideoControllerView(Activity context, System.Attribute attrs) 
@@ -192,13 +193,12 @@ namespace OnlineVideos.Control
             UpdatePausePlay();
         }
         /// <summary>
-        /// Each call posts a new 10 s hide without cancelling earlier ones, so a pending hide can
-        /// remove the bar soon after it is shown again.
+        /// Each call cancels any pending hide and posts a new 10 s hide.
         /// </summary>
         void HandlerHideControl() 
         {
-            Handler h = new Handler();
-            h.PostDelayed(HideMediaControl, 10000);
+            mHideHandler.RemoveCallbacksAndMessages(null);
+            mHideHandler.PostDelayed(HideMediaControl, 10000);
         }
 
         public void HideMediaControl()
@@ -320,7 +320,10 @@ namespace OnlineVideos.Control
                 mHandler.RemoveMessages(FADE_OUT);
                 mHandler.SendMessageDelayed(msg, timeout);
             }
-            HandlerHideControl();
+            if (timeout <= 10000)
+                HandlerHideControl();
+            else
+                mHideHandler.RemoveCallbacksAndMessages(null);
         }
 
         bool IsShowing()

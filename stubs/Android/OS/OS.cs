@@ -15,19 +15,23 @@ namespace Android.OS
     {
         readonly List<Message> _queued = new List<Message>();
         readonly SynchronizationContext _ui = Host.UiContext; // the device it was made on
+        int _removals; // what was posted before a RemoveCallbacksAndMessages(null) does not run
 
         // Queued to the UI thread's message loop, never run in the caller's frame.
         public bool Post(Action action)
         {
             var ui = _ui;
-            if (ui != null) ui.Post(_ => action(), null); else ThreadPool.QueueUserWorkItem(_ => action());
+            int removals = _removals;
+            Action run = () => { if (removals == _removals) action(); };
+            if (ui != null) ui.Post(_ => run(), null); else ThreadPool.QueueUserWorkItem(_ => run());
             return true;
         }
 
         public bool PostDelayed(Action action, long delayMillis)
         {
             Timer timer = null;
-            timer = new Timer(_ => { timer.Dispose(); Post(action); }, null, Timeout.Infinite, Timeout.Infinite);
+            int removals = _removals;
+            timer = new Timer(_ => { timer.Dispose(); if (removals == _removals) Post(action); }, null, Timeout.Infinite, Timeout.Infinite);
             timer.Change(Math.Max(0, delayMillis), Timeout.Infinite);
             return true;
         }
@@ -41,6 +45,13 @@ namespace Android.OS
             return PostDelayed(() => { bool due; lock (_queued) due = _queued.Remove(msg); if (due) HandleMessage(msg); }, delayMillis);
         }
         public void RemoveMessages(int what) { lock (_queued) _queued.RemoveAll(m => m.What == what); }
+        // Posts here carry no token, so only a null token (all of them) removes any.
+        public void RemoveCallbacksAndMessages(Java.Lang.Object token)
+        {
+            if (token != null) return;
+            Interlocked.Increment(ref _removals);
+            lock (_queued) _queued.Clear();
+        }
         public virtual void HandleMessage(Message msg) { }
     }
 }
