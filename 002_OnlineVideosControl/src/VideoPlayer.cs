@@ -176,6 +176,13 @@ namespace OnlineVideos.Control
 			_flurryAgent.OnStopActivity(this);
 		}
 
+		protected override void OnDestroy()
+		{
+			_timer.Stop();
+			_timer.Dispose();
+			base.OnDestroy();
+		}
+
 	}
 	public static class VidoPlayerHelper
 	{
@@ -244,7 +251,7 @@ namespace OnlineVideos.Control
 					if (uri == null)
 					{
 						minTag = GetQualityIdentifier(YouTubeQuality.Quality480P);
-						maxTag = GetQualityIdentifier(YouTubeQuality.Quality480P);
+						maxTag = GetQualityIdentifier(YouTubeQuality.Quality1080P);
 
 						foreach (var u in uriList2.Where(u => u.Itag < minTag || u.Itag > maxTag).ToArray())
 							uriList2.Remove(u);
