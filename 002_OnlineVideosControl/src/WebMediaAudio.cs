@@ -523,21 +523,30 @@ namespace OnlineVideos.Control
 
                 request.Method = OnlineVideos.Library.HttpMethod.Get;
 
-                // The request runs on a pool thread, but .Result blocks the calling UI thread
-                // until the whole response arrives, for every row drawn.
-                var value = Task.Run(async () =>
+                // The request and decode run on a pool thread; the bitmap is set on the UI thread
+                // only if the row still shows the same position.
+                ImageView.Tag = position;
+                Task.Run(async () =>
                 {
-                    var response = await request.GetResponseAsync();
-                    return response;
-                }).Result;
+                    try
+                    {
+                        using (var value = await request.GetResponseAsync())
+                        using (var respStream = ((HttpWebResponse)value).GetResponseStream())
+                        {
+                            // DecodeStream returns null when the bytes are not an image; SetImageBitmap then
+                            // clears the image.
+                            var image = BitmapFactory.DecodeStream(respStream);
 
-                var respStream = ((HttpWebResponse)value).GetResponseStream();
-
-                // DecodeStream returns null when the bytes are not an image; SetImageBitmap then
-                // clears the image.
-                var image = BitmapFactory.DecodeStream(respStream);
-
-                ImageView.SetImageBitmap(image);
+                            context.RunOnUiThread(() =>
+                            {
+                                if (ImageView.Tag != null && ImageView.Tag.ToString() == position.ToString())
+                                    ImageView.SetImageBitmap(image);
+                            });
+                        }
+                    }
+                    catch (Exception)
+                    { }
+                });
             }
             catch (Exception exc)
             { }
