@@ -185,12 +185,16 @@ namespace OnlineVideos.Control
 
         public override bool OnOptionsItemSelected(IMenuItem item1)
         {
-            // Selections gathered in SaveSelectedUrls are appended to chkboxes; chkboxes is never
-            // cleared here, so a second menu pick saves earlier entries again.
-            chkboxes.AddRange(Constants.SaveSelectedUrls);
-            // Saves every selected link to the current show before opening the show details
+            // Selections gathered in SaveSelectedUrls that are not yet in chkboxes are appended,
+            // and only those new entries are saved.
+            int firstNew = chkboxes.Count;
+            chkboxes.AddRange(Constants.SaveSelectedUrls.Except(chkboxes).ToList());
+            // Saves every newly selected link to the current show before opening the show details
             // screen.
-            AddedSelectedVideos(0);
+            if (firstNew < chkboxes.Count)
+            {
+                AddedSelectedVideos(firstNew);
+            }
             if (this.PackageManager.GetApplicationLabel(this.ApplicationInfo) == "Bollywood Cinema")
             {
                 Intent intent = new Intent(this, typeof(MovieDetail));
@@ -273,9 +277,10 @@ namespace OnlineVideos.Control
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
 
-            // Handler is added on every completion of this activity, while the timer is shared
-            // through Constants, so handlers accumulate across visits.
+            // The timer is shared through Constants; this activity's handler is added once and
+            // removed in OnDestroy.
             Common.Library.Constants.videoMixItemDelteTimer.Interval = 100;
+            Common.Library.Constants.videoMixItemDelteTimer.Elapsed -= BookMarItemkDeleteTimer;
             Common.Library.Constants.videoMixItemDelteTimer.Elapsed += new ElapsedEventHandler(BookMarItemkDeleteTimer);
             var TextFonttype = this.GetString(Resource.String.TitleFont);
             var TextColor = this.GetString(Resource.String.TextFontType);
@@ -464,6 +469,12 @@ namespace OnlineVideos.Control
             base.OnStop();
 
             _flurryAgent.OnStopActivity(this);
+        }
+
+        protected override void OnDestroy()
+        {
+            Common.Library.Constants.videoMixItemDelteTimer.Elapsed -= BookMarItemkDeleteTimer;
+            base.OnDestroy();
         }
 
 
