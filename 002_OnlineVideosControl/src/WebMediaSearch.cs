@@ -78,7 +78,7 @@ namespace OnlineVideos.Control
             {
 
                 // If AudioLanguages matches none of the three languages, listOfWebsites stays null
-                // and the adapter below gets a null list.
+                // and the adapter below gets an empty list.
                 if (Common.Library.Constants.AddLinkType == LinkType.linktype.ToString())
                 {
 
@@ -117,7 +117,7 @@ namespace OnlineVideos.Control
                 autoTextview.SetWidth(DisplayMetrics.WidthPixels - 190);
             });
 
-            ArrayAdapter<string> providers = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleDropDownItem1Line, listOfWebsites);
+            ArrayAdapter<string> providers = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleDropDownItem1Line, listOfWebsites ?? new string[0]);
             autoTextview.Adapter = providers;
 
             // Enter in the text box loads the typed address, the same steps as the button's else
