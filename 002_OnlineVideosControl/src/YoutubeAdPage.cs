@@ -253,10 +253,14 @@ namespace OnlineVideos.Control
                         _timer.Stop();
 
                         // Moves to the item after the current one in the playlist. On the last
-                        // item the index is out of range and ElementAt throws inside the UI-thread
-                        // callback.
-                        Common.Library.Constants.selecteditem.LinkUrl = Common.Library.Constants.YoutubePlayList.ElementAt(
-            Common.Library.Constants.YoutubePlayList.IndexOf(Common.Library.Constants.selecteditem.LinkUrl) + 1);
+                        // item there is no next video, so the page is closed.
+                        int nextIndex = Common.Library.Constants.YoutubePlayList.IndexOf(Common.Library.Constants.selecteditem.LinkUrl) + 1;
+                        if (nextIndex >= Common.Library.Constants.YoutubePlayList.Count())
+                        {
+                            Finish();
+                            return;
+                        }
+                        Common.Library.Constants.selecteditem.LinkUrl = Common.Library.Constants.YoutubePlayList.ElementAt(nextIndex);
 
                         // code to get local folder address.
                         var localfilepath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), Common.Library.Constants.selecteditem.LinkUrl);
@@ -400,12 +404,16 @@ namespace OnlineVideos.Control
         }
 
         /// <summary>
-        /// Any key press, not only Back, lands here and always returns true, so the key is consumed
-        /// and the screen for the current app name is opened above a cleared stack.
+        /// Keys other than Back go to the base handler. Back is consumed and the screen for the
+        /// current app name is opened above a cleared stack, or the page is closed for other apps.
         /// </summary>
         public override bool OnKeyDown([GeneratedEnum] Keycode keyCode1, KeyEvent event1)
         {
-            // The base handler is always given Back, whatever key was pressed.
+            if (keyCode1 != Keycode.Back)
+            {
+                return base.OnKeyDown(keyCode1, event1);
+            }
+            // The base handler is given Back first.
             base.OnKeyDown(Keycode.Back, event1);
             if (AppSettings.AppName == ("Online Courses") || AppSettings.AppName == "Driving Test")
             {
@@ -455,6 +463,10 @@ namespace OnlineVideos.Control
                 intent.PutExtra("Title", AppSettings.Title);
                 intent.PutExtra("ShowId", AppSettings.ShowID);
                 StartActivity(intent);
+            }
+            else
+            {
+                Finish();
             }
             return true;
         }
