@@ -90,13 +90,11 @@ namespace OnlineVideos.Control
             imgview_preview.Click += Click_PreviewBookMarks;
             delete_button.Click += Click_DeleteBookMarks;
             GetBookMarksInBackground();
-            youtub();
-
-
             // The flags are static and shared by all instances, so they are reset for every new
             // screen.
             StartTimeStatus = false;
             StartPreview = false;
+            youtub();
         }
 
         void Click_StartBookMark(object sender, EventArgs e)
@@ -107,7 +105,7 @@ namespace OnlineVideos.Control
 
                 // A new row is only created when no clip is open. Pressing Start again before End
                 // just moves the start time of the open row instead of adding a second one.
-                if (!StartTimeStatus)
+                if (!StartTimeStatus || listtable.Count == 0)
                 {
                     PlayListTable _table = new PlayListTable();
                     _table.StartTime = "00:00:00";
@@ -153,6 +151,7 @@ namespace OnlineVideos.Control
                         previewid += 1;
                         endtimestatus = false;
                         PlayListTable _previewlist = new PlayListTable();
+                        _previewlist.ID = _listtable.ID;
                         // TimeSpan.ToString keeps fractional seconds, for example
                         // "00:01:05.4320000". The save and preview code parse these strings back,
                         // and the save code drops the part after '.'.
