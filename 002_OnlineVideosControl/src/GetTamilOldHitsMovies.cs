@@ -285,10 +285,9 @@ namespace OnlineVideos.Control
                                 _mySimpleItemLoader.IsBusy = true;
                                 Log.Info(TAG, "Requested to load more items");
                                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                // The new adapter object is not attached to the grid. Redrawing
-                                // relies on InvalidateViews over the existing adapter and the
-                                // shared loader.
-                                _gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                                // The adapter attached to the grid is notified, then the grid
+                                // redraws through InvalidateViews.
+                                _gridviewAdapter = (GridChangeShowListAdapter)gridview.Adapter;
                                 _gridviewAdapter.NotifyDataSetChanged();
                                 gridview.InvalidateViews();
                             }

@@ -210,7 +210,7 @@ namespace OnlineVideos.Control
 								_mySimpleItemLoader.IsBusy = true;
 								Log.Info(TAG, "Requested to load more items");
 								_mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-								_gridviewAdapter = new VideoShowAdapter(this, _mySimpleItemLoader);
+								_gridviewAdapter = (VideoShowAdapter)gridview.Adapter;
 								_gridviewAdapter.NotifyDataSetChanged();
 								gridview.InvalidateViews();
 							}

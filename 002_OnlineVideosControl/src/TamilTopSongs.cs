@@ -231,10 +231,9 @@ namespace OnlineVideos.Control
                                 _mySimpleItemLoader.IsBusy = true;
                                 Log.Info(TAG, "Requested to load more items");
                                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                // The grid path makes a fresh adapter that is not attached to the
-                                // grid, so the notify reaches only the new object and the refresh
-                                // relies on InvalidateViews.
-                                _gridviewAdapter = new VideoShowAdapter(this, _mySimpleItemLoader);
+                                // The grid path notifies the adapter attached to the grid, then
+                                // refreshes through InvalidateViews.
+                                _gridviewAdapter = (VideoShowAdapter)gridview.Adapter;
                                 _gridviewAdapter.NotifyDataSetChanged();
                                 gridview.InvalidateViews();
 

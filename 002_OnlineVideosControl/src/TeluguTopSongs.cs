@@ -196,10 +196,9 @@ namespace OnlineVideos.Control
                                 _mySimpleItemLoader.IsBusy = true;
                                 Log.Info(TAG, "Requested to load more items");
                                 _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                // This adapter is never attached to the grid; the grid still uses
-                                // the first adapter, and its data is refreshed only through
-                                // InvalidateViews.
-                                _gridviewAdapter = new VideoShowAdapter(this, _mySimpleItemLoader);
+                                // The adapter attached to the grid is notified, and the grid is
+                                // refreshed through InvalidateViews.
+                                _gridviewAdapter = (VideoShowAdapter)gridview.Adapter;
                                 _gridviewAdapter.NotifyDataSetChanged();
                                 gridview.InvalidateViews();
                             }

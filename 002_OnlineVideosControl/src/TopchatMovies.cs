@@ -289,7 +289,7 @@ namespace OnlineVideos.Control
                                     _mySimpleItemLoader.IsBusy = true;
                                     Log.Info(TAG, "Requested to load more items");
                                     _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
-                                    _gridviewAdapter = new GridChangeShowListAdapter(this, _mySimpleItemLoader);
+                                    _gridviewAdapter = (GridChangeShowListAdapter)gridview.Adapter;
                                     _gridviewAdapter.NotifyDataSetChanged();
                                     gridview.InvalidateViews();
                                 }
