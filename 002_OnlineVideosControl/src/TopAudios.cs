@@ -172,9 +172,8 @@ namespace OnlineVideos.Control
 			}
             catch (Exception ex)
 			{
-				// Reads Constants.selecteditem.Title again, so a null selection raises a new
-				// exception inside this catch.
-				_flurryAgent.onError(ex.Message, ex.StackTrace, Constants.selecteditem.Title + "OnListItemClick event in TopAudios activity:Device Name:" + Android.OS.Build.Model);
+				// Reads Constants.selecteditem.Title only when a selection exists.
+				_flurryAgent.onError(ex.Message, ex.StackTrace, (Constants.selecteditem != null ? Constants.selecteditem.Title : "") + "OnListItemClick event in TopAudios activity:Device Name:" + Android.OS.Build.Model);
 			}
 
 		}

@@ -170,7 +170,7 @@ namespace OnlineVideos.Control
             }
             catch (Exception ex)
             {
-                _flurryAgent.onError(ex.Message, ex.StackTrace, Constants.selecteditem.Title + "OnListItemClick event in TopAudios activity:Device Name:" + Android.OS.Build.Model);
+                _flurryAgent.onError(ex.Message, ex.StackTrace, (Constants.selecteditem != null ? Constants.selecteditem.Title : "") + "OnListItemClick event in TopAudios activity:Device Name:" + Android.OS.Build.Model);
             }
         }
 
