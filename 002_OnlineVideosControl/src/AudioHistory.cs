@@ -357,13 +357,10 @@ namespace OnlineVideos.Control
                 Constants.mediaPlayer.Prepared += OnPlayerPrepared;
                 Constants.mediaPlayer.PrepareAsync();
 
-                // A new Completion handler is added on every Play call, so a player reused N times
-                // runs the reload N times when the track ends.
-                Constants.mediaPlayer.Completion += (sender, args) =>
-                {
-                    Constants.mediaPlayerStatus = "play";
-                    LoadMediaPlayerControls();
-                };
+                // The handler is removed before it is added, so a reused player reloads the
+                // controls once when the track ends.
+                Constants.mediaPlayer.Completion -= OnPlayerCompletion;
+                Constants.mediaPlayer.Completion += OnPlayerCompletion;
             }
             catch (Exception ex)
             {
@@ -381,6 +378,11 @@ namespace OnlineVideos.Control
         private void OnPlayerPrepared(object sender, EventArgs e)
         {
             ((MediaPlayer)sender).Start();
+        }
+        private void OnPlayerCompletion(object sender, EventArgs e)
+        {
+            Constants.mediaPlayerStatus = "play";
+            LoadMediaPlayerControls();
         }
         /// <summary>
         /// Stop method in AudioHistory

@@ -571,14 +571,10 @@ namespace OnlineVideos.Control
 				Constants.mediaPlayer.Prepared -= OnPlayerPrepared;
 				Constants.mediaPlayer.Prepared += OnPlayerPrepared;
 				Constants.mediaPlayer.PrepareAsync();
-				// A Completion handler is added on every Play. On a reused player these handlers
-				// pile up, so controls may reload several times at the end of one track.
-				Constants.mediaPlayer.Completion += delegate
-				{
-					Constants.mediaPlayerStatus = "play";
-					LoadMediaPlayerControls();
-
-				};
+				// The Completion handler is removed before it is added, so a reused player reloads
+				// the controls once at the end of a track.
+				Constants.mediaPlayer.Completion -= OnPlayerCompletion;
+				Constants.mediaPlayer.Completion += OnPlayerCompletion;
 			}
 			catch (System.Exception ex)
 			{
@@ -590,6 +586,11 @@ namespace OnlineVideos.Control
 		private void OnPlayerPrepared(object sender, EventArgs e)
 		{
 			((MediaPlayer)sender).Start();
+		}
+		private void OnPlayerCompletion(object sender, EventArgs e)
+		{
+			Constants.mediaPlayerStatus = "play";
+			LoadMediaPlayerControls();
 		}
 		public void Stop()
 		{

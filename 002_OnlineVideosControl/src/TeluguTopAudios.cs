@@ -229,10 +229,10 @@ namespace OnlineVideos.Control
                 Comm.mediaPlayer.Prepared -= OnPlayerPrepared;
                 Comm.mediaPlayer.Prepared += OnPlayerPrepared;
                 Comm.mediaPlayer.PrepareAsync();
-                // A handler is attached on every call, so a reused player gets one more Completion
-                // handler each time a song is played; on completion every one of them rebuilds the
-                // screen.
-                Comm.mediaPlayer.Completion += delegate { Comm.mediaPlayerStatus = "play"; LoadMediaPlayerControls(); };
+                // The handler is removed before it is added, so a reused player rebuilds the
+                // screen once when a song ends.
+                Comm.mediaPlayer.Completion -= OnPlayerCompletion;
+                Comm.mediaPlayer.Completion += OnPlayerCompletion;
             }
 
             catch (Exception ex)
@@ -247,6 +247,11 @@ namespace OnlineVideos.Control
         private void OnPlayerPrepared(object sender, EventArgs e)
         {
             ((MediaPlayer)sender).Start();
+        }
+        private void OnPlayerCompletion(object sender, EventArgs e)
+        {
+            Comm.mediaPlayerStatus = "play";
+            LoadMediaPlayerControls();
         }
         public void Stop()
         {

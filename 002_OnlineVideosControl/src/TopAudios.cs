@@ -217,13 +217,10 @@ namespace OnlineVideos.Control
 				};
 				Constants.mediaPlayer.Prepared += onPrepared;
 				Constants.mediaPlayer.PrepareAsync();
-                // A new Completion handler is added on each call, so a player that is reused
-                // through Reset fires one handler for each earlier play.
-                Constants.mediaPlayer.Completion += delegate
-                {
-                    Constants.mediaPlayerStatus = "play";
-                    LoadMediaPlayerControls();
-                };
+                // The Completion handler is removed before it is added, so a player that is reused
+                // through Reset fires it once.
+                Constants.mediaPlayer.Completion -= OnPlayerCompletion;
+                Constants.mediaPlayer.Completion += OnPlayerCompletion;
 			}
             catch (Exception ex)
 			{
@@ -233,6 +230,11 @@ namespace OnlineVideos.Control
 				_flurryAgent.onError(ex.Message, ex.StackTrace, "Play Method in TopAudios activity:Device Name:" + Android.OS.Build.Model);
 			}
 
+		}
+		private void OnPlayerCompletion(object sender, EventArgs e)
+		{
+			Constants.mediaPlayerStatus = "play";
+			LoadMediaPlayerControls();
 		}
         public void Stop()
         {
