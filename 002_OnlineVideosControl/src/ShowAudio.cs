@@ -149,9 +149,11 @@ namespace OnlineVideos.Control
                 // The player is shared, so the handler is removed first to be attached only once.
                 Constants.mediaPlayer.Completion -= PlayerCompletion;
                 Constants.mediaPlayer.Completion += PlayerCompletion;
+                Constants.mediaPlayer.Prepared -= PlayerPrepared;
+                Constants.mediaPlayer.Prepared += PlayerPrepared;
                 Constants.mediaPlayer.SetDataSource(Constants.selecteditem.LinkUrl);
-                Constants.mediaPlayer.Prepare();
-                Constants.mediaPlayer.Start();
+                // The stream buffers off the UI thread; it starts once the player is prepared.
+                Constants.mediaPlayer.PrepareAsync();
                 Constants.mediaPlayerStatus = "pause";
             }
             catch (Exception ex)
@@ -160,6 +162,11 @@ namespace OnlineVideos.Control
                 Constants.mediaPlayerStatus = "play";
                 _flurryAgent.onError(ex.Message, ex.StackTrace, "Play method in ShowAudio activity:Device Name:" + Android.OS.Build.Model);
             }
+        }
+
+        void PlayerPrepared(object sender, EventArgs e)
+        {
+            ((MediaPlayer)sender).Start();
         }
 
         void PlayerCompletion(object sender, EventArgs e)
