@@ -201,7 +201,7 @@ namespace OnlineVideos.Control
             _popupVideoMix.ContentView = layoutOfPopup;
             // Both calls show the same popup window: the first centred on the screen, the second
             // offset 230 px below the anchor.
-            _popupVideoMix.ShowAtLocation(layoutOfPopup, GravityFlags.Center, 0, 0);
+            _popupVideoMix.ShowAtLocation(Window.DecorView, GravityFlags.Center, 0, 0);
             _popupVideoMix.ShowAsDropDown(layoutOfPopup, 0, 230);
         }
 

@@ -284,7 +284,7 @@ namespace OnlineVideos.Control
             _popupVideoMix = new PopupWindow(layoutOfPopup, ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
             _popupVideoMix.Focusable = true;
             _popupVideoMix.ContentView = layoutOfPopup;
-            _popupVideoMix.ShowAtLocation(layoutOfPopup, GravityFlags.Center, 0, 0);
+            _popupVideoMix.ShowAtLocation(Window.DecorView, GravityFlags.Center, 0, 0);
             _popupVideoMix.ShowAsDropDown(layoutOfPopup, 0, 230);
 
         }
