@@ -152,8 +152,17 @@ namespace Android.Widget
         public bool IsShowing => Host.Windows.Contains(this);
         public event EventHandler DismissEvent;
         public void ShowAtLocation(View parent, GravityFlags gravity, int x, int y) => Open(parent);
-        public void ShowAsDropDown(View anchor, int xoff, int yoff) => Open(anchor);
-        void Open(View anchor) { Anchor = anchor; if (!IsShowing) Host.Windows.Add(this); }
+        public void ShowAsDropDown(View anchor, int xoff, int yoff) { if (!IsShowing) Open(anchor); }
+        // The popup joins the window of the view it is shown at: a view in no activity's window has no token to give it.
+        void Open(View anchor)
+        {
+            var root = anchor;
+            while (root?.Parent != null) root = root.Parent;
+            if (!(root?.Context is Android.App.Activity a && !a.IsDestroyed && (root == a.ContentRoot || root == a.Window.TitleView)))
+                throw new WindowManagerBadTokenException("Unable to add window -- token null is not valid; is your activity running?");
+            Anchor = anchor;
+            if (!IsShowing) Host.Windows.Add(this);
+        }
         public void Dismiss() { if (Host.Windows.Remove(this)) DismissEvent?.Invoke(this, EventArgs.Empty); }
     }
 
