@@ -182,15 +182,33 @@ namespace OnlineVideos.Control
                     var msg = ex.Message;
                 }
             };
-            // The thumbnail is fetched synchronously on each GetView call. Any failure is
-            // swallowed and leaves the image view as it was.
+            // The thumbnail is fetched off the UI thread on each GetView call and set if the row
+            // still shows it. Any failure is swallowed and leaves the image view as it was.
             try
             {
                 var request = (HttpWebRequest)WebRequest.Create(item.Thumbnail);
                 request.Method = OnlineVideos.Library.HttpMethod.Get;
-                var response = (HttpWebResponse)Task.Run(async () => await request.GetResponseAsync()).Result;
-                var imageBitmap = BitmapFactory.DecodeStream(response.GetResponseStream());
-                imgViewThumbnail.SetImageBitmap(imageBitmap);
+                var thumbnailUrl = request.RequestUri.ToString();
+                imgViewThumbnail.Tag = thumbnailUrl;
+                Task.Run(async () =>
+                {
+                    try
+                    {
+                        using (var response = (HttpWebResponse)await request.GetResponseAsync())
+                        using (var stream = response.GetResponseStream())
+                        {
+                            var imageBitmap = BitmapFactory.DecodeStream(stream);
+                            context.RunOnUiThread(() =>
+                            {
+                                if (imgViewThumbnail.Tag != null && imgViewThumbnail.Tag.ToString() == thumbnailUrl)
+                                    imgViewThumbnail.SetImageBitmap(imageBitmap);
+                            });
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                });
                
             }
             catch (Exception)

@@ -96,8 +96,8 @@ namespace OnlineVideos.Control
 			get { return items.Count; }
 		}
 		/// <summary>
-		/// Downloads each cell's image synchronously on the UI thread on every call, including when
-		/// a recycled view is reused.
+		/// Downloads each cell's image off the UI thread on every call, including when a recycled
+		/// view is reused, and sets it if the cell still shows that position.
 		/// </summary>
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
@@ -113,15 +113,26 @@ namespace OnlineVideos.Control
 			{
 				HttpWebRequest request = (HttpWebRequest)WebRequest.Create(item.OnlineImageUrl);
 				request.Method = "Get";
-				using (var res = (HttpWebResponse)Task.Run(async () =>
+				imgv.Tag = position;
+				Task.Run(async () =>
 				{
-					var resp = await request.GetResponseAsync();
-					return resp;
-				}).Result)
-				using (var Csvstream = res.GetResponseStream())
-				{
-					imgv.SetImageBitmap(BitmapFactory.DecodeStream(Csvstream));
-				}
+					try
+					{
+						using (var res = (HttpWebResponse)await request.GetResponseAsync())
+						using (var Csvstream = res.GetResponseStream())
+						{
+							var bitmap = BitmapFactory.DecodeStream(Csvstream);
+							context.RunOnUiThread(() =>
+							{
+								if ((int)imgv.Tag == position)
+									imgv.SetImageBitmap(bitmap);
+							});
+						}
+					}
+					catch (Exception)
+					{
+					}
+				});
 			}
 			catch (Exception ex)
 			{

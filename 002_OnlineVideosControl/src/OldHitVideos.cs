@@ -480,15 +480,29 @@ namespace OnlineVideos.Control
 				var webThumpimage = item.ThumbnailImage;
 				var request = WebRequest.Create(webThumpimage);
 				request.Method = OnlineVideos.Library.HttpMethod.Get;
-				// The thumbnail is downloaded synchronously every time a row is bound, which
-				// blocks the calling thread until the response arrives. If the download fails, the
-				// image is left as it was, so a recycled view keeps its previous picture.
-				using (var response = (HttpWebResponse)Task.Run(async () => await request.GetResponseAsync()).Result)
-				using (var thumpstream = response.GetResponseStream())
+				// The thumbnail is downloaded off the UI thread every time a row is bound, and set
+				// if the row still shows it. If the download fails, the image is left as it was,
+				// so a recycled view keeps its previous picture.
+				ImageView.Tag = webThumpimage;
+				Task.Run(async () =>
 				{
-					var thumpBitmap = BitmapFactory.DecodeStream(thumpstream);
-					ImageView.SetImageBitmap(thumpBitmap);
-				}
+					try
+					{
+						using (var response = (HttpWebResponse)await request.GetResponseAsync())
+						using (var thumpstream = response.GetResponseStream())
+						{
+							var thumpBitmap = BitmapFactory.DecodeStream(thumpstream);
+							((Android.App.Activity)_context).RunOnUiThread(() =>
+							{
+								if (ImageView.Tag != null && ImageView.Tag.ToString() == webThumpimage)
+									ImageView.SetImageBitmap(thumpBitmap);
+							});
+						}
+					}
+					catch (Exception)
+					{
+					}
+				});
 			}
 			catch (Exception)
 			{
