@@ -117,15 +117,23 @@ namespace OnlineVideos.Control
 				{
 					HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Constants.SaveOnlineImage);
 					request.Method = "Get";
-					// Blocks the UI thread until the response arrives; any failure is swallowed
+					// Fetched off the UI thread and shown when it arrives; any failure is swallowed
 					// and the preview stays empty.
-					var res = (HttpWebResponse)Task.Run(async () =>
+					Task.Run(async () =>
 					{
-						var resp = await request.GetResponseAsync();
-						return resp;
-					}).Result;
-					var Csvstream = res.GetResponseStream();
-					online.SetImageBitmap(BitmapFactory.DecodeStream(Csvstream));
+						try
+						{
+							using (var res = (HttpWebResponse)await request.GetResponseAsync())
+							using (var Csvstream = res.GetResponseStream())
+							{
+								var bitmap = BitmapFactory.DecodeStream(Csvstream);
+								RunOnUiThread(() => online.SetImageBitmap(bitmap));
+							}
+						}
+						catch (Exception)
+						{
+						}
+					});
 				}
 				catch(Exception ex)
 				{
