@@ -99,8 +99,14 @@ namespace OnlineVideos.Control
             // A download runs in two steps. The watch page is fetched as text, then
             // webForveoh_DownloadStringCompleted pulls the video address from it and starts the
             // byte download on wb, whose completion handler below saves the file.
+            // Rows are recycled, so each icon gets its Click handler once and reads the row's
+            // current position from its Tag.
+            download.Tag = position;
+            delete.Tag = position;
+            if (convertView == null)
             download.Click += (a, b) =>
             {
+                var rowItem = items[(int)((ImageView)a).Tag];
                 try
                 {
                     // The dialog is created once and shown again for later downloads from this
@@ -114,12 +120,12 @@ namespace OnlineVideos.Control
                         _progressDialog.Show();
                     }
                     // LinkUrl is appended as the video id of a YouTube watch address.
-                    string ruSite = "http://www.youtube.com/watch?v=" + item.LinkUrl;
+                    string ruSite = "http://www.youtube.com/watch?v=" + rowItem.LinkUrl;
                     // These values are copied into locals so the completion handler works on this
                     // row's ShowID and LinkID.
-                    var videoTitle = item.Title;
-                    var linkId = item.LinkID;
-                    var showId = item.ShowID;
+                    var videoTitle = rowItem.Title;
+                    var linkId = rowItem.LinkID;
+                    var showId = rowItem.ShowID;
                     var web = new WebClient();
                     web.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (Windows; U; Windows NT 6.1; de; rv:1.9.2.12) Gecko/20101026 Firefox/3.6.12";
 
@@ -157,13 +163,15 @@ namespace OnlineVideos.Control
             };
             // The file, the stored status and the icon change only when the file exists. Otherwise
             // the click does nothing.
+            if (convertView == null)
             delete.Click += (a, b) =>
             {
+                var rowItem = items[(int)((ImageView)a).Tag];
                 try
                 {
-                    var videoTitle = item.Title;
-                    var linkId = item.LinkID;
-                    var showId = item.ShowID;
+                    var videoTitle = rowItem.Title;
+                    var linkId = rowItem.LinkID;
+                    var showId = rowItem.ShowID;
                     string ruSite = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), videoTitle + ".mp4");
                     if (File.Exists(ruSite))
                     {
