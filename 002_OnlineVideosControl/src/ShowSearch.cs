@@ -449,11 +449,15 @@ namespace OnlineVideos.Control
         }
 
         /// <summary>
-        /// Any key, including Back, clears the saved query, so the next visit starts on the
-        /// empty-search path. Returning true marks the key as handled.
+        /// Back clears the saved query, so the next visit starts on the empty-search path.
+        /// Returning true marks it as handled; other keys go to the base handler.
         /// </summary>
         public override bool OnKeyDown([GeneratedEnum] Keycode keyCode1, KeyEvent event1)
         {
+            if (keyCode1 != Keycode.Back)
+            {
+                return base.OnKeyDown(keyCode1, event1);
+            }
             base.OnKeyDown(keyCode1, event1);
             AppSettings.SearchText = "";
             return true;
