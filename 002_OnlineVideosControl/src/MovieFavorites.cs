@@ -174,6 +174,15 @@ namespace OnlineVideos.Control
         }
 
         /// <summary>
+        /// The delete timer is shared through Constants, so this screen's handler leaves it here.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            Constants.videoMixItemDelteTimer.Elapsed -= this.BookMarItemkDeleteTimer;
+            base.OnDestroy();
+        }
+
+        /// <summary>
         /// The on create options menu.
         /// </summary>
         /// <param name="menu">

@@ -187,6 +187,12 @@ namespace OnlineVideos.Control
             _flurryAgent.OnStopActivity(this);
         }
 
+        protected override void OnDestroy()
+        {
+            Constants.videoMixItemDelteTimer.Elapsed -= (new ElapsedEventHandler(this.BookMarItemkDeleteTimer));
+            base.OnDestroy();
+        }
+
         void Click_SaveBookMarks(object sender, EventArgs e)
         {
             try
@@ -460,8 +466,9 @@ namespace OnlineVideos.Control
             {
                 bookmarkList = (List<PlayListTable>)args.Result;
                 Constants.videoMixItemDelteTimer.Interval = 100;
-                // The delete timer handler is attached here each time clips finish loading. It
-                // fires 100 ms after the timer is started.
+                // The delete timer is shared through Constants; this activity's handler is
+                // attached once, and removed in OnDestroy. It fires 100 ms after the timer is started.
+                Constants.videoMixItemDelteTimer.Elapsed -= (new ElapsedEventHandler(this.BookMarItemkDeleteTimer));
                 Constants.videoMixItemDelteTimer.Elapsed += (new ElapsedEventHandler(this.BookMarItemkDeleteTimer));
                 if (bookmarkList.Count != 0)
                 {
