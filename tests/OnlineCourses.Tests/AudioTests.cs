@@ -113,6 +113,13 @@ namespace OnlineCourses.Tests
             screen = phone.Run("item recent 0");
             Assert.Contains("toast: Internet connnection not available", screen);
             Assert.DoesNotContain("playing:", screen);
+
+            // Searching again gives the two tabs once.
+            phone.Run("net on");
+            screen = phone.Run("tap imgSearch");
+            Assert.Contains("[0 movies]", screen);
+            Assert.Contains("[1 audios]", screen);
+            Assert.DoesNotContain("[2 ", screen);
         }
 
         [Fact]
@@ -135,6 +142,17 @@ namespace OnlineCourses.Tests
             screen = phone.Run("wait 1.2");
             Assert.StartsWith("== YoutubeAdPage", screen);
             Assert.Contains("Video: Introduction to C# _ Next video will resume in", screen);
+        }
+
+        [Fact]
+        public void OnTheMB860AVideoWithoutA480pStreamPlaysItsHigherOne()
+        {
+            using var web = new Site(("www.youtube.com/watch", "<script>var ytplayer = {\"args\": {\"url_encoded_fmt_stream_map\": " +
+                "\"itag=22\\u0026url=http%3A%2F%2Flocalhost%3A8080%2Fstreams%2Fintro.mp4%3Fitag%3D22\\u0026type=video%2Fmp4\"}};</script>"));
+            using var phone = new FreshDevice();
+            phone.Start(model: "MB860");
+            phone.Run("item Toprated 0");
+            Assert.Contains("playing: http://localhost:8080/streams/intro.mp4?itag=22", phone.Run("item recent 0"));
         }
     }
 }

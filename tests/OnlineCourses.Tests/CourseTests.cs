@@ -30,6 +30,7 @@ namespace OnlineCourses.Tests
             Assert.Contains("TextView #title \"C# Programming Basics\"", screen);
             Assert.Contains("Video: Variables and Types _ Next video will resume in  15 seconds", screen);
             Assert.Contains("resume in  14 seconds", phone.Run("wait 1.2"));
+            Assert.StartsWith("== YoutubeAdPage", phone.Run("key VolumeUp"));
 
             screen = phone.Run("back");
             Assert.StartsWith("== SubjectDetail", screen);

@@ -77,6 +77,12 @@ namespace OnlineCourses.Tests
                 Assert.Contains("row 0: Title Song", screen);
                 Assert.Contains("row 1: Dance Number", screen);
                 Assert.Contains("playing: YouTube song000002", phone.Run("item recent 1"));
+
+                // On a tablet's grid a tap opens one player: Back returns to the grid.
+                phone.Run("screen 1600 2560 2");
+                phone.Run("launch TopChatVideos");
+                Assert.StartsWith("== YoutubePlayer", phone.Run("item gridview 0"));
+                Assert.StartsWith("== TopChatVideos", phone.Run("back"));
             }
             finally { Common.Library.Constants.CatId = 0; }
         }

@@ -30,6 +30,13 @@ namespace OnlineCourses.Tests
             Assert.StartsWith("== SearchPlayer", screen);
             Assert.Contains("playing: YouTube algebra0002", screen);
             Assert.DoesNotContain("crash:", screen);
+
+            // The main screen keeps its tabs once the search is left.
+            phone.Run("back");
+            screen = phone.Run("back");
+            Assert.StartsWith("== MainActivity", screen);
+            Assert.Contains("tabs: *[0 Courses] [1 Menu]", screen);
+            Assert.Contains("row 0: C# Programming Basics", screen);
         }
 
         [Fact]
@@ -66,6 +73,21 @@ namespace OnlineCourses.Tests
             Assert.Contains("row 0: Expressions and Terms", screen);
             Assert.Contains("row 3: Variables and Types", screen);
             Assert.DoesNotContain("row 4:", screen);
+        }
+
+        [Fact]
+        public void UnderAnotherLabelASearchAgainKeepsTheMoviesAndVideosTabs()
+        {
+            using var phone = new FreshDevice();
+            phone.Start(label: "Animation Planet");
+            phone.Run("menu");
+            phone.Run("choose \"Search\"");
+            phone.Run("type txtSearch web");
+            Assert.Contains("tabs: *[0 Movies] [1 Videos]", phone.Run("tap imgSearch"));
+
+            var screen = phone.Run("tap imgSearch");
+            Assert.StartsWith("== ShowSearch", screen);
+            Assert.Contains("tabs: *[0 Movies] [1 Videos]", screen);
         }
 
         [Fact]

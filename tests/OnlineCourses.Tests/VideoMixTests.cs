@@ -40,6 +40,12 @@ namespace OnlineCourses.Tests
             Assert.Contains("TextView #Title \"Dance Mix\"", screen);
             Assert.Contains("row 0: salsa.mp4", screen);
             Assert.Contains("row 1: tango.mp4", screen);
+            // Saving the same selection again adds none of its links twice.
+            phone.Run("back");
+            phone.Run("menu");
+            screen = phone.Run("choose \"Save\"");
+            Assert.Contains("row 1: tango.mp4", screen);
+            Assert.DoesNotContain("row 2:", screen);
 
             foreach (var row in new[] { "0", "1" })
             {
@@ -79,6 +85,9 @@ namespace OnlineCourses.Tests
                 db.Execute("insert into ShowLinks (ShowID, Title, LinkUrl, LinkType, LinkOrder) values (10, 'warmup.mp4', 'http://media.example/clips/warmup.mp4', 'Video', 1)");
             }
             phone.Run("launch VideoMixDetails ShowId=10");
+            Assert.Contains("context menu: [Edit Video Title]", phone.Run("hold recent 0"));
+            Assert.Contains("popup:", phone.Run("choose \"Edit Video Title\""));
+            phone.Run("back");
 
             var screen = phone.Run("item recent 0");
             Assert.StartsWith("== mixActivity", screen);
@@ -100,6 +109,29 @@ namespace OnlineCourses.Tests
             Assert.DoesNotContain("row 0:", screen);
             phone.Run("wait 0.5");
             Assert.Equal(0, Clips(phone));
+
+            // A clip started and deleted before its end leaves Start working.
+            phone.Run("tap _startimageButton");
+            phone.Run("tap _deleteimageButton");
+            Assert.Contains("row 0: ", phone.Run("tap _startimageButton"));
+        }
+
+        [Fact]
+        public void AMixDeletedFromItsCategoryLeavesTheList()
+        {
+            using var phone = new FreshDevice();
+            phone.Start(label: "Video Mix");
+            using (var db = phone.Db())
+            {
+                db.Execute("insert into ShowList (ShowID, Title, Rating, ReleaseDate, TileImage) values (10, 'Monday Mix', 4, '2016-01-01', 'm.jpg'), (11, 'Party Mix', 3, '2016-01-01', 'p.jpg')");
+                db.Execute("insert into CategoriesByShowID (ShowID, CatageoryID) values (10, 20), (11, 20)");
+            }
+            Assert.Contains("row 1: Party Mix", phone.Run("launch OldHitMovies"));
+
+            Assert.Contains("context menu: [Delete Mix]", phone.Run("hold Toprated 0"));
+            var screen = phone.Run("choose \"Delete Mix\"");
+            Assert.Contains("row 0: Party Mix", screen);
+            Assert.DoesNotContain("row 1:", screen);
         }
 
         [Fact]
@@ -146,10 +178,13 @@ namespace OnlineCourses.Tests
         [Fact]
         public void TheHistoryPlaysTheMixOfTheShowTapped()
         {
+            // The first clip of show 2 is a video whose page names no stream: it is passed over.
+            using var site = new Site(("www.youtube.com/watch", "<html>This video is unavailable.</html>"));
             using var phone = new FreshDevice();
             phone.Start(label: "Video Mix");
             using (var db = phone.Db())
-                db.Execute("insert into PlayListTable (ShowID, LinkUrl, BookMarkNo, StartTime, EndTime) values (1, 'http://media.example/clips/one.mp4', '1.', '00:00:01', '00:00:03'), (2, 'http://media.example/clips/two.mp4', '1.', '00:00:00', '00:00:02')");
+                db.Execute("insert into PlayListTable (ShowID, LinkUrl, BookMarkNo, StartTime, EndTime) values (1, 'http://media.example/clips/one.mp4', '1.', '00:00:01', '00:00:03'), " +
+                    "(2, 'http://www.youtube.com/watch?v=gone', '1.', '00:00:00', '00:00:02'), (2, 'http://media.example/clips/two.mp4', '2.', '00:00:00', '00:00:02')");
             File.WriteAllText(Path.Combine(phone.DataDir, "Documents", "MovieHistory.xml"), "<History><Link ShowID=\"2\" Title=\"Web Design Fundamentals\" LinkUrl=\"webdesign01\" /></History>");
             phone.Run("tab 1");
 

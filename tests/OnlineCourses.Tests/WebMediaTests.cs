@@ -57,6 +57,8 @@ namespace OnlineCourses.Tests
             screen = phone.Run("item gridview 0");
             Assert.StartsWith("== CreateWebTile", screen);
             Assert.Contains("EditText #editUrl [http://www.salsa.example]", screen);
+            Assert.StartsWith("== DisplayOnlineImages", phone.Run("tap btngo"));
+            Assert.Contains("EditText #editUrl [http://www.salsa.example]", phone.Run("back"));
         }
     }
 }
