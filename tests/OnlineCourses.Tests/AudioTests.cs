@@ -74,6 +74,12 @@ namespace OnlineCourses.Tests
             Assert.Contains("row 0: Telugu Song", screen);
             Assert.DoesNotContain("row 1:", screen);
 
+            // Offline, before any song was chosen in this run of the app, a tap only warns.
+            Common.Library.Constants.selecteditem = null;
+            phone.Run("net off");
+            Assert.Contains("toast: No Internet Connnection Available", phone.Run("item Toprated 0"));
+            phone.Run("net on");
+
             screen = phone.Run("item Toprated 0");
             Assert.Contains("playing: http://localhost:8080/audio/telugu.mp3", screen);
             Assert.Equal("pause", Icons(screen));
