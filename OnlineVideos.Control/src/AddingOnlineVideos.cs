@@ -124,9 +124,9 @@ namespace OnlineVideos.Control
 						try
 						{
 							using (var res = (HttpWebResponse)await request.GetResponseAsync())
-							using (var Csvstream = res.GetResponseStream())
+							using (var imageStream = res.GetResponseStream())
 							{
-								var bitmap = BitmapFactory.DecodeStream(Csvstream);
+								var bitmap = BitmapFactory.DecodeStream(imageStream);
 								RunOnUiThread(() => online.SetImageBitmap(bitmap));
 							}
 						}
@@ -170,11 +170,11 @@ namespace OnlineVideos.Control
 						System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), _txtName.Text + ".png");
 
 
-					using (Stream Csvstream = res.GetResponseStream())
+					using (Stream imageStream = res.GetResponseStream())
 					{
 						using (var file = System.IO.File.Create(filename))
 						{
-							Csvstream.CopyTo(file);
+							imageStream.CopyTo(file);
 						}
 					}
 					// Returns to the previous screen only when the download and file write both

@@ -119,9 +119,9 @@ namespace OnlineVideos.Control
 					try
 					{
 						using (var res = (HttpWebResponse)await request.GetResponseAsync())
-						using (var Csvstream = res.GetResponseStream())
+						using (var imageStream = res.GetResponseStream())
 						{
-							var bitmap = BitmapFactory.DecodeStream(Csvstream);
+							var bitmap = BitmapFactory.DecodeStream(imageStream);
 							context.RunOnUiThread(() =>
 							{
 								if ((int)imgv.Tag == position)

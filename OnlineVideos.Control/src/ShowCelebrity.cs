@@ -69,10 +69,10 @@ namespace OnlineVideos.Control
 					try
 					{
 						using (var res = (System.Net.HttpWebResponse)await request.GetResponseAsync())
-						using (var Csvstream = res.GetResponseStream())
+						using (var imageStream = res.GetResponseStream())
 						{
 							// Every photo is stretched to 150x150 regardless of its aspect ratio.
-							var bitmap = scaleBitmap(BitmapFactory.DecodeStream(Csvstream), 150, 150);
+							var bitmap = scaleBitmap(BitmapFactory.DecodeStream(imageStream), 150, 150);
 							context.RunOnUiThread(() =>
 							{
 								if ((int)imgv.Tag == position)

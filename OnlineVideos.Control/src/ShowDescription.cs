@@ -432,7 +432,7 @@ namespace OnlineVideos.Control
                     string showId = AppSettings.ShowID;
                     // The update is started and never awaited. The on-screen title changes right
                     // away, whether or not the database write succeeds.
-                    var commadrs = Task.Run(async () =>
+                    var titleUpdate = Task.Run(async () =>
                     {
                         List<ShowLinks> dt = await Constants.connection.QueryAsync<ShowLinks>(command, newTitle, showId);
                         return dt;

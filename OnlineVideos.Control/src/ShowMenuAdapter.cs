@@ -67,7 +67,7 @@ namespace OnlineVideos.Control
             // Width of the default display in pixels. At 750 or more, the title is 20sp; below
             // that, it is 17sp. The "Story Time" app name overrides both with 25sp.
             var display = context.GetSystemService(Context.WindowService).JavaCast<IWindowManager>().DefaultDisplay;
-            int quoteswidth = display.Width;
+            int displaywidth = display.Width;
 
 
             //TextFont Load Here
@@ -90,7 +90,7 @@ namespace OnlineVideos.Control
             {
                 obj_mTitlename.TextSize = 25;
             }
-            else if ( quoteswidth >= 750)
+            else if ( displaywidth >= 750)
             {
                 obj_mTitlename.TextSize = 20;
             }

@@ -231,14 +231,14 @@ namespace OnlineVideos.Control
 
                         // For YouTube links keeps only what follows the last "v/", e.g.
                         // ".../v/abc&hl=en&fs=1&rel=0" becomes "abc" after the Replace below.
-                        var stringtobrokenbe11 = url.Substring(url.LastIndexOf("v/") + 2);
+                        var videoIdPart = url.Substring(url.LastIndexOf("v/") + 2);
 
-                        string link = stringtobrokenbe11.Replace("&amp;hl=en&amp;fs=1&amp;rel=0", "").Replace("&hl=en&fs=1&rel=0", "");
+                        string link = videoIdPart.Replace("&amp;hl=en&amp;fs=1&amp;rel=0", "").Replace("&hl=en&fs=1&rel=0", "");
 
                         // Lookup matches by Uri equality against SaveVideolist; a URL not found
                         // there gives null and throws, caught below.
-                        var Settings_dp = Constants.SaveVideolist.Where(i => i.Downloaduri == new Uri(url)).FirstOrDefault();
-                        OnlineVideos.Data.DownloadManager.SaveAddVideoLinks(link.ToString(), Settings_dp.title, Settings_dp.DownLoadVideoImage, int.Parse(AppSettings.ShowID));
+                        var savedVideo = Constants.SaveVideolist.Where(i => i.Downloaduri == new Uri(url)).FirstOrDefault();
+                        OnlineVideos.Data.DownloadManager.SaveAddVideoLinks(link.ToString(), savedVideo.title, savedVideo.DownLoadVideoImage, int.Parse(AppSettings.ShowID));
                     }
                     else
                     {
