@@ -25,11 +25,6 @@ namespace OnlineVideos.Control
         /// </summary>
         List<LinkHistory> items;
         Activity context;
-        /// <summary>
-        /// Counts GetView calls over the adapter's life, not row positions, so after a scroll or
-        /// redraw it can run past Count.
-        /// </summary>
-        int k;
         public AudioHistoryAdapter(Activity context, List<LinkHistory> items)
         {
            
@@ -146,7 +141,6 @@ namespace OnlineVideos.Control
                 { }
             }
 
-            k++;
             return view;
         }
 

@@ -505,8 +505,7 @@ namespace OnlineVideos.Control
                     {
                         // Like the rest of the screen, this check compares the width in dp
                         // against 600.
-                        int width = widthInDp;
-                        if (width >= 600)
+                        if (widthInDp >= 600)
                         {
                             gridview = FindViewById<GridView>(Resource.Id.gridview);
                             gridview.Adapter = new ShowListAdapter(this, objMovieList);

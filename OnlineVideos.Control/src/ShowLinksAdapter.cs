@@ -27,11 +27,6 @@ namespace OnlineVideos.Control
         #region Constructors
         List<ShowLinks> items;
         Activity context;
-        /// <summary>
-        /// Holds the position of the row being bound. GetView sets it at the start of each call,
-        /// so the items[k] writes below go to the item at that position.
-        /// </summary>
-        int k;
         public ShowLinksAdapter(Activity context, List<ShowLinks> items)
             : base()
         {
@@ -69,7 +64,6 @@ namespace OnlineVideos.Control
             Typeface typeface = Typeface.CreateFromAsset(Application.Context.Assets, fontname);
             string fontcolr = context.GetString(Resource.String.TextFontColor);
                              
-            k = position;
             var item = items[position];
             if (view == null)
                 view = context.LayoutInflater.Inflate(Resource.Layout.CustomLinkView, parent, false);
@@ -107,7 +101,7 @@ namespace OnlineVideos.Control
                         playImg.SetImageResource(res_playimage);
                         try
                         {
-                            items[k].Status = "play";
+                            items[position].Status = "play";
                         }
                         catch (System.Exception ex)
                         {
@@ -124,14 +118,14 @@ namespace OnlineVideos.Control
                         try
                         {
                             // At 600 or above, the status is written to the item at
-                            // SelectedSongPosition instead of the one at k.
+                            // SelectedSongPosition instead of the drawn one.
                             if (Constants.SelectedSongStatus >= 600)
                             {
                                 items[Constants.SelectedSongPosition].Status = Constants.mediaPlayerStatus;
                             }
                             else
                             {
-                                items[k].Status = Constants.mediaPlayerStatus;
+                                items[position].Status = Constants.mediaPlayerStatus;
                             }
                         }
                         catch (System.Exception ex)
@@ -147,7 +141,7 @@ namespace OnlineVideos.Control
                     playImg.SetImageResource(res_playimage);
                     try
                     {
-                        items[k].Status = "play";
+                        items[position].Status = "play";
                     }
                     catch (System.Exception ex)
                     {
@@ -162,14 +156,12 @@ namespace OnlineVideos.Control
                 playImg.SetImageResource(res_playimage);
                 try
                 {
-                    items[k].Status = "play";
+                    items[position].Status = "play";
                 }
                 catch (System.Exception)
                 {
                 }
             }
-            // Advances once per call, whichever branch ran.
-            k++;
             return view;
         }
     }

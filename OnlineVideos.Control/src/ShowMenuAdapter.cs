@@ -121,7 +121,7 @@ namespace OnlineVideos.Control
                         if (FavoritesManager.GetFavoriteByType(LinkType.Youtube).Count != 0)
                         {
                             index = 0;
-                            view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Tag = new Java.Lang.String("playall");
+                            view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Tag = "playall";
                             var res_playimage1 = playImg.Resources.GetIdentifier("play", "drawable", context.PackageName);
                             view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).SetImageResource(res_playimage1);
                             view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).SetPadding(50, 20, 0, 10);
@@ -230,7 +230,7 @@ namespace OnlineVideos.Control
                     if (FavoritesManager.GetFavoriteByType(LinkType.Youtube).Count != 0)
                     {
                         index = 0;
-                        view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Tag = new Java.Lang.String("playall");
+                        view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).Tag = "playall";
                         var res_playimage1 = playImg.Resources.GetIdentifier("play", "drawable", context.PackageName);
                         view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).SetImageResource(res_playimage1);
                         view.FindViewById<ImageView>(Resource.Id.imgPlayallFavVideos).SetPadding(60, 20, 0, 0);

@@ -74,7 +74,7 @@ namespace OnlineVideos.Control{
 			request.Method = OnlineVideos.Library.HttpMethod.Get;             
 		               // The download runs off the UI thread and the picture is set once it arrives.
 		               string imageUrl = item.Image;
-		               image.Tag = new Java.Lang.String(imageUrl);
+		               image.Tag = imageUrl;
 		               Task.Run(async () =>
 		              {
 		                   try{
