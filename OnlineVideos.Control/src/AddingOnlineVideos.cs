@@ -147,10 +147,13 @@ namespace OnlineVideos.Control
 				OnlineVideos.Data.DownloadManager.SaveOnlineShow(_txtName.Text,_txtDesc.Text,userRating.Rating);
 				try
 				{
+					// The picture file is named after the show name, so two shows with the same
+					// name share one file.
+					string filename = System.IO.Path.Combine(
+						System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), _txtName.Text + ".png");
 					if (pickedPicture != null)
 					{
-						using (var file = System.IO.File.Create(System.IO.Path.Combine(
-							System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), _txtName.Text + ".png")))
+						using (var file = System.IO.File.Create(filename))
 						{
 							pickedPicture.Compress(Bitmap.CompressFormat.Png, 100, file);
 						}
@@ -164,10 +167,6 @@ namespace OnlineVideos.Control
 						var resp = await request.GetResponseAsync();
 						return resp;
 					}).Result;
-					// The picture file is named after the show name, so two shows with the same
-					// name share one file.
-					string filename = System.IO.Path.Combine(
-						System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), _txtName.Text + ".png");
 
 
 					using (Stream imageStream = res.GetResponseStream())
