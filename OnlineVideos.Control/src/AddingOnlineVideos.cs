@@ -144,7 +144,7 @@ namespace OnlineVideos.Control
 			{
 				// The show record is saved before the picture download, so a failed download still
 				// leaves the record saved.
-				OnlineVideos.Data.DownloadManager.SaveOnlineShow(_txtName.Text,_txtDesc.Text,userRating.Rating);
+				OnlineVideos.Data.DownloadManager.SaveOnlineShow(_txtName.Text,_txtDesc.Text,userRating.Rating,spinner.SelectedItemPosition > 0 ? spinner.SelectedItem.ToString() : null);
 				try
 				{
 					// The picture file is named after the show name, so two shows with the same

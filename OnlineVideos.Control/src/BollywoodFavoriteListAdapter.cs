@@ -34,8 +34,8 @@ namespace OnlineVideos.Control
         private static string CommanImageUrlForAllSites = string.Empty;
         private List<ShowLinks> items;
         /// <summary>
-        /// A single WebClient shared by every row. It carries the video byte download, while each
-        /// click fetches the watch page with its own client.
+        /// Not used for downloads: each click fetches the watch page and the video bytes with
+        /// clients of its own.
         /// </summary>
         private System.Net.WebClient wb = new System.Net.WebClient();
         private ImageView download;
@@ -98,7 +98,7 @@ namespace OnlineVideos.Control
             Title.SetTextColor(Color.ParseColor(textColor));
             // A download runs in two steps. The watch page is fetched as text, then
             // webForveoh_DownloadStringCompleted pulls the video address from it and starts the
-            // byte download on wb, whose completion handler below saves the file.
+            // byte download on the click's own client wb, whose completion handler below saves the file.
             // Rows are recycled, so each icon gets its Click handler once and reads the row's
             // current position from its Tag.
             download.Tag = position;
@@ -127,21 +127,20 @@ namespace OnlineVideos.Control
                     var linkId = rowItem.LinkID;
                     var showId = rowItem.ShowID;
                     var web = new WebClient();
+                    var wb = new WebClient();
                     web.Headers[HttpRequestHeader.UserAgent] = "Mozilla/5.0 (Windows; U; Windows NT 6.1; de; rv:1.9.2.12) Gecko/20101026 Firefox/3.6.12";
 
-                    web.DownloadStringAsync(new System.Uri(ruSite));
+                    web.DownloadStringAsync(new System.Uri(ruSite), wb);
                     web.DownloadStringCompleted += webForveoh_DownloadStringCompleted;
                     wb.DownloadProgressChanged += wcDownloadList_DownloadProgressChanged;
                     wb.DownloadDataCompleted += (s, e) =>
                     {
 
-                        // Only a download without error saves the file and sets the stored status
-                        // to "1".
-                        if (e.Error == null)
+                        // Only a download without error whose file is written sets the stored
+                        // status to "1". The file name is the title plus ".mp4" in the Personal
+                        // folder. The delete handler builds the same path, so the two must stay in step.
+                        if (e.Error == null && CopyFile(e.Result, videoTitle + ".mp4"))
                         {
-                            // The file name is the title plus ".mp4" in the Personal folder. The
-                            // delete handler builds the same path, so the two must stay in step.
-                            CopyFile(e.Result, videoTitle + ".mp4");
                             // The row is read again by ShowID and LinkID, blocking on Result until
                             // the query returns.
                             var downloadLinks =Task.Run(async () => await Constants.connection.Table<ShowLinks>().Where(i => i.ShowID == showId && i.LinkID == linkId).ToListAsync()).Result;
@@ -150,10 +149,10 @@ namespace OnlineVideos.Control
                             selectedLink.ClientShowUpdated = DateTime.Now;
                             // The update is started without waiting for it to finish.
                             Task.Run(async () => await Constants.connection.UpdateAsync(selectedLink));
-                            _progressDialog.Cancel();
-                            delete.Visibility = ViewStates.Visible;
+                            rowItem.DownloadStatus = "1";
+                            NotifyDataSetChanged();
                         }
-                        
+                        _progressDialog.Cancel();
                     };
                 }
                 catch (Exception ex)
@@ -181,7 +180,8 @@ namespace OnlineVideos.Control
                         selectedLink.DownloadStatus = "0";
                         selectedLink.ClientShowUpdated = DateTime.Now;
                         Task.Run(async () => await Constants.connection.UpdateAsync(selectedLink));
-                        download.Visibility = ViewStates.Visible;
+                        rowItem.DownloadStatus = "0";
+                        NotifyDataSetChanged();
                     }
 
                 }
@@ -249,9 +249,9 @@ namespace OnlineVideos.Control
 
         /// <summary>
         /// Writes the bytes to the Personal folder only when no file of that name exists, so an
-        /// existing file is kept. Errors are swallowed.
+        /// existing file is kept. Returns false when the file could not be written.
         /// </summary>
-        public void CopyFile(Byte[] streamInBytes, string fileName)
+        public bool CopyFile(Byte[] streamInBytes, string fileName)
         {
             try
             {
@@ -271,26 +271,30 @@ namespace OnlineVideos.Control
                         }
                     }
                 }
+                return true;
             }
             catch (System.Exception)
             {
+                return false;
             }
         }
 
         /// <summary>
         /// The page text is parsed by DownloadManagerHelper.GetYotubeUrl. If the page request
-        /// failed, e.Result throws, and the catch stops the byte download from starting.
+        /// failed, e.Result throws, and the catch stops the byte download from starting and closes
+        /// the dialog.
         /// </summary>
         private void webForveoh_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             try
             {
                 AppSettings.YoutubeUri = DownloadManagerHelper.GetYotubeUrl(e.Result);
-                wb.DownloadDataAsync(new System.Uri(AppSettings.YoutubeUri.ToString(), UriKind.Absolute));
+                ((WebClient)e.UserState).DownloadDataAsync(new System.Uri(AppSettings.YoutubeUri.ToString(), UriKind.Absolute));
             }
             catch (Exception ex)
             {
                 var x = ex.Message;
+                _progressDialog.Cancel();
             }
         }
     }

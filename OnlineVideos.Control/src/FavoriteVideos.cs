@@ -273,7 +273,7 @@ namespace OnlineVideos.Control
         {
             try
             {
-                ShowLinks objShowLinks = new ShowLinks();
+                ShowLinks objShowLinks = objFavoriteVideos[e.Position];
                 // Position comes from the adapter, which was built from this same list, so the
                 // index matches as long as the list is not replaced between binding and the click.
                 Constants.selecteditem = objFavoriteVideos[e.Position];

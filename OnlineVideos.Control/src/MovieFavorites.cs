@@ -309,12 +309,10 @@ namespace OnlineVideos.Control
                         wb.DownloadProgressChanged += wcDownloadList_DownloadProgressChanged;
                         wb.DownloadDataCompleted += (s, e) =>
                             {
-                                // A failed download leaves the file unsaved and DownloadStatus
+                                // A failed download or file write leaves DownloadStatus
                                 // unchanged, so the favorite is picked again next time.
-                                if (e.Error == null)
+                                if (e.Error == null && this.CopyFile(e.Result, pending.Title + ".mp4"))
                                 {
-                                    this.CopyFile(e.Result, pending.Title + ".mp4");
-
                                     // Blocks on Result so the row is loaded before its status is
                                     // changed.
                                     ShowLinks desToUpdate = Task.Run(async () => await Constants.connection.Table<ShowLinks>().Where(link => link.LinkID == pending.LinkID).FirstOrDefaultAsync()).Result;
@@ -373,7 +371,7 @@ namespace OnlineVideos.Control
             }
         }
 
-        public void CopyFile(byte[] streamInBytes, string fileName)
+        public bool CopyFile(byte[] streamInBytes, string fileName)
         {
             try
             {
@@ -393,11 +391,13 @@ namespace OnlineVideos.Control
                         }
                     }
                 }
+                return true;
             }
             catch (System.Exception e)
             {
-                // Write errors are swallowed, and the caller still marks the favorite downloaded.
+                // A write error returns false, so the caller does not mark the favorite downloaded.
                 var str = e.Message;
+                return false;
             }
         }
 

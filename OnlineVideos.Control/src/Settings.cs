@@ -169,13 +169,11 @@ namespace OnlineVideos.Control
                 // wins.
                 togglebtn.Click += delegate
                     {
-                        // Reads IsConnected before any null check; mMobile is null on devices
-                        // without mobile data, so this throws and the exception surfaces from the
-                        // click handler.
-                        if (mMobile.IsConnected)
+                        // mMobile is null on devices without mobile data.
+                        if (mMobile != null && mMobile.IsConnected)
                         {
                             togglebtn.Checked = true;
-                            AppSettings.AutomaticallyDownloadShows = false;
+                            AppSettings.AutomaticallyDownloadShows = true;
                         }
                         else if (togglebtn.Checked == false)
                         {

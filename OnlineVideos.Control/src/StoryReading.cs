@@ -278,9 +278,11 @@ namespace OnlineVideos.Control
             try
             {
                 // Stop and Release can throw if the player is already released or never prepared.
-                // That is ignored so the page turn still happens.
+                // That is ignored so the page turn still happens. The released player is dropped,
+                // so Back does not stop it again.
                 mp.Stop();
                 mp.Release();
+                mp = null;
             }
 			catch (Exception)
             {
@@ -295,9 +297,8 @@ namespace OnlineVideos.Control
 				// screen 0 plays story "1".
 				string _storyId = (_audioIndex+1).ToString ();
 				string pathForStoryId = "";
-				// This test uses <= 600 while page building uses < 600. At exactly 600 dp the
-				// tablet pages are built but the phone timing file and its 3000 scaling are read.
-				if (widthInDp <= 600) {
+				// Phones (below 600 dp, as for page building) read StoryReading.xml.
+				if (widthInDp < 600) {
 					pathForStoryId = Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.Personal), "StoryReading.xml");
 				}
 				else
@@ -311,7 +312,7 @@ namespace OnlineVideos.Control
 				var _startEndTime = (from _showTime in storyIdDocument.Descendants ("show")
 				                    where _showTime.Attribute ("id").Value == AppSettings.ShowID										
 				                    select _showTime).Elements ().Where (i => i.Attribute ("id").Value == _storyId).ElementAt (0);
-				if (widthInDp <= 600) {
+				if (widthInDp < 600) {
 					// Phone timings in StoryReading.xml are multiplied by 3000 to get
 					// milliseconds, so a begintime of 2 seeks to 6000 ms. Tablet timings in
 					// StoryReadingForTab.xml are used as stored.
@@ -393,8 +394,9 @@ namespace OnlineVideos.Control
 		}
 		public override void OnBackPressed()		
 		{
-			// The player is released on back so audio does not keep playing after the screen
-			// closes.
+			// The player is released and its timer stopped on back so audio does not keep playing
+			// after the screen closes.
+			_timer?.Stop();
 			if(mp!=null)
 			{
 				mp.Stop ();			
@@ -413,12 +415,16 @@ namespace OnlineVideos.Control
 				try
 				{
 					
-					// The running part is stopped before a new MediaPlayer is created for the new
-					// page. mp is null before the first playback, and that throw is ignored.
+					// The running part's timer and player are stopped and the player released
+					// before a new MediaPlayer is created for the new page. mp is null before the
+					// first playback and after run released it, and that throw is ignored.
+					_timer?.Stop();
 					if(mp.IsPlaying)
 					{
 						mp.Stop();
 					}
+					mp.Release();
+					mp = null;
 				}
 				catch(Exception)
 				{

@@ -132,12 +132,9 @@ namespace OnlineVideos.Control
                     _mySimpleItemLoader.LoadMoreItems(ItemsPerPage);
                     gridview.Adapter = new VideoShowAdapter(this, _mySimpleItemLoader);
 
-                    // ItemClick is subscribed twice on the grid path, so one tap runs
-                    // OnListItemClick twice.
                     gridview.ItemClick += OnListItemClick;
                     gridview.Scroll += KeepScrollingInfinitely;
                     RegisterForContextMenu(gridview);
-                    gridview.ItemClick += OnListItemClick;
 
                     // Column count: landscape at 900 dp or wider gets 3, every other tablet case
                     // gets 2.

@@ -13,10 +13,10 @@ namespace OnlineVideos.Data
             AppSettings.ShowID = AddShow(new ShowList { Title = title, Description = description, TileImage = title + ".jpg" }).ToString();
         }
 
-        /// <summary>Adds a show found online; its picture is the "name.png" saved beside the database. It becomes AppSettings.ShowUniqueID, the show that cast is added to.</summary>
-        public static void SaveOnlineShow(string name, string description, float rating)
+        /// <summary>Adds a show found online in the category (language) chosen; its picture is the "name.png" saved beside the database. It becomes AppSettings.ShowUniqueID, the show that cast is added to.</summary>
+        public static void SaveOnlineShow(string name, string description, float rating, string language)
         {
-            AppSettings.ShowUniqueID = AddShow(new ShowList { Title = name, Description = description, Rating = rating, TileImage = name + ".png" });
+            AppSettings.ShowUniqueID = AddShow(new ShowList { Title = name, Description = description, Rating = rating, TileImage = name + ".png", Language = language });
         }
 
         /// <summary>Deletes the show of AppSettings.ShowID with its links and clips.</summary>

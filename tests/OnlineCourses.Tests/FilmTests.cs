@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace OnlineCourses.Tests
@@ -83,6 +85,11 @@ namespace OnlineCourses.Tests
                 phone.Run("launch TopChatVideos");
                 Assert.StartsWith("== YoutubePlayer", phone.Run("item gridview 0"));
                 Assert.StartsWith("== TopChatVideos", phone.Run("back"));
+                using (var db = phone.Db())
+                    db.Execute("insert into ShowLinks (ShowID,Title,LinkUrl,LinkType,LinkOrder) values (11,'Coast Song','song000003','Video',1)");
+                phone.Run("launch TamilTopSongs");
+                Assert.StartsWith("== YoutubePlayer", phone.Run("item gridview 0"));
+                Assert.StartsWith("== TamilTopSongs", phone.Run("back"));
             }
             finally { Common.Library.Constants.CatId = 0; }
         }
@@ -170,11 +177,9 @@ namespace OnlineCourses.Tests
             Assert.Contains("TextView #Title \"Monsoon Wedding Dance\"", screen);
         }
 
-        [Fact]
-        public void TheFavouritesMenuDownloadsEachPendingVideo()
+        // Film 10's two songs made favourites, on the favourites' Songs tab.
+        static void FavouriteBothSongs(FreshDevice phone)
         {
-            using var web = new Site(("www.youtube.com/watch", "{\"formats\":[{\"url\":\"http://localhost:8080/song.mp4\"}]}"), ("song.mp4", "video"));
-            using var phone = Phone("Bollywood Cinema");
             phone.Run("launch MovieDetail ShowId=10 Title=Monsoon");
             phone.Run("tab 2");
             phone.Run("hold recent 0");
@@ -183,6 +188,14 @@ namespace OnlineCourses.Tests
             phone.Run("choose \"Add to Favorite\"");
             phone.Run("launch MovieFavorites");
             phone.Run("tab 1");
+        }
+
+        [Fact]
+        public void TheFavouritesMenuDownloadsEachPendingVideo()
+        {
+            using var web = new Site(("www.youtube.com/watch", "{\"formats\":[{\"url\":\"http://localhost:8080/song.mp4\"}]}"), ("song.mp4", "video"));
+            using var phone = Phone("Bollywood Cinema");
+            FavouriteBothSongs(phone);
 
             Assert.Contains("menu: [Save]", phone.Run("menu"));
             phone.Run("choose \"Save\"");
@@ -193,6 +206,66 @@ namespace OnlineCourses.Tests
             Assert.Equal("video", File.ReadAllText(Path.Combine(documents, "Dance Number.mp4")));
             Assert.Contains("row 1: Dance Number", screen);
             Assert.DoesNotContain("ImageView #imageview2 (invisible)", screen);
+        }
+
+        // Which icon each favourite's row shows: its video's download or its delete.
+        static string Icons(string screen) => string.Join(" ", Regex.Matches(screen, @"#imageview([12])(?! \(invisible\))").Select(m => m.Groups[1].Value == "1" ? "download" : "delete"));
+
+        [Fact]
+        public void EachFavouritesRowDeletesAndDownloadsItsOwnVideo()
+        {
+            using var web = new Site(("www.youtube.com/watch", "{\"formats\":[{\"url\":\"http://localhost:8080/song.mp4\"}]}"), ("song.mp4", "video"));
+            using var phone = Phone("Bollywood Cinema");
+            FavouriteBothSongs(phone);
+            phone.Run("menu");
+            phone.Run("choose \"Save\"");
+            var screen = phone.Run("wait 1");
+            var documents = Path.Combine(phone.DataDir, "Documents");
+
+            screen = phone.Run("tap " + Site.Number(screen, "#imageview2", 0));
+            Assert.Equal("download delete", Icons(screen));
+            screen = phone.Run("tap " + Site.Number(screen, "#imageview1", 0));
+            Assert.Equal("delete delete", Icons(phone.Run("wait 1")));
+            Assert.True(File.Exists(Path.Combine(documents, "Title Song.mp4")));
+
+            // A second download runs only its own row's save.
+            screen = phone.Run("tap " + Site.Number(screen, "#imageview2", 0));
+            screen = phone.Run("tap " + Site.Number(screen, "#imageview2", 1));
+            Assert.Equal("download download", Icons(screen));
+            phone.Run("tap " + Site.Number(screen, "#imageview1", 1));
+            Assert.Equal("download delete", Icons(phone.Run("wait 1")));
+            Assert.False(File.Exists(Path.Combine(documents, "Title Song.mp4")));
+        }
+
+        [Fact]
+        public void AFavouriteThatFailsToDownloadStaysPendingAndItsDialogCloses()
+        {
+            using var web = new Site(("www.youtube.com/watch", "{\"formats\":[{\"url\":\"http://localhost:8080/song.mp4\"}]}"), ("song.mp4", "video"));
+            using var phone = Phone("Bollywood Cinema");
+            FavouriteBothSongs(phone);
+            // The file can't be written where a folder of its name stands.
+            var blocked = Directory.CreateDirectory(Path.Combine(phone.DataDir, "Documents", "Title Song.mp4"));
+            phone.Run("menu");
+            phone.Run("choose \"Save\"");
+            var screen = phone.Run("wait 1");
+            Assert.Equal("download delete", Icons(screen));
+
+            screen = phone.Run("tap " + Site.Number(screen, "#imageview1", 0));
+            screen = phone.Run("wait 1");
+            Assert.Equal("download delete", Icons(screen));
+            using (var db = phone.Db())
+                Assert.NotEqual("1", db.ExecuteScalar<string>("select DownloadStatus from ShowLinks where Title = 'Title Song'"));
+            Assert.DoesNotContain("progress dialog:", screen);
+
+            blocked.Delete();
+            web.Page("www.youtube.com/watch", "{\"formats\":[{\"url\":\"http://localhost:8080/gone.mp4\"}]}");
+            screen = phone.Run("tap " + Site.Number(screen, "#imageview1", 0));
+            Assert.DoesNotContain("progress dialog:", phone.Run("wait 1"));
+            web.Page("www.youtube.com/watch", "<html>This video is unavailable.</html>");
+            phone.Run("tap " + Site.Number(screen, "#imageview1", 0));
+            screen = phone.Run("wait 1");
+            Assert.DoesNotContain("progress dialog:", screen);
+            Assert.Equal("download delete", Icons(screen));
         }
 
         [Fact]

@@ -73,6 +73,14 @@ namespace OnlineCourses.Tests
             screen = phone.Run("wait 4");
             Assert.Contains("HorizontalPager screen 2/2", screen);
             Assert.Contains("\"It dropped pebbles into the pot.\"", screen);
+
+            // Back once the last part has ended; a 600 dp screen reads the tablet's timings.
+            Assert.Contains("== VedicDetails", phone.Run("back"));
+            phone.Run("screen 1200 1920 2");
+            File.Delete(Path.Combine(phone.DataDir, "Documents", "StoryReading.xml"));
+            File.WriteAllText(Path.Combine(phone.DataDir, "Documents", "StoryReadingForTab.xml"),
+                "<shows><show id=\"10\"><x id=\"1\"><begintime>0</begintime><endtime>3000</endtime></x></show></shows>");
+            Assert.Contains("playing: " + Path.Combine(phone.DataDir, "Documents", "Crow audio.mp3"), phone.Run("tap _ListenAudioId"));
         }
 
         [Fact]

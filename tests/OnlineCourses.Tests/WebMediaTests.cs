@@ -34,7 +34,7 @@ namespace OnlineCourses.Tests
 
             Assert.DoesNotContain("AddingOnlineVideos", phone.Run("tap button1"));
             using (var db = phone.Db())
-                Assert.Equal("Steps for beginners", db.ExecuteScalar<string>("select Description from ShowList where Title = 'Salsa Basics' and TileImage = 'Salsa Basics.png'"));
+                Assert.Equal("Steps for beginners", db.ExecuteScalar<string>("select Description from ShowList where Title = 'Salsa Basics' and TileImage = 'Salsa Basics.png' and Language = 'Hindi'"));
             Assert.Equal("JPEG2", File.ReadAllText(Path.Combine(phone.DataDir, "Documents", "Salsa Basics.png")));
         }
 
